@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RateUs_BM : MonoBehaviour {
+	
+	public Menu_BikeMaster menuScriptRef;
+	private float val=1000f;
+	
+	public GameObject[] objectsType1;
+	public GameObject[] objectsType2;
+	public GameObject[] objectsType3;
+	
+	public Text dynmaicText;
+
+	void Start () {
+	
+	}
+	void OnEnable()
+	{
+		foreach (GameObject go in objectsType1) {
+			iTween.Stop(go);
+			// Panels drop in from 1000 units higher over 1.5 s; Stop first keeps a reopened popup
+			// from stacking tweens.
+			iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y+val, "time", 1.5f, "delay", 0f));
+		}
+		
+		float delay = 0.5f;
+		// Each later item in this group starts scaling 0.2 s after the previous one, from 0.5 s.
+		foreach (GameObject go in objectsType2) {
+			iTween.Stop(go);
+			iTween.ScaleFrom(go, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", delay));
+			delay+=0.2f;
+		}
+		foreach (GameObject go in objectsType3) {
+			iTween.Stop(go);
+			iTween.FadeFrom(go, iTween.Hash("a", 0, "time", 1f));
+		}
+	}
+
+	public void Close(){
+		gameObject.SetActive(false);
+	}
+	public void Open(){
+		gameObject.SetActive(true);
+	}
+	public void OpenMenu(){
+		this.Close();
+		menuScriptRef.Open(0f);
+	}
+	public void RateUs(){
+		this.Close();
+	}
+	public void AssignText(string str = "Rate to support"){
+	}
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+/// <summary>
+/// Menu buttons found by GameObject name and hit-tested against the click each frame; every name
+/// must exist or Find returns null and the check throws.
+/// </summary>
+public class SelectLevelTheme : MonoBehaviour {
+
+	public Texture2D[] selectedTex;
+	public Texture2D[] resetTex;
+   
+	void Start () {
+	
+	}
+	
+	void Update ()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			BtnClicks(Input.mousePosition);
+		}
+	}
+	
+	/// <summary>
+	/// The Input mouse position is in screen pixels, the same space GetScreenRect uses.
+	/// </summary>
+	void BtnClicks(Vector2 position)
+	{
+		Rect btn1Rect = GameObject.Find("backSelTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn1Rect.Contains(position))
+		{
+			print("this is select theme back btn");
+		}
+		
+		// Picking a distance shows its selected texture and puts the reset textures on the other
+		// two, so only one looks chosen. Arrays are indexed 0 for 250, 1 for 500, 2 for 1000, so
+		// both need at least three entries.
+		Rect btn2Rect = GameObject.Find("250Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn2Rect.Contains(position))
+		{
+			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = selectedTex[0];
+			GameObject.Find("500Mts").GetComponent<GUITexture>().texture = resetTex[1];
+			GameObject.Find("1000Mts").GetComponent<GUITexture>().texture = resetTex[2];
+			print("this is 250 MTS btn");
+		}
+		
+		Rect btn3Rect = GameObject.Find("500Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn3Rect.Contains(position))
+		{
+			GameObject.Find("500Mts").GetComponent<GUITexture>().texture = selectedTex[1];
+			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = resetTex[0];
+			GameObject.Find("1000Mts").GetComponent<GUITexture>().texture = resetTex[2];
+			print("this is 500 MTS btn");
+		}
+		
+		Rect btn4Rect = GameObject.Find("1000Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn4Rect.Contains(position))
+		{
+			GameObject.Find("1000Mts").GetComponent<GUITexture>().texture = selectedTex[2];
+			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = resetTex[0];
+			GameObject.Find("500Mts").GetComponent<GUITexture>().texture = resetTex[1];
+			print("this is 1000 MTS btn");
+		}
+		
+		Rect btn5Rect = GameObject.Find("enterNameSrart").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn5Rect.Contains(position))
+		{
+			print("this is enterNameSrart btn");
+		}
+		
+		Rect btn6Rect = GameObject.Find("iceTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn6Rect.Contains(position))
+		{
+			print("this is iceTheme btn");
+		}
+		
+		Rect btn7Rect = GameObject.Find("nightTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn7Rect.Contains(position))
+		{
+			print("this is nightTheme btn");
+		}
+		
+		Rect btn8Rect = GameObject.Find("skyTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn8Rect.Contains(position))
+		{
+			print("this is skyTheme btn");
+		}
+		
+		Rect btn9Rect = GameObject.Find("fantasyTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn9Rect.Contains(position))
+		{
+			print("this is fantasyTheme btn");
+		}
+		
+		Rect btn10Rect = GameObject.Find("desertTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn10Rect.Contains(position))
+		{
+			print("this is desertTheme btn");
+		}
+	
+	}
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using System;
+using Random = UnityEngine.Random;
+using UnityEngine.UI;
+
+/// <summary>
+/// Offer to skip the level for coins; when coins are short it opens the store and the offer stays
+/// shown.
+/// </summary>
+public class SkipLevel_BM : MonoBehaviour
+{
+
+    public GameObject[] objectsType1;
+    public GameObject[] objectsType2;
+    public LevelComplte_BikeMaster levelCompRef;
+    public Levelfail _levelFailRef;
+    public LevelFail_BikeMaster levelFail_BMRef;
+    public GameController gameControllerRef;
+    public StorePage_BM storeRef;
+    public Text coinsHave;
+    int coinsToSpend=10000;
+    float val=100;
+    void OnEnable()
+    {
+      // The time scale is set to 1 before the tweens start, since they may be started while the
+      // game is paused.
+      Time.timeScale=1;
+  for (int i = 0; i <objectsType1.Length; i++)
+    {
+
+      iTween.MoveFrom(objectsType1[i],iTween.Hash("x",objectsType1[i].transform.position.x- val,"time",0.5f,"delay",0.0f)); 
+          
+    }
+    
+     float val2=0.5f;
+    for (int i = 0; i <objectsType2.Length; i++)
+    {
+      iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", val2));  
+      val2+=0.2f;
+      
+    }
+    
+    // Reads the balance on each enable, so it is current after a visit to the store.
+    coinsHave.text = string.Empty + StoreManager.GetCoins();
+    Debug.Log("coinsHave" + StoreManager.GetCoins());
+    
+    }
+   
+   
+    public void Close()
+    {
+      gameObject.SetActive(false);
+      _levelFailRef.gameObject.SetActive(true);
+       Time.timeScale = 1;
+    }
+    public void Open()
+    {
+      gameObject.SetActive(true);
+      Debug.Log("open the store...");
+    }
+    
+  
+    public void SkipLevel()
+    {
+    Debug.Log ("Befor skip" + StoreManager.GetCoins());
+    // The check and the deduction use the same cost, so the balance cannot go negative here.
+    if(StoreManager.GetCoins()>=coinsToSpend )
+    {
+      StoreManager.DeductCoins(coinsToSpend);
+      SkipSuccess();
+    }
+    else
+    {
+     
+      storeRef.Open();
+    }
+   }
+   
+   void SkipSuccess()
+	 {
+     // Closing shows the fail panel again; it is followed by unlocking the next level and moving
+     // on.
+     Close();
+     gameControllerRef.UnlockNextLevel();
+     levelCompRef.NextLevel();
+     
+     Debug.Log ("After skip success " + StoreManager.GetCoins());
+  }
+   
+   
+   public void GoHome()
+   {
+     loading.LoadTheLevel("2StuntmasterMenu");
+   }
+}

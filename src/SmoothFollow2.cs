@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Camera that follows a target along its local z axis, with optional smoothed turning.
+/// </summary>
+public class SmoothFollow2 : MonoBehaviour {
+
+	
+	public Transform target;
+	public float distance = 3.0f;
+	public float height = 3.0f;
+	public float damping = 5.0f;
+	public bool smoothRotation = true;
+	public bool followBehind = true;
+	public float rotationDamping = 10.0f;
+	
+	void Update () {
+		Vector3 wantedPosition;
+	
+		if (followBehind)
+			wantedPosition = target.TransformPoint(0, height, -distance);
+		else
+			wantedPosition = target.TransformPoint(0, height, distance);
+		
+		// Lerp by deltaTime*damping: at 60 fps with damping 5, each frame covers about 8% of the
+		// remaining gap.
+		transform.position = Vector3.Lerp (transform.position, wantedPosition, Time.deltaTime * damping);
+		
+		if (smoothRotation) {
+			// Vector3.right is passed as the up direction, so the camera rolls differently than
+			// with LookAt below.
+			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, Vector3.right);
+			transform.rotation = Quaternion.Slerp (transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
+		}
+		else transform.LookAt (target, target.up);
+	}
+}

@@ -1,0 +1,108 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+
+
+/// <summary>
+/// Paged store: parts animate in on enable, and a slider moves between page positions.
+/// </summary>
+public class StorePage_BM : MonoBehaviour {
+   
+    public GameObject[] objectsType1;
+    public GameObject[] objectsType2;
+    public GameObject[] objectsType3;
+    public GameObject[] objectsType4;
+    public Text[] itemsTxt;
+    public GameObject Slider;
+    public  Transform[] pagePoses;
+    public Transform[] prvNxtBtns;
+    int AtPosition;
+    float val=1000;
+
+    
+   void OnEnable()
+   {
+       
+       // The delay stagger restarts for each group, so the groups overlap in time.
+       float val2=0.2f;
+   for (int i = 0; i <objectsType1.Length; i++)
+    {
+        iTween.Stop(objectsType1[i]);
+        iTween.MoveFrom(objectsType1[i],iTween.Hash("y",objectsType1[i].transform.position.y +val,"time",1f,"delay",val2)); 
+     val2+=0.2f;    
+    }
+       // The same val2 keeps growing through the objectsType4 loop below, so that group starts
+       // after the buttons.
+       val2=0.2f;
+       
+       Debug.Log("show store btns"+Time.timeScale);
+  for (int i = 0; i <objectsType2.Length; i++)
+    {
+        // This group is moved by iTween, yet the cancel is for LeanTween tweens.
+        LeanTween.cancel(objectsType2[i]);
+      iTween.MoveFrom(objectsType2[i],iTween.Hash("y",objectsType2[i].transform.position.y- val,"time",0.5f,"delay",val2)); 
+         val2+=(0.1f); 
+    }
+    
+     for (int i = 0; i <objectsType3.Length; i++)
+    {
+       iTween.Stop(objectsType3[i]);
+      iTween.FadeFrom(objectsType3[i],iTween.Hash("a",0,"time",1)); 
+      
+    }
+    
+     for (int i = 0; i <objectsType4.Length; i++)
+    {
+       iTween.Stop(objectsType4[i]);
+      iTween.MoveFrom(objectsType4[i],iTween.Hash("x",-1000,"time",1,"delay",val2)); 
+      val2+=0.2f;
+    }
+      // Runs again on each enable, so the button state matches the page that is remembered.
+      handlePrvNxtButtons();
+      
+      AssaingPrices();
+   }
+  void AssaingPrices()
+  {
+    
+  }
+    public void Close()
+    {
+        gameObject.SetActive(false);
+    }
+    public void Open()
+    {
+        gameObject.SetActive(true);
+    }
+    public void OpenMenu()
+    {
+        Close();
+    }
+    /// <summary>
+    /// num must be a valid index into pagePoses and prvNxtBtns.
+    /// </summary>
+    public void gotoPage(int num)
+    {
+       Hashtable ht = iTween.Hash("position",pagePoses[num].localPosition,"time",0.5f,"isLocal",true);
+       iTween.MoveTo(Slider,ht);
+       AtPosition  =  num;
+       handlePrvNxtButtons();
+       
+    }
+    void handlePrvNxtButtons()
+    {
+        foreach (Transform item in  prvNxtBtns)
+        {
+            item.gameObject.SetActive(true);    
+        }
+        
+        // prvNxtBtns has one entry per page position; the entry at the current page is hidden.
+        prvNxtBtns[AtPosition].gameObject.SetActive(false);
+    }
+  
+  public void BuyItem(int itemIndex)
+  {
+    
+  }
+}
