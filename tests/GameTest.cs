@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,7 +10,7 @@ public abstract class GameTest
 {
 	protected GameTest()
 	{
-		Host.Reset(Path.Combine(Path.GetTempPath(), "stuntbike-tests"));
+		Host.Reset(Path.Combine(Path.GetTempPath(), "stuntbike-tests-" + Environment.ProcessId));
 	}
 
 	protected static T Add<T>(string name) where T : Component, new()
