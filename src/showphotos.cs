@@ -14,8 +14,7 @@ public class showphotos : MonoBehaviour {
 	public void ShowImage(){
 		Textures[0]=new Texture2D(Screen.width,Screen.height);
 		
-		// Reads slot 0, which capture never fills.
-		Textures[0].LoadImage(capture.Photosarray[0]);
+		Textures[0].LoadImage(capture.Photosarray[1]);
 
 
 		// Only the lower-left quarter of the texture is used for the sprite.
