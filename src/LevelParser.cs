@@ -274,6 +274,7 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 		UpdateMeForUpLoadxMLParse();
 		if(Input.GetMouseButtonDown(0))
 		{
+			forerrorpop(Input.mousePosition);
 		}
 
 		// A daily challenge resets the countdown to 23:59:60.
@@ -307,6 +308,7 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 				}
 			}
 			timedis = hou.ToString()+":"+min.ToString()+":"+Mathf.Floor(sec).ToString();
+			displaytimer.text = timedis;
 		}
 		// The timer stops when seconds reach zero and restarts by itself when they rise again.
 		if(sec <= 0)

@@ -167,7 +167,7 @@ namespace UnityEngine
 
         internal Material Copy()
         {
-            return new Material { name = name, mainTexture = mainTexture, color = color, renderQueue = renderQueue, offsets = new Dictionary<string, Vector2>(offsets) };
+            return new Material { name = name + " (Instance)", mainTexture = mainTexture, color = color, renderQueue = renderQueue, offsets = new Dictionary<string, Vector2>(offsets) };
         }
     }
 
