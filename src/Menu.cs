@@ -300,10 +300,10 @@ public class Menu : MonoBehaviour
 													if(!ispurchased  )
 														{
 															// A purchase goes ahead only while the Buy texture
-															// is the one named "BUY". Once an item is owned the
+															// is the one named "Buy". Once an item is owned the
 															// texture is "Available", so clicking again does
 															// nothing.
-															if(((GUITexture)GameObject.Find("Buy").GetComponent<GUITexture>()).texture.name == "BUY")
+															if(((GUITexture)GameObject.Find("Buy").GetComponent<GUITexture>()).texture.name == "Buy")
 															{
 															
 															// After a failed purchase Cost holds "NO CASH",

@@ -339,7 +339,7 @@ public class Menu_OLD : MonoBehaviour
 			Rect rect7 = GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect();
 			// The purchase runs only while a locked item other than item 1 is selected and not yet
 			// bought in this selection. Item 1 is owned by default in every category.
-			if(rect7.Contains(pos) && checkstatusnumber>1 && !ispurchased && GameObject.Find("Buy").GetComponent<GUITexture>().texture.name=="BUY")
+			if(rect7.Contains(pos) && checkstatusnumber>1 && !ispurchased && GameObject.Find("Buy").GetComponent<GUITexture>().texture.name=="Buy")
 		    {
 				
 					// The price is read back from the text that was shown. When it reads "NO
