@@ -55,6 +55,7 @@ public class Gamewin : MonoBehaviour {
 		else{
 			timebonus=1000;
 		}
+		GameObject.Find("Timebonus").GetComponent<GUIText>().text=timebonus.ToString();
 		// The Timebonus text must hold an integer, or int.Parse throws.
 		GameObject.Find("Totallevelscore").GetComponent<GUIText>().text=
 			(Leveltarget.Scoretoassign+(Motorcycle_Controller.score*10)+int.Parse(GameObject.Find("Timebonus").GetComponent<GUIText>().text)).ToString();
