@@ -279,7 +279,11 @@ namespace UnityEngine
         public float motorTorque { get; set; }
         public float brakeTorque { get; set; }
         public float steerAngle { get; set; }
-        public bool isGrounded { get { return false; } }
+        // Grounded while a collider lies within the suspension length plus the radius below the wheel's centre.
+        public bool isGrounded
+        {
+            get { RaycastHit hit; return Physics.Raycast(transform.TransformPoint(center), -transform.up, out hit, suspensionDistance + radius); }
+        }
         public Vector3 center { get; set; }
 
         // Unsupported by any ground, the wheel hangs at the full suspension length.
@@ -292,7 +296,7 @@ namespace UnityEngine
         public bool GetGroundHit(out WheelHit hit)
         {
             hit = new WheelHit();
-            return false;
+            return isGrounded;
         }
     }
 
