@@ -143,7 +143,7 @@ public class BodyTriggerCs : MonoBehaviour
 	public void Dailymodecompleted()
 	{
 		// Set before the load so the next scene sees the daily challenge.
-		Level_User.Isdailychallenge=true;
+		LevelParser.dialychallenge=true;
 		Application.LoadLevel("Userlevelcomplete");
 	}
 
