@@ -149,7 +149,7 @@ public class BodyTriggerCs : MonoBehaviour
 
 	public void Downloadedlevel(){
 		print ("BodyTrigger Downloadedlevel existing complete");
-		Crashsetup.mee.NewlevelCompletesetup.SetActive(true);
+		MainView.mee.NewlevelCompletesetup.SetActive(true);
 		// Follow is disabled first, or it would pull the camera back from the origin.
 		GameObject.Find("Main Camera").GetComponent<SmoothFollowCs>().enabled=false;
 		GameObject.Find("Main Camera").transform.position=Vector3.zero;
