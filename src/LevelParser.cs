@@ -94,6 +94,22 @@ public class LevelParser : MonoBehaviour
 	}
 	
 	public void getLevelDataAt(string id , bool local){
+		// A level kept on the device is read from its id's key; any other is fetched from Parse
+		// and read in readDataOneLevelready.
+		_FileName = id;
+		if(local)
+		{
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.LoadXml(PlayerPrefs.GetString(id));
+			parseLevelXMAndLCreateObjs(xmlDoc);
+			// A level opened for editing goes back to the editor; any other is played.
+			loading.LoadTheLevel(prevCreated.lvledit ? "LevelEditor" : "LEVEL_USERS");
+		}
+		else
+		{
+			ShowLoading();
+			getOneLevelFromParse(id);
+		}
 	}
 
 	void ShowLoading(){
@@ -126,14 +142,51 @@ public class LevelParser : MonoBehaviour
 	
 	public void readDataOneLevelready()
 	{
+		HideLoading();
+		if(Onelevel == null)
+		{
+			print("level not found "+_FileName);
+			return;
+		}
+		XmlDocument xmlDoc = new XmlDocument();
+		xmlDoc.LoadXml(Onelevel.Get<string>("xml"));
+		parseLevelXMAndLCreateObjs(xmlDoc);
+		loading.LoadTheLevel("LEVEL_USERS");
+
+		// A fetched level is kept on the device and listed in "ulevelss" with its sky, as the
+		// downloaded levels page reads them.
+		PlayerPrefs.SetString(_FileName,Onelevel.Get<string>("xml"));
+		PlayerPrefs.SetInt(_FileName + "skyboxnumber",Menu.skyboxnumber);
+		if(!PlayerPrefs.GetString("ulevelss").Contains(_FileName))
+		{
+			if(PlayerPrefs.GetString("ulevelss").Length < 2)
+				PlayerPrefs.SetString("ulevelss",PlayerPrefs.GetString("ulevelss")+_FileName);
+			else
+				PlayerPrefs.SetString("ulevelss",PlayerPrefs.GetString("ulevelss")+"_"+_FileName);
+		}
 	}
 	
 	private void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc)
 	{
+		// "skyno" holds "sky_distance"; the pieces are built by loadMyObjectsAfterSceneLoad.
+		string[] skyno = xmlDoc.DocumentElement.GetAttribute("skyno").Split('_');
+		Menu.skyboxnumber = int.Parse(skyno[0]);
+		Menu.lvldistance = int.Parse(skyno[1]);
+		allnodes = xmlDoc.GetElementsByTagName("el");
 	}
 	
 	public static void loadMyObjectsAfterSceneLoad()
 	{        
+		foreach(XmlElement el in allnodes)
+		{
+			GameObject g = Instantiate(Resources.Load("OBJECTS/" + el.GetAttribute("name"))) as GameObject;
+			g.name = el.GetAttribute("name");
+			g.tag = "Inventory";
+			g.transform.position = new Vector3(float.Parse(el.GetAttribute("xx")),float.Parse(el.GetAttribute("yy")),0);
+			g.transform.eulerAngles = new Vector3(0,0,float.Parse(el.GetAttribute("rotz")));
+			MainView.allobjs.Add(g);
+			RTController.InventortList.Add(g);
+		}
 	}
 	
 	public void UploadXMLDataToParse()
@@ -164,6 +217,19 @@ public class LevelParser : MonoBehaviour
 	
 	void UpdateMeForUpLoadxMLParse()
 	{
+		// Once the upload ends the loading screen goes; a published level is marked so and its
+		// code shown.
+		if(Uploaddone || UploadError)
+		{
+			HideLoading();
+			if(Uploaddone)
+			{
+				PlayerPrefs.SetString(_FileName + "ispublished","true");
+				if(LevelEditorController.instance)
+					LevelEditorController.instance.ShowPublish(_FileName);
+			}
+			Uploaddone = UploadError = false;
+		}
 	}
 
 

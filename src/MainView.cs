@@ -86,7 +86,7 @@ public class MainView : MonoBehaviour
         	btn.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
         }
 
-        if (prevCreated.lvledit)
+        if (prevCreated.lvledit || isloaded)
         {
             Debug.Log(" main menu level editor");
 

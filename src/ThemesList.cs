@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The editor's themes panel; opening it tells the inventory lists to close.
+/// The editor's themes panel: opening it tells the inventory lists to close; a theme picks the
+/// level's sky, which LevelParser saves with the level.
 /// </summary>
 public class ThemesList : MonoBehaviour
 {
@@ -14,5 +15,11 @@ public class ThemesList : MonoBehaviour
 		{
 			isThemesOpenEvent();
 		}
+	}
+
+	public void SelectTheme(int number)
+	{
+		Menu.skyboxnumber = number;
+		RenderSettings.skybox = LevelParser.mee.skybox[number];
 	}
 }

@@ -16,4 +16,27 @@ public class prevCreated : MonoBehaviour
 	public Image createlvlGui;
 	public Text totalPlays;
 	public Text createdlvlcode;
+
+	void Start()
+	{
+		createdlvlcode.text = levelName;
+	}
+
+	public void EditLevel()
+	{
+		lvledit = true;
+		overwriteLevelName = levelName;
+		LevelParser.mee.getLevelDataAt(levelName, true);
+	}
+
+	public void PlayLevel()
+	{
+		lvledit = false;
+		LevelParser.mee.getLevelDataAt(levelName, true);
+	}
+
+	public void ShareLevel()
+	{
+		LevelParser.shareMyLevelCode(levelName);
+	}
 }

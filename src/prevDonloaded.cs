@@ -8,4 +8,10 @@ public class prevDonloaded : MonoBehaviour
 {
 	public string levelName;
 	public Image myLvlGui;
+
+	public void PlayLevel()
+	{
+		prevCreated.lvledit = false;
+		LevelParser.mee.getLevelDataAt(levelName, true);
+	}
 }
