@@ -402,7 +402,8 @@ namespace UnityEngine
     {
         internal static System.Random rng = new System.Random();
 
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+        // As in Unity, bounds given the wrong way round are swapped.
+        public static int Range(int min, int max) => max == min ? min : rng.Next(Math.Min(min, max), Math.Max(min, max));
         public static float Range(float min, float max) => min + (float)(rng.Next() / (double)(int.MaxValue - 1)) * (max - min);
     }
 
