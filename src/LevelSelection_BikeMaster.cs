@@ -34,6 +34,8 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 	public Text LevlNumb_txt;
 	public GameObject LockBtn;
 	public Button[] nxtBtnns;
+	// GameController counts world 2's unlocked levels under their own key.
+	string unlockedKey { get { return SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked; } }
 	void Start () {
 		// Static handle to the instance, set only once Start has run.
 		mee = this;
@@ -48,9 +50,8 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 		foreach(GameObject go in objs)
 			go.SetActive (true);
 		
-		// The page always starts at the highest level unlocked in the first world's counter,
-		// whatever world is selected.
-		M_currentLevel = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
+		// The page starts at the highest level unlocked in the selected world.
+		M_currentLevel = PlayerPrefManager.getIntVal (unlockedKey, 1);
 		
 		if (SelectWorld_BM.selectedWorld == 1) {
 			if (PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked,1) >= 15) {
@@ -73,13 +74,13 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 			nxtBtnns [1].interactable = false;
 		}
 		// The lock shows only when the current level is past the unlocked count.
-		if (PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1) >= M_currentLevel) {
+		if (PlayerPrefManager.getIntVal (unlockedKey, 1) >= M_currentLevel) {
 			LockBtn.SetActive (false);
 		}else{
 			LockBtn.SetActive (true);
 		}
 		LevlNumb_txt.text = "LEVEL "+M_currentLevel;
-		if (PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1) >= M_currentLevel) {
+		if (PlayerPrefManager.getIntVal (unlockedKey, 1) >= M_currentLevel) {
 			LockBtn.SetActive (false);
 		}else{
 			LockBtn.SetActive (true);
@@ -124,7 +125,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 	/// </summary>
 	void Compledd(){
 		LevlNumb_txt.text = "LEVEL "+M_currentLevel;
-		if (PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1) >= M_currentLevel) {
+		if (PlayerPrefManager.getIntVal (unlockedKey, 1) >= M_currentLevel) {
 			LockBtn.SetActive (false);
 		}else{
 			LockBtn.SetActive (true);
@@ -191,7 +192,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 		Debug.Log ("SelectedLevel "+M_currentLevel+ " stats "+ PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked,1));
 		
 		// Unlocked levels go to the upgrade page; locked ones start a purchase instead.
-		if(PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked,1) >= M_currentLevel){
+		if(PlayerPrefManager.getIntVal (unlockedKey,1) >= M_currentLevel){
 			SelectedLevel = M_currentLevel;
 			Close ();
 			upgradeScriptRef.gameObject.SetActive (true);

@@ -2,7 +2,7 @@ using UnityEngine;
 using Services;
 
 /// <summary>
-/// The play-services side of the ads: interstitials, and reward videos paid through AdManager.
+/// The play-services side of the ads: interstitials; reward videos are AdManager's.
 /// </summary>
 public class PlayServicesController : MonoBehaviour {
 	public static PlayServicesController instance;
@@ -17,8 +17,8 @@ public class PlayServicesController : MonoBehaviour {
 		Ads.ShowInterstitial(null);
 	}
 
+	// Its one caller, Menu_BikeMaster.watchvideo, asks AdManager for the same video next, which shows and pays it.
 	public void ShowRewardVideo(int coins, AdManager.RewardType reward)
 	{
-		AdManager.instance.ShowRewardVideo(coins, reward);
 	}
 }

@@ -103,6 +103,6 @@ public class StorePage_BM : MonoBehaviour {
   
   public void BuyItem(int itemIndex)
   {
-    
+    AdManager.instance.BuyItem(itemIndex, true, gameObject);
   }
 }

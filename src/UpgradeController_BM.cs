@@ -155,7 +155,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if(currentSelection==selections[1])
 		{
-			bikeUpgradeRef.current_jacketMenu=1;
+			bikeUpgradeRef.current_jacketMenu=numb;
 		}
 		else if(currentSelection==selections[2])
 		{
@@ -163,7 +163,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if(currentSelection==selections[3])
 		{
-			bikeUpgradeRef.current_pantMenu=1;
+			bikeUpgradeRef.current_pantMenu=numb;
 		}
 		else if(currentSelection==selections[4])
 		{
@@ -320,7 +320,7 @@ public class UpgradeController_BM : MonoBehaviour
 	/// <summary>
 	/// Returns an empty key for an index outside 0..4.
 	/// </summary>
-	string getCurrentCategoryKey()
+	public string getCurrentCategoryKey()
 	{
 		string key = string.Empty;
 		if(currentCategoryIndex==0)

@@ -94,8 +94,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns true only when every lock entry except the last is 0. It reads whatever category is
-	/// loaded while saving under the bikes key.
+	/// Returns true only when every lock entry except the last is 0, for whatever category is loaded.
 	/// </summary>
 	bool CheckBikeUnlocks()
 	{
@@ -113,7 +112,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 					returnVal = true;
 				}
 				UpgradeController_BM.itemsLocksStatus [i - 1] = 0;
-				PlayerPrefManager.setIntArrayVal (PlayerPrefManager.bikesUnlocked, UpgradeController_BM.itemsLocksStatus);
+				PlayerPrefManager.setIntArrayVal (upgradeCtrScriptRef.getCurrentCategoryKey (), UpgradeController_BM.itemsLocksStatus);
 			}
 			else
 			{
