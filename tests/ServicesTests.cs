@@ -48,4 +48,27 @@ public class ServicesTests : GameTest
 		Assert.True(sound.source1.isPlaying);
 		Assert.Same(musicBtn.unMuteTex, music.GetComponent<Image>().overrideSprite);
 	}
+
+	[Fact]
+	public void LockedLevelPurchaseUnlocksOnlyWhenBillingPays()
+	{
+		new GameObject("AdManager").AddComponent<AdManager>();
+		var page = new GameObject("LevelSelection");
+		page.SetActive(false);
+		var selection = page.AddComponent<LevelSelection_BikeMaster>();
+		selection.objectsType1 = selection.objectsType2 = selection.objectsType3 = new GameObject[0];
+		selection.LevlNumb_txt = page.AddComponent<Text>();
+		selection.LockBtn = new GameObject("Lock");
+		page.SetActive(true);
+		LevelSelection_BikeMaster.M_currentLevel = 3;
+
+		selection.OpenUpgrade();
+		Assert.Equal(1, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
+
+		Services.Billing.TestPays = true;
+		selection.OpenUpgrade();
+		Assert.Equal(15, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
+		Assert.Equal("LEVEL 3", selection.LevlNumb_txt.text);
+		Assert.False(selection.LockBtn.activeSelf);
+	}
 }
