@@ -136,6 +136,13 @@ public class MenuTests : GameTest
 
 		menu.watchvideo();
 		Assert.Equal(1000, StoreManager.GetCoins());
+
+		Menu_BikeMaster.IsMultiPlayer = true;
+		SelectWorld_BM.selectedWorld = 3;
+		menu.OpenWorldSelection(true);
+		Assert.False(Menu_BikeMaster.IsMultiPlayer);
+		Assert.Equal(1, SelectWorld_BM.selectedWorld);
+		Assert.True(levelPanel.activeSelf);
 	}
 
 	[Fact]
@@ -371,5 +378,28 @@ public class MenuTests : GameTest
 		Assert.Equal("Share to support", share.dynmaicText.text);
 		share.ShareUs();
 		Assert.False(share.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void EditorReturnsToTheUserLevelsPageOfTheMenu()
+	{
+		AllMenuController_BikeMaster.startwithPage = 0;
+		Menu_BikeMaster menuPage = null;
+		UserLevels_BM userLevels = null;
+		Host.OnScene("2StuntmasterMenu", () => {
+			menuPage = Lay<Menu_BikeMaster>("Menu", m => m.menuSet = Obj("MenuSet"));
+			userLevels = Lay<UserLevels_BM>("UserLevels", u => {
+				u.userLevelsPop = Obj("UserLevelsPop", false);
+				u.scroll = With<Scrollbar>("Scroll");
+				u.scroll2 = With<Scrollbar>("Scroll2");
+			}, false);
+			Lay<AllMenuController_BikeMaster>("AllMenu", a => a.pages = new[] { menuPage.gameObject, Obj("Worlds", false), userLevels.gameObject });
+		});
+		Lay<LevelEditorController>("Editor").Continue_UserLevel();
+		Host.Run(0.6f);
+		Assert.Equal("2StuntmasterMenu", Application.loadedLevelName);
+		Assert.False(menuPage.isMenuOpen());
+		Assert.True(userLevels.userLevelsPop.activeSelf);
+		Assert.Equal(0, AllMenuController_BikeMaster.startwithPage);
 	}
 }
