@@ -213,15 +213,18 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void LevelStripButtonNearTheFocusSelectsItsLevel()
+	public void DraggingTheLevelStripSelectsTheLevelAtTheFocus()
 	{
+		Lay<SoundManager>("SoundManager", m => { m.source1 = m.gameObject.AddComponent<AudioSource>(); m.source1Clips = new[] { new AudioClip() }; });
 		var creator = Lay<LevelButtonsCreator_BM>("LevelButtons", c => c._sprits = new[] {
 			Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero),
 			Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero) });
+		var strip = Lay<SliderControllerNew>("Strip", c => { c.Slider = Obj("Slider"); c.isReady = true; c.maxLeft = -20; c.maxRight = 20; });
 		var focus = Obj("Focus").transform;
 		LevelSObject Button(string level, float x)
 		{
 			return Lay<LevelSObject>("Level" + level, b => {
+				b.transform.SetParent(strip.Slider.transform);
 				b.objToCheck = focus;
 				b.lvlNumber = b.gameObject.AddComponent<TextMesh>();
 				b.lvlNumber.text = level;
@@ -230,16 +233,27 @@ public class MenuTests : GameTest
 				b.transform.position = new Vector3(x, 0, 0);
 			});
 		}
-		var far = Button("1", -10);
-		var near = Button("2", 1);
-		near.isLock = 1;
+		var first = Button("1", 0);
+		var second = Button("2", 6);
+		second.isLock = 1;
 		LevelSelection_BikeMaster.SelectedLevel = 0;
-		Host.Run(1.2f);
+		Host.Run(1f);
+		Assert.Equal(1, LevelSelection_BikeMaster.SelectedLevel);
+
+		for (int x = 600; x >= 40; x -= 20)
+		{
+			Host.SetMouse(new Vector3(x, 300, 0), true);
+			Host.Frame();
+		}
+		Host.Frame();
+		Host.SetMouse(new Vector3(40, 300, 0), false);
+		Host.Run(1f);
+		Assert.Equal(-5.94f, strip.Slider.transform.position.x, 1);
 		Assert.Equal(2, LevelSelection_BikeMaster.SelectedLevel);
-		Assert.Same(creator._sprits[1], near.skin.sprite);
-		Assert.Equal(1.5f, near.transform.localScale.x, 2);
-		Assert.Equal(0.3f, near.skin.color.a, 2);
-		Assert.Equal(1f, far.transform.localScale.x, 2);
+		Assert.Same(creator._sprits[1], second.skin.sprite);
+		Assert.Equal(1.5f, second.transform.localScale.x, 2);
+		Assert.Equal(0.3f, second.skin.color.a, 2);
+		Assert.Equal(1f, first.transform.localScale.x, 2);
 	}
 
 	void OpenUpgradePage()
