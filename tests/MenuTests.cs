@@ -80,7 +80,6 @@ public class MenuTests : GameTest
 			u.set2 = Obj("Set2");
 			u.set3 = Obj("Set3");
 			u.bikeUpgradeEffect = Obj("Effect");
-			u.objectsType1 = u.objectsType2 = new GameObject[0];
 			u.objectsType2 = new[] { Obj("Up0"), Obj("Up1"), Obj("UnlockAllBikes") };
 			upgradeCtr.bikeUpgradeRef = bike;
 			upgradeCtr.upgradePageRef = u;
