@@ -177,6 +177,8 @@ public class LevelParser : MonoBehaviour
 	
 	public static void loadMyObjectsAfterSceneLoad()
 	{        
+		// Nothing to build until a level has been read.
+		if(allnodes == null) return;
 		foreach(XmlElement el in allnodes)
 		{
 			GameObject g = Instantiate(Resources.Load("OBJECTS/" + el.GetAttribute("name"))) as GameObject;

@@ -27,6 +27,8 @@ public class SnapSwitch : MonoBehaviour {
 		snapBtn.SetActive(false);
 	}
 	public void SnapOnOrOff () {
-
+		// RTController drags a piece on whole units while snap is on.
+		RTController.SnapOn = !RTController.SnapOn;
+		btn.image.overrideSprite = snapBtnSkin[RTController.SnapOn ? 1 : 0];
 	}
 }

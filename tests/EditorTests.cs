@@ -13,6 +13,7 @@ public class EditorTests : GameTest, IDisposable
 	InventoryObject subType;
 	LevelEditorController controller;
 	publishPop_BM publishPop;
+	SnapSwitch snap;
 
 	public EditorTests()
 	{
@@ -23,6 +24,7 @@ public class EditorTests : GameTest, IDisposable
 		RTController.selectedObject = RTController.highLightedObject = null;
 		TutorialCheck.inTutorialMoode = false;
 		Motorcycle_Controller.crash = false;
+		RTController.SnapOn = false;
 		Menu.skyboxnumber = -1;
 		Menu.lvldistance = 1;
 		var piece = Host.Prefab("Long1");
@@ -131,6 +133,11 @@ public class EditorTests : GameTest, IDisposable
 		publishPop.publishPop.SetActive(false);
 		publishPop.codeText = Go("Code").AddComponent<Text>();
 		controller.publishScriptRef = publishPop;
+		snap = Go("Snap").AddComponent<SnapSwitch>();
+		snap.snapBtn = Go("SnapBtn");
+		snap.btn = snap.snapBtn.AddComponent<Button>();
+		snap.snapBtn.AddComponent<Image>();
+		snap.snapBtnSkin = new[] { Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero) };
 		var finish = Go("LevelFinish");
 		finish.transform.position = new Vector3(90, 0, 0);
 		finish.AddComponent<LevelFinishTrigger>().isEditor = true;
@@ -210,6 +217,27 @@ public class EditorTests : GameTest, IDisposable
 		Host.Run(2f);
 		Assert.True(controller.lvlCompleteScriptRef.gameObject.activeSelf);
 		Assert.Contains("name='Long1'", PlayerPrefs.GetString(prevCreated.overwriteLevelName));
+	}
+
+	[Fact]
+	public void WithSnapOnAPieceMovesByWholeUnits()
+	{
+		OpenEditor();
+		var piece = Place(0, new Vector2(400, 300));
+		snap.SnapOnOrOff();
+		Assert.Same(snap.snapBtnSkin[1], snap.btn.image.overrideSprite);
+		var from = Screen(piece);
+		Host.SetMouse(from, true);
+		Host.Frame();
+		Host.SetMouse(from + new Vector2(97, 61), true);
+		Host.Frame();
+		var before = piece.transform.position;
+		Host.SetMouse(from + new Vector2(230, 140), true);
+		Host.Frame();
+		var step = piece.transform.position - before;
+		Assert.NotEqual(0f, step.x);
+		Assert.Equal(Mathf.Round(step.x), step.x, 3);
+		Assert.Equal(Mathf.Round(step.y), step.y, 3);
 	}
 
 	[Fact]
