@@ -2,13 +2,15 @@ using UnityEngine;
 
 /// <summary>
 /// The animated rider's poses: RBike leans the body forward or back with the lean input, crouches
-/// it to ride with throttle and straightens it otherwise.
+/// it to ride with throttle and straightens it otherwise. The last pose asked for in a frame is
+/// the one the body turns toward.
 /// </summary>
 public class CharController : MonoBehaviour
 {
 	public static CharController obj;
 	public float leanAngle = 25.0f;
 	public float poseSpeed = 10.0f;
+	float pose;
 
 	void Awake()
 	{
@@ -17,27 +19,27 @@ public class CharController : MonoBehaviour
 
 	public void LeanForward()
 	{
-		Pose(-leanAngle);
+		pose = -leanAngle;
 	}
 
 	public void LeanBackWard()
 	{
-		Pose(leanAngle);
+		pose = leanAngle;
 	}
 
 	public void LeanNormal()
 	{
-		Pose(0);
+		pose = 0;
 	}
 
 	public void RidePose()
 	{
-		Pose(-leanAngle / 2);
+		pose = -leanAngle / 2;
 	}
 
 	// Turns the body toward the pose's tilt about z (negative leans toward the front wheel).
-	void Pose(float angle)
+	void Update()
 	{
-		transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(0, 0, angle), Time.deltaTime * poseSpeed);
+		transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(0, 0, pose), Time.deltaTime * poseSpeed);
 	}
 }

@@ -61,6 +61,8 @@ public class GameController : MonoBehaviour
 
     void OnApplicationPause()
     {
+        if (!isLevelCompleted && !isLevelFailed && pauseScriptRef)
+            pauseScriptRef.Open();
     }
 
     void OnEnable()

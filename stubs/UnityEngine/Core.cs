@@ -467,7 +467,11 @@ namespace UnityEngine
 		// Clears the engine: no objects, time 0, no input, no assets, no saved prefs or Parse store (kept under dataPath when given).
 		public static void Reset(string dataPath = null)
 		{
-			foreach (var g in objects.ToList()) g.destroyed = true;
+			foreach (var g in objects.ToList())
+			{
+				g.destroyed = true;
+				foreach (var c in g.components) c.destroyed = true;
+			}
 			objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear(); loads.Clear();
 			resources.Clear(); layouts.Clear(); scenes.Clear(); Log.Clear();
 			pendingScene = null; Application.loadedLevelName = "";
