@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The level intro: this camera glides to Endpoint over Introtime seconds, then hands over to
-/// Maincamera and the level starts (nowstart). A tap skips the rest of the glide (isskiped).
+/// Maincamera and the level and its timer start (nowstart). A tap skips the rest of the glide (isskiped).
 /// </summary>
 public class Introcam : MonoBehaviour {
 	public static bool isskiped, nowstart;
@@ -34,5 +34,6 @@ public class Introcam : MonoBehaviour {
 		nowstart = true;
 		GetComponent<Camera>().enabled = false;
 		Maincamera.enabled = true;
+		Leveltarget.ResetTimer();
 	}
 }

@@ -20,6 +20,11 @@ public class Menu_Vallavex : MonoBehaviour {
 		coinsformenu = PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();
 	}
 
+	// A daily challenge can be played while LevelParser's countdown since the last one is not running.
+	void Update () {
+		canPlayChallenge = !LevelParser.startime;
+	}
+
 	static void Slide (GameObject panel, float y) {
 		iTween.MoveTo(panel, iTween.Hash("y", y, "time", 0.5f, "delay", 0, "easeType", "easeOutExpo", "islocal", true));
 	}
