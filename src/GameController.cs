@@ -101,13 +101,13 @@ public class GameController : MonoBehaviour
         {
             IsFailedNow = true;
 
-            prefailPg.SetActive(false);
+            prefailPg.SetActive(true);
             // Fills the resume timer image from 0 to 1 over 5 seconds through UpdateText.
             iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1, "easetype", iTween.EaseType.linear, "time", 5, "onupdate", "UpdateText"));
 
             // Scheduled by name so that CancelInvoke in watchVideoResume can drop it while it is
             // still pending.
-            Invoke("MakeRealfail", 0f);
+            Invoke("MakeRealfail", 5f);
 
         }
     }

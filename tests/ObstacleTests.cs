@@ -170,4 +170,38 @@ public class ObstacleTests : GameTest
 		Host.Frame();
 		Assert.True(box.transform.position.x > 0.3f);
 	}
+
+	[Fact]
+	public void EditorCameraPansWithADragCoastsAfterReleaseAndStopsAtTheLevelEnd()
+	{
+		MainView.nowinTestMode = false;
+		Editortarget.ispaused = false;
+		InventoryList.isOpen = false;
+		TutorialCheck.inTutorialMoode = false;
+		Obj("LevelComplete_End", new Vector3(50, 0, 0));
+		var cam = Obj("Main Camera", new Vector3(10, 0, -10));
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.AddComponent<RTCameraController>();
+		Host.Run(1.1f);
+
+		foreach (float x in new[] { 640f, 540f })
+		{
+			Host.SetMouse(new Vector2(x, 360), true);
+			Host.Frame();
+		}
+		Assert.Equal(13, cam.transform.position.x, 3);
+		Host.SetMouse(new Vector2(540, 360), false);
+		Host.Run(2f);
+		Assert.Equal(43, cam.transform.position.x, 1);
+
+		foreach (float x in new[] { 1200f, 200f })
+		{
+			Host.SetMouse(new Vector2(x, 360), true);
+			Host.Frame();
+		}
+		Host.SetMouse(new Vector2(200, 360), false);
+		Host.Run(1f);
+		Assert.Equal(50, cam.transform.position.x, 3);
+	}
 }

@@ -108,7 +108,7 @@ public class RideTests : GameTest, IDisposable
 		}, false);
 		game = Lay<GameController>("GameController", g => {
 			g.levelFailRef = fail;
-			g.prefailPg = Obj("PreFail");
+			g.prefailPg = Obj("PreFail", Vector3.zero, null, false);
 			g.lvlCompleteScriptRef = complete;
 			g.pauseScriptRef = pause;
 			g.summaryTxts = new[] { Obj("Score").AddComponent<Text>(), Obj("Cash").AddComponent<Text>(), Obj("Total").AddComponent<Text>() };
@@ -223,6 +223,22 @@ public class RideTests : GameTest, IDisposable
 	}
 
 	[Fact]
+	public void BoosterTriggerPushesTheBikeWithoutThrottle()
+	{
+		LayRide(1);
+		var booster = Obj("BoosterTrigger");
+		booster.tag = "Booster";
+		booster.AddComponent<Checkcamtrigger>();
+
+		Host.Trigger(booster, bike.backwheel.gameObject);
+		Host.Run(0.5f);
+		Assert.Equal(0, bike.GetComponent<Rigidbody2D>().velocity.x);
+		Host.Trigger(booster, bike.frontwheel.gameObject);
+		Host.Run(0.5f);
+		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.x > 2);
+	}
+
+	[Fact]
 	public void CameraFollowsTheBikeBacksOffOnLongViewAndWatchesTheRiderAfterACrash()
 	{
 		LayRide(1);
@@ -243,18 +259,27 @@ public class RideTests : GameTest, IDisposable
 		Host.SetTouches();
 	}
 
-	[Fact]
-	public void CrashFailsTheLevelAfterTwoSecondsAndReplayReloadsIt()
+	void Crash()
 	{
-		LayRide(1);
 		Hold("ForwardInput", 0.5f);
 		Host.Collide(GameObject.Find("Head"), rock);
+	}
+
+	[Fact]
+	public void CrashOffersAResumeForFiveSecondsThenFailsTheLevelAndReplayReloadsIt()
+	{
+		LayRide(1);
+		Crash();
 		Assert.False(bike.bike3d_col.GetComponent<Rigidbody>().isKinematic);
 		Assert.True(scenery.GetComponentInChildren<BoxCollider>().enabled);
 		Host.Run(1.5f);
-		Assert.False(fail.gameObject.activeSelf);
+		Assert.False(game.prefailPg.activeSelf);
 
 		Host.Run(1.5f);
+		Assert.True(game.prefailPg.activeSelf);
+		Assert.False(fail.gameObject.activeSelf);
+		Host.Run(5f);
+		Assert.False(game.prefailPg.activeSelf);
 		Assert.True(fail.gameObject.activeSelf);
 		Assert.Equal(900, GameController.levelscores[0]);
 		Assert.Equal(1, GameController.totalFails);
@@ -265,6 +290,21 @@ public class RideTests : GameTest, IDisposable
 		Host.SetMouse(Vector3.zero, false);
 		Assert.False(game);
 		Assert.Equal("1GamePlay", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void RewardVideoDuringTheCountdownRestartsTheLevelWithoutAFail()
+	{
+		LayRide(1);
+		Crash();
+		Host.Run(4f);
+		game.watchVideoResume();
+		Assert.Equal(1, Services.Ads.RewardVideosShown);
+		Assert.False(game.prefailPg.activeSelf);
+		Host.Frame();
+		Assert.False(game);
+		Assert.Equal(1000, GameController.levelscores[0]);
+		Assert.Equal(0, GameController.totalFails);
 	}
 
 	[Fact]
