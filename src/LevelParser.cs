@@ -177,6 +177,8 @@ public class LevelParser : MonoBehaviour
 	
 	public static void loadMyObjectsAfterSceneLoad()
 	{        
+		// Nothing to build until a level has been read.
+		if(allnodes == null) return;
 		foreach(XmlElement el in allnodes)
 		{
 			GameObject g = Instantiate(Resources.Load("OBJECTS/" + el.GetAttribute("name"))) as GameObject;
@@ -340,6 +342,7 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 		UpdateMeForUpLoadxMLParse();
 		if(Input.GetMouseButtonDown(0))
 		{
+			forerrorpop(Input.mousePosition);
 		}
 
 		// A daily challenge resets the countdown to 23:59:60.
@@ -373,6 +376,7 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 				}
 			}
 			timedis = hou.ToString()+":"+min.ToString()+":"+Mathf.Floor(sec).ToString();
+			displaytimer.text = timedis;
 		}
 		// The timer stops when seconds reach zero and restarts by itself when they rise again.
 		if(sec <= 0)
