@@ -152,6 +152,7 @@ public class LevelParser : MonoBehaviour
 		xmlDoc.LoadXml(Onelevel.Get<string>("xml"));
 		parseLevelXMAndLCreateObjs(xmlDoc);
 		loading.LoadTheLevel("LEVEL_USERS");
+		StartCoroutine(hitCountPlay(_FileName));
 
 		// A fetched level is kept on the device and listed in "ulevelss" with its sky, as the
 		// downloaded levels page reads them.

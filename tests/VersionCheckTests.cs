@@ -9,6 +9,7 @@ using static OldScreens;
 public class VersionCheckTests : GameTest
 {
 	static readonly AutoResetEvent served = new AutoResetEvent(false);
+	static string asked;
 
 	// Serves the current version on 127.0.0.1 at a free port and points the game's URLs at it.
 	static HttpListener Serve(string version)
@@ -27,6 +28,7 @@ public class VersionCheckTests : GameTest
 				while (server.IsListening)
 				{
 					var context = server.GetContext();
+					asked = context.Request.Url.PathAndQuery;
 					byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == "/levels/currentversion.php" ? version : "");
 					context.Response.OutputStream.Write(body, 0, body.Length);
 					context.Response.Close();
@@ -108,5 +110,25 @@ public class VersionCheckTests : GameTest
 		}
 		NoExceptions();
 		Premenu.runWithOutStop = true;
+	}
+
+	[Fact]
+	public void PlayingAFetchedLevelCountsAPlay()
+	{
+		using (var server = Serve("21"))
+		{
+			LaySplash();
+			RunWaiting(0.1f);
+			var level = new Parse.ParseObject("ULevel");
+			level["xml"] = "<levels skyno='1_1'></levels>";
+			level["levelname"] = "123456";
+			level.SaveAsync().Wait();
+			LevelParser.mee.getLevelDataAt("123456", false);
+			bool counted = false;
+			for (int i = 0; i < 500 && !counted; i++) { Host.Frame(); counted = served.WaitOne(10); }
+			Assert.True(counted);
+			Assert.Equal("/levels/totalplayed.php?levelname=123456", asked);
+		}
+		NoExceptions();
 	}
 }

@@ -28,7 +28,9 @@ namespace UnityEngine
         {
             try
             {
-                if (!string.IsNullOrEmpty(ServerOverride)) url = ServerOverride.TrimEnd('/') + new Uri(url).PathAndQuery;
+                // No run calls an outside host: a URL that no setting points at this machine fails as an unreachable server.
+                if (string.IsNullOrEmpty(ServerOverride)) return ("", "Cannot resolve destination host");
+                url = ServerOverride.TrimEnd('/') + new Uri(url).PathAndQuery;
                 using (HttpResponseMessage response = await client.GetAsync(url))
                 {
                     string body = await response.Content.ReadAsStringAsync();
