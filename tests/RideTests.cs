@@ -69,8 +69,6 @@ public class RideTests : GameTest, IDisposable
 		DailyChallangePage_BM.isDailyChalLevelPlaying = false;
 		LevelSelection_BikeMaster.SelectedLevel = level;
 		GameController.savepoint = Vector3.one;
-		GameController.totalFails = 0;
-		GameController.levelscores[level - 1] = GameController.fixedscores[level - 1];
 		Host.LoadScene("1GamePlay");
 
 		var ui = Host.Prefab("UICamera(Controls)");
@@ -166,8 +164,15 @@ public class RideTests : GameTest, IDisposable
 		Host.SetTouches();
 	}
 
+	public RideTests()
+	{
+		GameController.fixedscores.CopyTo(GameController.levelscores, 0);
+		GameController.totalFails = 0;
+	}
+
 	public void Dispose()
 	{
+		Menu_BikeMaster.IsMultiPlayer = false;
 		Time.timeScale = 1;
 		Host.LoadScene("none");
 	}
@@ -333,6 +338,68 @@ public class RideTests : GameTest, IDisposable
 		Assert.Equal(4, LevelSelection_BikeMaster.SelectedLevel);
 		Assert.Equal(3, LevelsManager.levelToLoad);
 		Assert.False(game);
+	}
+
+	[Fact]
+	public void ReplayingAnUnlockedLevelOrADailyChallengeUnlocksAndPaysNothing()
+	{
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, 5);
+		for (int daily = 0; daily < 2; daily++)
+		{
+			LayRide(2);
+			DailyChallangePage_BM.isDailyChalLevelPlaying = daily == 1;
+			var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
+			body.AddComponent<Collider2D>();
+			Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+			Assert.Equal(daily == 1 ? "Cash Reward :   1000" : "Cash Reward :   0", game.summaryTxts[1].text);
+		}
+		Assert.Equal(5, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
+		Assert.Equal(0, StoreManager.GetCoins());
+		DailyChallangePage_BM.isDailyChalLevelPlaying = false;
+	}
+
+	[Fact]
+	public void EachFailCostsAHundredDownToHalfTheScoreUntilTheLevelIsFinishedAndLaterFailsAreIgnored()
+	{
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, 2);
+		for (int i = 0; i < 6; i++)
+		{
+			LayRide(1);
+			Crash();
+			Host.Run(8f);
+		}
+		Assert.Equal(500, GameController.levelscores[0]);
+		Assert.Equal(6, GameController.totalFails);
+
+		LayRide(1);
+		var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
+		body.AddComponent<Collider2D>();
+		Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+		Assert.Equal("Level Score :   500", game.summaryTxts[0].text);
+		Assert.Equal(1000, GameController.levelscores[0]);
+		Crash();
+		Host.Run(8f);
+		Assert.False(fail.gameObject.activeSelf);
+		Assert.Equal(6, GameController.totalFails);
+	}
+
+	[Fact]
+	public void OpponentContactsDoNotCrashAndAMultiplayerCrashRespawnsTheBike()
+	{
+		LayRide(1);
+		var opponent = Obj("OpponentBike");
+		opponent.tag = "Opponent";
+		Host.Collide(GameObject.Find("Head"), opponent);
+		Assert.True(bike.bike3d_col.GetComponent<Rigidbody>().isKinematic);
+
+		Menu_BikeMaster.IsMultiPlayer = true;
+		Crash();
+		Assert.True(bike.bike3d_col.GetComponent<Rigidbody>().isKinematic);
+		Host.Run(1.05f);
+		Assert.True(bike.transform.position.y > 1);
+		Host.Run(8f);
+		Assert.False(game.prefailPg.activeSelf);
+		Assert.False(fail.gameObject.activeSelf);
 	}
 
 	[Fact]
