@@ -35,6 +35,11 @@ public class EditorTests : GameTest, IDisposable
 		timer.AddComponent<GUIText>();
 		var parser = new GameObject("LevelParser").AddComponent<LevelParser>();
 		parser.loadingscreen = new GameObject("Loadingscreen");
+		// The update popup's buttons wait below the screen.
+		parser.updateBtn = Go("UpdateBtn").AddComponent<GUITexture>();
+		parser.updateBtn.transform.position = new Vector3(0.5f, -0.48f, 0);
+		parser.CloseBtn = Go("CloseBtn").AddComponent<GUITexture>();
+		parser.CloseBtn.transform.position = new Vector3(0.5f, -0.65f, 0);
 		parser.skybox = new[] { new Material(), new Material(), new Material() };
 		Host.Frame();
 		Host.OnScene("LevelEditor", () => LayEditor(false));

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -13,9 +14,25 @@ public abstract class GameTest
 		Host.Reset(Path.Combine(Path.GetTempPath(), "stuntbike-tests-" + Environment.ProcessId));
 	}
 
-	protected static T Add<T>(string name) where T : Component, new()
+	// A scene object as Unity loads it: public arrays serialized empty, fields set before Awake.
+	protected static T Lay<T>(string name, Action<T> set = null, bool active = true, GameObject parent = null) where T : MonoBehaviour, new()
 	{
-		var go = GameObject.Find(name) ?? new GameObject(name);
-		return go.GetComponent<T>() ?? go.AddComponent<T>();
+		var go = Obj(name, Vector3.zero, parent, false);
+		var c = go.AddComponent<T>();
+		foreach (var f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (f.FieldType.IsArray && f.GetValue(c) == null)
+				f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+		set?.Invoke(c);
+		go.SetActive(active);
+		return c;
+	}
+
+	protected static GameObject Obj(string name, Vector3 pos = default, GameObject parent = null, bool active = true)
+	{
+		var go = new GameObject(name);
+		if (parent) go.transform.SetParent(parent.transform);
+		go.transform.position = pos;
+		go.SetActive(active);
+		return go;
 	}
 }

@@ -7,27 +7,6 @@ using Xunit;
 // The uGUI menu scene (2StuntmasterMenu): main menu, worlds, level selection, upgrades, store, popups, loading.
 public class MenuTests : GameTest
 {
-	// A scene object as Unity loads it: its public arrays serialized empty, its fields set before Awake.
-	static T Lay<T>(string name, Action<T> set = null, bool active = true) where T : MonoBehaviour, new()
-	{
-		var go = new GameObject(name);
-		go.SetActive(false);
-		var c = go.AddComponent<T>();
-		foreach (var f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			if (f.FieldType.IsArray && f.GetValue(c) == null)
-				f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-		set?.Invoke(c);
-		go.SetActive(active);
-		return c;
-	}
-
-	static GameObject Obj(string name, bool active = true)
-	{
-		var go = new GameObject(name);
-		go.SetActive(active);
-		return go;
-	}
-
 	static T With<T>(string name) where T : Component, new()
 	{
 		return new GameObject(name).AddComponent<T>();
@@ -68,7 +47,7 @@ public class MenuTests : GameTest
 		});
 		var bikeObject = Obj("BIKE OBJECT");
 		bikeObject.AddComponent<ObjectOrbitRotator>();
-		levelPanel = Obj("LevelPanel", false);
+		levelPanel = Obj("LevelPanel", active: false);
 		menu = Lay<Menu_BikeMaster>("Menu", m => m.menuSet = Obj("MenuSet"));
 		menu.settingsRef = Lay<Settings_BikeMaster>("Settings", s => s.menuScriptRef = menu, false);
 		upgrade = Lay<UpgradePage_BikeMaster>("Upgrade", u => {
@@ -402,11 +381,11 @@ public class MenuTests : GameTest
 		Host.OnScene("2StuntmasterMenu", () => {
 			menuPage = Lay<Menu_BikeMaster>("Menu", m => m.menuSet = Obj("MenuSet"));
 			userLevels = Lay<UserLevels_BM>("UserLevels", u => {
-				u.userLevelsPop = Obj("UserLevelsPop", false);
+				u.userLevelsPop = Obj("UserLevelsPop", active: false);
 				u.scroll = With<Scrollbar>("Scroll");
 				u.scroll2 = With<Scrollbar>("Scroll2");
 			}, false);
-			Lay<AllMenuController_BikeMaster>("AllMenu", a => a.pages = new[] { menuPage.gameObject, Obj("Worlds", false), userLevels.gameObject });
+			Lay<AllMenuController_BikeMaster>("AllMenu", a => a.pages = new[] { menuPage.gameObject, Obj("Worlds", active: false), userLevels.gameObject });
 		});
 		Lay<LevelEditorController>("Editor").Continue_UserLevel();
 		Host.Run(0.6f);

@@ -4,14 +4,6 @@ using Xunit;
 // J26 track pieces and the older camera scripts of J25: one test per kind of behaviour.
 public class ObstacleTests : GameTest
 {
-	static GameObject Obj(string name, Vector3 pos, GameObject parent = null)
-	{
-		var g = new GameObject(name);
-		if (parent) g.transform.SetParent(parent.transform);
-		g.transform.position = pos;
-		return g;
-	}
-
 	public static void Near(Vector3 expected, Vector3 actual)
 	{
 		Assert.True(Vector3.Distance(expected, actual) < 0.001f, "expected " + expected + ", was " + actual);

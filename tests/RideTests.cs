@@ -7,28 +7,6 @@ using Xunit;
 // The ride scene (1GamePlay): the level, the bike on touch buttons, crash and fail, finish, skip, pause, follow camera.
 public class RideTests : GameTest, IDisposable
 {
-	// A scene object as Unity loads it: public arrays serialized empty, fields set before Awake.
-	static T Lay<T>(string name, Action<T> set = null, bool active = true, GameObject parent = null) where T : MonoBehaviour, new()
-	{
-		var go = Obj(name, Vector3.zero, parent, false);
-		var c = go.AddComponent<T>();
-		foreach (var f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			if (f.FieldType.IsArray && f.GetValue(c) == null)
-				f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-		set?.Invoke(c);
-		go.SetActive(active);
-		return c;
-	}
-
-	static GameObject Obj(string name, Vector3 pos = default, GameObject parent = null, bool active = true)
-	{
-		var go = new GameObject(name);
-		if (parent) go.transform.SetParent(parent.transform);
-		go.transform.position = pos;
-		go.SetActive(active);
-		return go;
-	}
-
 	static T Body<T>(string name, Vector3 pos, GameObject parent) where T : Component, new()
 	{
 		return Obj(name, pos, parent).AddComponent<T>();
