@@ -587,7 +587,7 @@ namespace UnityEngine
 			Application.loadedLevelName = scene;
 			Action layout;
 			if (layouts.TryGetValue(scene, out layout)) layout();
-			foreach (var mb in Behaviours()) Call(mb, "OnLevelWasLoaded", scenes.IndexOf(scene));
+			foreach (var mb in Behaviours()) Call(mb, "OnLevelWasLoaded", scenes.IndexOf(scene), true);
 		}
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
@@ -775,7 +775,6 @@ namespace UnityEngine
 		internal static bool Call(MonoBehaviour mb, string message, object arg = null, bool hasArg = false)
 		{
 			var m = hasArg ? FindMethod(mb.GetType(), message, 1) ?? FindMethod(mb.GetType(), message, 0) : FindMethod(mb.GetType(), message, 0);
-			if (m == null && !hasArg && message == "OnLevelWasLoaded") m = FindMethod(mb.GetType(), message, 1);
 			if (m == null) return false;
 			try
 			{
@@ -788,7 +787,6 @@ namespace UnityEngine
 			}
 			return true;
 		}
-		static bool Call(MonoBehaviour mb, string message, int level) { return Call(mb, message, level, true); }
 
 		internal static bool Send(GameObject g, string message, object arg, bool hasArg, SendMessageOptions options)
 		{
