@@ -412,6 +412,7 @@ public class GameController : MonoBehaviour
 
     public void MultiPlayerFinish(bool isWin)
     {
+        GameOver.SetActive(true);
     }
 
     public void watchVideoResume()

@@ -233,8 +233,7 @@ public class LevelEditorController : MonoBehaviour
 	
 	public void moreGames()
 	{
-
-
+		AdManager.instance.ShowMoreGames();
 	}			
 
 	public void GoHome()
@@ -245,8 +244,7 @@ public class LevelEditorController : MonoBehaviour
 	public void CheckBack()
 	{	
 		if(LevelParser.mee && LevelParser.mee.loadingscreen.activeSelf)return;
-		// The condition is always true, so the else branch never runs and back does nothing here.
-		if(MainView.nowinTestMode ||  !MainView.nowinTestMode)
+		if(MainView.nowinTestMode)
 		{
 		}
 		else

@@ -180,6 +180,10 @@ public class LevelParser : MonoBehaviour
 	{        
 		// Nothing to build until a level has been read.
 		if(allnodes == null) return;
+		// The level's own sky, as ThemesList applies it; a level saved before any theme was
+		// picked (-1) keeps the scene's sky.
+		if(Menu.skyboxnumber >= 0)
+			RenderSettings.skybox = mee.skybox[Menu.skyboxnumber];
 		foreach(XmlElement el in allnodes)
 		{
 			GameObject g = Instantiate(Resources.Load("OBJECTS/" + el.GetAttribute("name"))) as GameObject;

@@ -110,6 +110,9 @@ public class LevelsManager : MonoBehaviour {
 				(float)BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
 
 			Debug.Log (" multiplayer Distance is " + BikeUpgrade.Instance.distance);
+			// The level is built: the loading picture, left up for the multiplayer game scene, goes.
+			if (loading.Instance)
+				loading.Instance.HandleActive (false);
 
 		}
 	}

@@ -12,6 +12,7 @@ public class Menu_BikeMaster : MonoBehaviour {
 
     public LevelSelection_BikeMaster lvlSelection;
     public Settings_BikeMaster settingsRef;
+    public UserLevels_BM userLevelsRef;
 
     public GameObject menuSet;
     public GameObject[] objectsType1;
@@ -149,11 +150,14 @@ public class Menu_BikeMaster : MonoBehaviour {
 
     public void MoreGames()
     {
+        AdManager.instance.ShowMoreGames();
     }
 
 
     public void OpenUserLevels()
     {
+        Close();
+        userLevelsRef.Open();
     }
 
 

@@ -51,6 +51,12 @@ public class RBike : MonoBehaviour
 		UICamera=uicam.GetComponent<Camera>();
 		LeanJoyStick=GameObject.Find("LeanJoyStick");
 		obj=this;
+		// The player's rider is the one that CharController.obj poses, whichever rider woke last.
+		CharController.obj = AnChar.GetComponent<CharController>();
+		// The rider wears the outfit chosen on the upgrade page.
+		SetHelmetTexture(Resources.Load("Helmets/Helmet" + BikeUpgrade.current_helmet) as Texture2D);
+		SetCharJacketTexture(Resources.Load("Jersey/jersy" + BikeUpgrade.current_jacket) as Texture2D);
+		SetCharPantTexture(Resources.Load("Pants/pant" + BikeUpgrade.current_pant) as Texture2D);
 		this.body = GetComponent<Rigidbody2D> ();
 		this.body.centerOfMass = new Vector2 (this.COM.localPosition.x, this.COM.localPosition.y);
 	

@@ -94,6 +94,8 @@ public SkinnedMeshRenderer ragdoll_pant;
 void Start()
 {
             LeanJoyStick = GameObject.Find("LeanJoyStick");
+            // The opponent poses its own rider, not the player's (CharController.obj).
+            rider = AnChar.GetComponent<CharController>();
 			body = GetComponent<Rigidbody2D>();
 			// The centre of mass follows the COM child's local position, so moving COM in the
 			// editor changes how the bike tips.
@@ -232,6 +234,7 @@ void Update()
 
 public float _horizontal;
 public float _vertical;
+CharController rider;
 Vector2 BikeDirection;
 RaycastHit hit;
 float angvel;
@@ -243,33 +246,33 @@ void FixedUpdate()
 	// 0..360, so 270..315 is a nose-down tilt of 45..90 degrees.
 	if(_horizontal > 0)
 	{
-        CharController.obj.LeanForward();
+        rider.LeanForward();
 	}
 	else if(_horizontal < 0)
 	{
-        CharController.obj.LeanBackWard();
+        rider.LeanBackWard();
 	}
 	else {
 		if (((transform.localEulerAngles.z)>45)&&((transform.localEulerAngles.z)<90)) {
-			CharController.obj.LeanForward ();
+			rider.LeanForward ();
 		} else if (((transform.localEulerAngles.z)>270)&&((transform.localEulerAngles.z)<315)) {
-			CharController.obj.LeanBackWard ();
+			rider.LeanBackWard ();
 		}
 		else if (((transform.localEulerAngles.z)>10)&&((transform.localEulerAngles.z)<45)) {
-			CharController.obj.RidePose ();
+			rider.RidePose ();
 		}
 		else if (((transform.localEulerAngles.z)<=360)&&((transform.localEulerAngles.z)>355)) {
-			CharController.obj.RidePose ();
+			rider.RidePose ();
 		}
 		else {
-			CharController.obj.LeanNormal ();
+			rider.LeanNormal ();
 		}
 	}
 
 	// Throttle with no lean pushes the ragdoll hips back and up; no throttle gives a small
 	// forward, upward push.
 	if(_vertical > 0 && _horizontal == 0){
-        CharController.obj.RidePose();
+        rider.RidePose();
         aa=200;
         Hipp.GetComponent<Rigidbody>().AddForce(-1*aa , 400 , 0);
 

@@ -81,9 +81,9 @@ public class SliderControlHorizontal : MonoBehaviour
 				iconArray[i].GetComponent<prevDonloaded>().levelName = allDownloadedItes[i];
 				
 				print("skybox=="+PlayerPrefs.GetInt(allDownloadedItes[i]+"skyboxnumber"));
-				// The saved skybox index picks the preview sprite; a missing key reads 0, and any
-				// value must be below aa.Length.
-				iconArray[i].GetComponent<prevDonloaded>().myLvlGui.overrideSprite = aa[PlayerPrefs.GetInt(allDownloadedItes[i]+"skyboxnumber")];
+				// The saved skybox index picks the preview sprite; a missing key reads 0, a level
+				// saved without a theme (-1) shows the first, and any value must be below aa.Length.
+				iconArray[i].GetComponent<prevDonloaded>().myLvlGui.overrideSprite = aa[Mathf.Max(0, PlayerPrefs.GetInt(allDownloadedItes[i]+"skyboxnumber"))];
 				
 			}
 		}

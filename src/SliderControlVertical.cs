@@ -27,6 +27,9 @@ public class SliderControlVertical : MonoBehaviour
 	public Scrollbar _scroller,_scrollerNew;
 	public Text dataErrorText;
 	int  NUM;
+	bool levelsRequested;
+	bool parseLevelsReady;
+	List<LVO> parseLevels = new List<LVO>();
 	/// <summary>
 	/// Parallel lists filled together by CreatedLevelsData, so one index describes one level in all
 	/// three.
@@ -49,16 +52,52 @@ public class SliderControlVertical : MonoBehaviour
 
 	void OnEnable()
 	{
+		checkDataReadyForTiles();
 	}
 
 	void OnDisable()
 	{
 	}
 
+	/// <summary>
+	/// The first time, asks Parse for every published level; later openings build from the lists
+	/// already kept.
+	/// </summary>
 	public void checkDataReadyForTiles()
 	{
-		
-		
+		if(levelsRequested)
+		{
+			createTiles(levelsCode.Count);
+			return;
+		}
+		levelsRequested = true;
+		loadingAnim.SetActive(true);
+		// The callback runs off the main thread, so it only keeps the levels and sets a flag that
+		// Update reads.
+		Parse.ParseObject.GetQuery("ULevel").FindAsync().ContinueWith(t => {
+			foreach(Parse.ParseObject level in t.Result)
+			{
+				LVO aa = new LVO();
+				aa.levelname = level.Get<string>("levelname");
+				aa.uname = level.Get<string>("uname");
+				level.TryGetValue("played", out aa.played);
+				parseLevels.Add(aa);
+			}
+			parseLevelsReady = true;
+		});
+	}
+
+	void Update()
+	{
+		if(parseLevelsReady)
+		{
+			parseLevelsReady = false;
+			for(int i=0;i<parseLevels.Count;i++)
+			{
+				CreatedLevelsData(parseLevels[i], i);
+			}
+			createTiles(parseLevels.Count);
+		}
 	}
 
 	public void createTiles(int num)
@@ -71,7 +110,21 @@ public class SliderControlVertical : MonoBehaviour
 	}
 	void Create()
 	{
-		
+		// One tile a level, made from the template and filled from the kept lists.
+		levelsArray = new GameObject[NUM];
+		for(int i=0;i<NUM;i++)
+		{
+			levelsArray[i] = Instantiate(levelObj) as GameObject;
+			levelsArray[i].SetActive(true);
+			levelsArray[i].transform.parent = levelobj_parent.transform;
+			levelsArray[i].transform.localScale = Vector3.one;
+			LVO aa = new LVO();
+			aa.levelname = levelsCode[i];
+			aa.uname = CreatedPlayerName[i];
+			aa.played = totalPlayes[i];
+			levelsArray[i].GetComponent<UserLevel_BM>().TimeMsg(aa);
+		}
+		ShowCreatedlevels();
 	}
 
 	void CreateDummyLevels()
@@ -132,6 +185,11 @@ public class SliderControlVertical : MonoBehaviour
 	}
 	public void clearTiles()
 	{
+		if(levelsArray == null) return;
+		foreach(GameObject tile in levelsArray)
+		{
+			Destroy(tile);
+		}
 	}
 	void posDelay()
 	{

@@ -92,7 +92,8 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour
 				print("previous created unames = "+allCreatedItes[i]+"uname =" +PlayerPrefs.GetString(allCreatedItes[i]+"uname"));
 				
 				print(PlayerPrefs.GetInt(allCreatedItes[i]+"skyboxnumber")+" ispublished data="+ allCreatedItes[i]+"ispublished");
-				iconArray[i].GetComponent<prevCreated>().createlvlGui.overrideSprite = aa[PlayerPrefs.GetInt(allCreatedItes[i]+"skyboxnumber")];
+				// A level saved without a theme (-1) shows the first sky.
+				iconArray[i].GetComponent<prevCreated>().createlvlGui.overrideSprite = aa[Mathf.Max(0, PlayerPrefs.GetInt(allCreatedItes[i]+"skyboxnumber"))];
 				
 				// Only the exact string "true" counts as published; published levels show play,
 				// share, play count and code, and other levels only show edit.

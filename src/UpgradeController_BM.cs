@@ -255,6 +255,7 @@ public class UpgradeController_BM : MonoBehaviour
 			Debug.Log(currentItemSelectedIndex+" : in lock "+priceDetailsList [currentCategoryIndex].price [currentItemSelectedIndex - 1]);
 			if (priceDetailsList [currentCategoryIndex].price [currentItemSelectedIndex - 1] <= StoreManager.totalCoins) {
 				BuyItemYes ();
+				returnVal = false;
 			} else {
 				returnVal = true;
 				Debug.Log (" No sufficientCoins show Store");
@@ -282,11 +283,14 @@ public class UpgradeController_BM : MonoBehaviour
 	}
 	public void unlockAll_bikeyes()
 	{
-		// Unlocks items 1 to 9 of the array (item numbers 1..9); the tenth entry is not touched.
+		// Unlocks bikes 1 to 9 (item numbers 1..9), whichever category is shown; the tenth entry is
+		// not touched.
+		int[] bikesLocks = currentCategoryIndex == 0 ? itemsLocksStatus : PlayerPrefManager.getIntArrayVal (PlayerPrefManager.bikesUnlocked, 1, 10);
 		for (int i = 1; i < 10; i++) {
-			itemsLocksStatus [i - 1] = 0;
-			PlayerPrefManager.setIntArrayVal (getCurrentCategoryKey (), itemsLocksStatus);
-			checkLokStatsAndShowPrices (i);
+			bikesLocks [i - 1] = 0;
+			PlayerPrefManager.setIntArrayVal (PlayerPrefManager.bikesUnlocked, bikesLocks);
+			if (currentCategoryIndex == 0)
+				checkLokStatsAndShowPrices (i);
 		}
 	}
 		

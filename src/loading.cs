@@ -61,12 +61,16 @@ public class loading : MonoBehaviour
     private void OnLevelWasLoaded()
     {
         progressTxt.text = "90%";
-        // In a multiplayer game scene the loading picture is left up; every other scene hides it.
+        // In a multiplayer game scene the loading picture is left up until LevelsManager has built
+        // the level; every other scene hides it.
         if (Application.loadedLevelName.Contains("Game") && Menu_BikeMaster.IsMultiPlayer)
         {
         }
         else
             img.SetActive(false);
         asyncObject = null;
+        // The "Loading" scene goes on to the level that the scene before it named.
+        if (Application.loadedLevelName == "Loading")
+            LoadTheLevel(levelname);
     }
 }

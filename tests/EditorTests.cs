@@ -315,18 +315,30 @@ public class EditorTests : GameTest, IDisposable
 		Assert.Equal(at.y, played.transform.position.y, 3);
 		Assert.Equal(code, PlayerPrefs.GetString("ulevelss"));
 		Assert.Contains("name='Long1'", PlayerPrefs.GetString(code));
+
+		// Saved before any theme was picked, it still lists among the downloaded levels.
+		var downloaded = Go("Downloaded").AddComponent<SliderControlHorizontal>();
+		downloaded._scroller = Go("Scroll").AddComponent<Scrollbar>();
+		downloaded.sliderpage = Go("Page");
+		downloaded.aa = new[] { Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero) };
+		var row = Host.Prefab("Row");
+		row.AddComponent<prevDonloaded>().myLvlGui = Go("Icon", row).AddComponent<Image>();
+		downloaded.refObj = row;
+		downloaded.setDownloadedItems();
+		Assert.Equal(code, downloaded.sliderpage.GetComponentInChildren<prevDonloaded>().levelName);
 	}
 
 	[Fact]
 	public void CreatedLevelsAreListedAsRowsAndOneIsPlayed()
 	{
+		// The draft is saved before any theme is picked; the published level has a sky.
 		OpenEditor();
-		new GameObject("Themes").AddComponent<ThemesList>().SelectTheme(1);
 		Place(13, new Vector2(400, 300));
 		LevelParser.mee.saveToServer(true);
 		string draft = prevCreated.overwriteLevelName;
 		prevCreated.lvledit = false;
 		OpenEditor();
+		new GameObject("Themes").AddComponent<ThemesList>().SelectTheme(2);
 		var at = Place(0, new Vector2(600, 300)).transform.position;
 		LevelParser.mee.saveToServer(true);
 		LevelParser.mee.saveToServer(false);
@@ -334,6 +346,7 @@ public class EditorTests : GameTest, IDisposable
 		string published = prevCreated.overwriteLevelName;
 
 		Host.LoadScene("2StuntmasterMenu");
+		RenderSettings.skybox = new Material();
 		var page = new GameObject("UserLevels").AddComponent<UserLevels_BM>();
 		page.userLevelsPop = Go("UserLevelsPop");
 		page.createPop1 = Go("CreatePop");
@@ -371,5 +384,52 @@ public class EditorTests : GameTest, IDisposable
 		Assert.Equal("LEVEL_USERS", Application.loadedLevelName);
 		Assert.Equal(at, GameObject.Find("Long1").transform.position);
 		Assert.Null(GameObject.Find("Ramp2"));
+		Assert.Same(LevelParser.mee.skybox[2], RenderSettings.skybox);
+	}
+
+	[Fact]
+	public void TheOnlineBoardListsThePublishedLevelsAndARowPlaysOne()
+	{
+		var codes = new string[2];
+		var at = new Vector3[2];
+		for (int i = 0; i < 2; i++)
+		{
+			PlayerPrefs.SetString(PlayerPrefManager.Last_UserName, i == 0 ? "Ann" : "Bob");
+			OpenEditor();
+			at[i] = Place(0, new Vector2(400 + 200 * i, 300)).transform.position;
+			LevelParser.mee.saveToServer(false);
+			WaitFor(() => publishPop.publishPop.activeSelf);
+			codes[i] = publishPop.codeText.text;
+		}
+
+		Host.LoadScene("2StuntmasterMenu");
+		var board = Go("Board");
+		board.SetActive(false);
+		var slider = board.AddComponent<SliderControlVertical>();
+		slider.loadingAnim = Go("LoadingAnim");
+		slider.dataErrorText = Go("DataError").AddComponent<Text>();
+		slider.levelsCode = new System.Collections.Generic.List<string>();
+		slider.CreatedPlayerName = new System.Collections.Generic.List<string>();
+		slider.totalPlayes = new System.Collections.Generic.List<string>();
+		slider.refObj = Go("TopRow", Go("TopList", Go("TopPage")));
+		slider.levelobj_parent = Go("LevelList", Go("LevelPage"));
+		slider.levelObj = Go("LevelRow", slider.levelobj_parent);
+		var template = slider.levelObj.AddComponent<UserLevel_BM>();
+		template.Name = Go("Name", slider.levelObj).AddComponent<Text>();
+		template.Code = Go("Code", slider.levelObj).AddComponent<Text>();
+		template.totalPlays = Go("Plays", slider.levelObj).AddComponent<Text>();
+		template.tick = Go("Tick", slider.levelObj);
+		slider.levelObj.SetActive(false);
+		board.SetActive(true);
+		WaitFor(() => slider.levelobj_parent.transform.GetComponentsInChildren<UserLevel_BM>().Length == 2);
+		var rows = slider.levelobj_parent.transform.GetComponentsInChildren<UserLevel_BM>();
+		Assert.Equal(codes, Array.ConvertAll(rows, r => r.Code.text));
+		Assert.Equal(new[] { "Ann", "Bob" }, Array.ConvertAll(rows, r => r.Name.text));
+		Assert.False(slider.loadingAnim.activeSelf);
+
+		rows[1].LoadThisLevel();
+		WaitFor(() => Application.loadedLevelName == "LEVEL_USERS");
+		Host.Frame();
+		Assert.Equal(at[1], GameObject.Find("Long1").transform.position);
 	}
 }

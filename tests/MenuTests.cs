@@ -111,6 +111,16 @@ public class MenuTests : GameTest
 		Assert.True(menu.settingsRef.gameObject.activeSelf);
 		menu.settingsRef.OpenMenu();
 		Assert.True(menu.isMenuOpen());
+		menu.userLevelsRef = Lay<UserLevels_BM>("UserLevels", u => {
+			u.menuScriptRef = menu;
+			u.userLevelsPop = Obj("UserLevelsPop", active: false);
+		});
+		menu.OpenUserLevels();
+		Assert.False(menu.isMenuOpen());
+		Assert.True(menu.userLevelsRef.userLevelsPop.activeSelf);
+		menu.userLevelsRef.OpenMenu();
+		menu.MoreGames();
+		Assert.Contains(Host.Log, l => l.StartsWith("OpenURL market://search"));
 
 		menu.watchvideo();
 		Assert.Equal(1000, StoreManager.GetCoins());
@@ -271,7 +281,6 @@ public class MenuTests : GameTest
 		Assert.Equal(3, BikeUpgrade.current_bike);
 		Assert.Equal(0, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10)[2]);
 		Assert.Same(upgradeCtr.plyButtonsSkins[0], upgradeCtr.playButton.image.overrideSprite);
-		upgrade.GotoLevel();
 		Host.Run(0.6f);
 		Assert.Equal("1GamePlay", Application.loadedLevelName);
 		Assert.Equal(0, LevelsManager.levelToLoad);
@@ -294,6 +303,16 @@ public class MenuTests : GameTest
 		Assert.Equal(4999, StoreManager.GetCoins());
 		Host.Run(0.6f);
 		Assert.NotEqual("1GamePlay", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void UnlockingAllBikesReachesTheBikesOnly()
+	{
+		LayMenuScene(1);
+		PlayerPrefs.SetString(PlayerPrefManager.AllbikesDone, "true");
+		OpenUpgradePage();
+		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 }, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10));
+		Assert.Equal(1, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.totalPacksUnlocked, 1, 10)[1]);
 	}
 
 	static GameObject Child(Component parent, string name)
@@ -387,7 +406,13 @@ public class MenuTests : GameTest
 			}, false);
 			Lay<AllMenuController_BikeMaster>("AllMenu", a => a.pages = new[] { menuPage.gameObject, Obj("Worlds", active: false), userLevels.gameObject });
 		});
-		Lay<LevelEditorController>("Editor").Continue_UserLevel();
+		var editor = Lay<LevelEditorController>("Editor");
+		MainView.nowinTestMode = true;
+		editor.CheckBack();
+		Host.Run(0.6f);
+		Assert.Equal("", Application.loadedLevelName);
+		MainView.nowinTestMode = false;
+		editor.CheckBack();
 		Host.Run(0.6f);
 		Assert.Equal("2StuntmasterMenu", Application.loadedLevelName);
 		Assert.False(menuPage.isMenuOpen());

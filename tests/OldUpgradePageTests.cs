@@ -44,10 +44,18 @@ public class OldUpgradePageTests : GameTest
 		Assert.Equal(2, page.movingBikes);
 		Assert.Equal(0.39f, page.allBikesIn.transform.localPosition.x, 3);
 
+		// The Loading scene's loader goes on to the level that Play named.
+		Host.OnScene("Loading", () => Lay<loading>("Loader", l => {
+			l.img = new GameObject("LoadingImage");
+			l.progressTxt = new GameObject("Progress").AddComponent<UnityEngine.UI.Text>();
+			l.bikeImg = new GameObject("LoadingBike");
+		}));
 		Click("upgradePlay");
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("LEVEL1", loading.levelname);
 		Assert.Equal(2, LevelsManager.levelToLoad);
+		Host.Run(0.6f);
+		Assert.Equal("LEVEL1", Application.loadedLevelName);
 		NoExceptions();
 	}
 }

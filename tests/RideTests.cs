@@ -40,7 +40,7 @@ public class RideTests : GameTest, IDisposable
 	SmoothFollowCs cam;
 
 	// Level n of world 1 with the bike at its start, the HUD panels hidden, and the UI camera's touch buttons.
-	void LayRide(int level)
+	void LayRide(int level, Action layMore = null)
 	{
 		Menu_BikeMaster.IsMultiPlayer = false;
 		SelectWorld_BM.selectedWorld = 1;
@@ -89,6 +89,7 @@ public class RideTests : GameTest, IDisposable
 			g.pauseScriptRef = pause;
 			g.summaryTxts = new[] { Obj("Score").AddComponent<Text>(), Obj("Cash").AddComponent<Text>(), Obj("Total").AddComponent<Text>() };
 			g.ContimueTime_img = Obj("ResumeTimer").AddComponent<Image>();
+			g.GameOver = Obj("GameOver", Vector3.zero, null, false);
 		});
 		skip = Lay<SkipLevel_BM>("SkipLevel", s => {
 			s.levelCompRef = complete;
@@ -130,8 +131,12 @@ public class RideTests : GameTest, IDisposable
 			b.Hipp = hip;
 			b.rightLeg = limbs[0]; b.leftleg = limbs[1]; b.righthand = limbs[2]; b.lefthand = limbs[3];
 			b.bike3d_col = col3d.gameObject;
+			b.anim_helmet = b.ragdoll_helmet = b.anim_jacket = b.ragdoll_jacket = Body<SkinnedMeshRenderer>("Outfit", Vector3.zero, rider);
+			b.anim_pant = Body<SkinnedMeshRenderer>("Pants", Vector3.zero, rider);
+			b.ragdoll_pant = Body<SkinnedMeshRenderer>("RagdollPants", Vector3.zero, ragdoll);
 			Lay<RCollisionTester>("Head", null, true, b.gameObject);
 		}, true, set.gameObject);
+		layMore?.Invoke();
 		Host.Frame();
 	}
 
@@ -150,6 +155,7 @@ public class RideTests : GameTest, IDisposable
 
 	public void Dispose()
 	{
+		BikeUpgrade.current_pant = 1;
 		Menu_BikeMaster.IsMultiPlayer = false;
 		Time.timeScale = 1;
 		Host.LoadScene("none");
@@ -180,21 +186,35 @@ public class RideTests : GameTest, IDisposable
 		LevelsManager.levelToLoad = 0;
 		var race = Host.Prefab("Race1");
 		Obj("Finish", new Vector3(510, 0, 0), race).AddComponent<LevelFinishTrigger>();
-		Obj("BikeSet", new Vector3(10, 0, 0)).AddComponent<BikeUpgrade>();
-		Lay<LevelsManager>("LevelsManager", m => {
-			m.Level_obj = new[] { Obj("World1"), Obj("World2") };
-			m.MultiPlayerWorldList = new[] { new MultiPlayerPackage { Levels = new[] { new MultiPlayerWorlds { Level = race, SkyBox = sky[1] } } } };
+		Host.OnScene("1GamePlay", () => {
+			Obj("BikeSet", new Vector3(10, 0, 0)).AddComponent<BikeUpgrade>();
+			Lay<LevelsManager>("LevelsManager", m => {
+				m.Level_obj = new[] { Obj("World1"), Obj("World2") };
+				m.MultiPlayerWorldList = new[] { new MultiPlayerPackage { Levels = new[] { new MultiPlayerWorlds { Level = race, SkyBox = sky[1] } } } };
+			});
 		});
-		Host.Frame();
+		var load = Lay<loading>("Loading", l => {
+			l.img = Obj("LoadingImage", Vector3.zero, l.gameObject, false);
+			l.progressTxt = Obj("Progress", Vector3.zero, l.gameObject).AddComponent<Text>();
+			l.bikeImg = Obj("LoadingBike", Vector3.zero, l.gameObject);
+		});
+		loading.LoadTheLevel("1GamePlay");
+		Host.Run(0.6f);
 		Assert.Equal(500, BikeUpgrade.Instance.distance);
+		Assert.False(load.img.activeSelf);
 		Menu_BikeMaster.IsMultiPlayer = false;
 	}
 
 	[Fact]
 	public void TouchesDriveTheBikeAndLeanTheRider()
 	{
+		var pants = new Texture2D(1, 1);
+		Host.Register("Pants/pant4", pants);
+		BikeUpgrade.current_pant = 4;
 		LayRide(1);
 		Assert.Same(bike.transform, cam.player);
+		Assert.Same(pants, bike.anim_pant.material.mainTexture);
+		Assert.Same(pants, bike.ragdoll_pant.material.mainTexture);
 
 		Hold("ForwardInput", 1f);
 		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.x > 5);
@@ -364,7 +384,22 @@ public class RideTests : GameTest, IDisposable
 	[Fact]
 	public void OpponentContactsDoNotCrashAndAMultiplayerCrashRespawnsTheBike()
 	{
-		LayRide(1);
+		CharController opponentRider = null;
+		LayRide(1, () => {
+			var set = Obj("OpponentSet", new Vector3(0, 5, 0));
+			opponentRider = Lay<CharController>("OpponentChar", null, true, set);
+			Lay<RBikeOpponent>("Opponent", o => {
+				o.gameObject.AddComponent<Rigidbody2D>();
+				o.oppPic = Body<Renderer>("OppPic", Vector3.zero, o.gameObject);
+				o.FSuspension = o.BWheelRod = o.PhChar = Obj("OppPart", Vector3.zero, o.gameObject);
+				o.COM = o.PhChar.transform;
+				o.frontwheel = Body<Rigidbody2D>("OppFront", new Vector3(1, 5, 0), set);
+				o.backwheel = Body<Rigidbody2D>("OppBack", new Vector3(-1, 5, 0), set);
+				o.frontwheel.gameObject.AddComponent<CircleCollider2D>();
+				o.AnChar = opponentRider.gameObject;
+				o.Hipp = Body<Rigidbody>("OppHipp", Vector3.zero, opponentRider.gameObject).gameObject;
+			}, true, set);
+		});
 		var opponent = Obj("OpponentBike");
 		opponent.tag = "Opponent";
 		Host.Collide(GameObject.Find("Head"), opponent);
@@ -378,6 +413,15 @@ public class RideTests : GameTest, IDisposable
 		Host.Run(8f);
 		Assert.False(game.prefailPg.activeSelf);
 		Assert.False(fail.gameObject.activeSelf);
+
+		// The opponent poses its own rider, and the finish shows the GameOver panel.
+		Hold("LeftLean", 1f);
+		Assert.Equal(25, rider.transform.localEulerAngles.z, 0);
+		Assert.Equal(0, opponentRider.transform.localEulerAngles.z, 0);
+		var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
+		body.AddComponent<Collider2D>();
+		Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+		Assert.True(game.GameOver.activeSelf);
 	}
 
 	[Fact]

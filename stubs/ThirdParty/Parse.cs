@@ -32,6 +32,11 @@ namespace Parse
 		}
 
 		public T Get<T>(string key) { return (T)Convert.ChangeType(fields[key], typeof(T), CultureInfo.InvariantCulture); }
+		public bool TryGetValue<T>(string key, out T result)
+		{
+			result = fields.ContainsKey(key) ? Get<T>(key) : default(T);
+			return fields.ContainsKey(key);
+		}
 
 		// Saves at once (a new object gets its ObjectId) and returns a finished task.
 		public Task SaveAsync()
