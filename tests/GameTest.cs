@@ -27,6 +27,16 @@ public abstract class GameTest
 		return c;
 	}
 
+	// The loading screen's loader, its picture hidden until a level loads.
+	protected static loading LayLoading()
+	{
+		return Lay<loading>("Loading", l => {
+			l.img = Obj("LoadingImage", Vector3.zero, l.gameObject, false);
+			l.progressTxt = Obj("Progress", Vector3.zero, l.gameObject).AddComponent<UnityEngine.UI.Text>();
+			l.bikeImg = Obj("LoadingBike", Vector3.zero, l.gameObject);
+		});
+	}
+
 	protected static GameObject Obj(string name, Vector3 pos = default, GameObject parent = null, bool active = true)
 	{
 		var go = new GameObject(name);

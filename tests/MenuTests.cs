@@ -315,23 +315,11 @@ public class MenuTests : GameTest
 		Assert.Equal(1, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.totalPacksUnlocked, 1, 10)[1]);
 	}
 
-	static GameObject Child(Component parent, string name)
-	{
-		var go = new GameObject(name);
-		go.transform.SetParent(parent.transform);
-		return go;
-	}
-
 	[Fact]
 	public void LoadingScreenShowsProgressUntilTheLevelIsLoaded()
 	{
 		Menu_BikeMaster.IsMultiPlayer = false;
-		var load = Lay<loading>("Loading", l => {
-			l.img = Child(l, "LoadingImage");
-			l.img.SetActive(false);
-			l.progressTxt = Child(l, "Progress").AddComponent<Text>();
-			l.bikeImg = Child(l, "LoadingBike");
-		});
+		var load = LayLoading();
 		loading.LoadTheLevel("1GamePlay");
 		Host.Frame(16);
 		Assert.True(load.img.activeSelf);

@@ -45,11 +45,7 @@ public class OldUpgradePageTests : GameTest
 		Assert.Equal(0.39f, page.allBikesIn.transform.localPosition.x, 3);
 
 		// The Loading scene's loader goes on to the level that Play named.
-		Host.OnScene("Loading", () => Lay<loading>("Loader", l => {
-			l.img = new GameObject("LoadingImage");
-			l.progressTxt = new GameObject("Progress").AddComponent<UnityEngine.UI.Text>();
-			l.bikeImg = new GameObject("LoadingBike");
-		}));
+		Host.OnScene("Loading", () => LayLoading());
 		Click("upgradePlay");
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("LEVEL1", loading.levelname);

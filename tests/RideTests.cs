@@ -193,11 +193,7 @@ public class RideTests : GameTest, IDisposable
 				m.MultiPlayerWorldList = new[] { new MultiPlayerPackage { Levels = new[] { new MultiPlayerWorlds { Level = race, SkyBox = sky[1] } } } };
 			});
 		});
-		var load = Lay<loading>("Loading", l => {
-			l.img = Obj("LoadingImage", Vector3.zero, l.gameObject, false);
-			l.progressTxt = Obj("Progress", Vector3.zero, l.gameObject).AddComponent<Text>();
-			l.bikeImg = Obj("LoadingBike", Vector3.zero, l.gameObject);
-		});
+		var load = LayLoading();
 		loading.LoadTheLevel("1GamePlay");
 		Host.Run(0.6f);
 		Assert.Equal(500, BikeUpgrade.Instance.distance);
@@ -260,6 +256,14 @@ public class RideTests : GameTest, IDisposable
 		Host.Collide(GameObject.Find("Head"), rock);
 		Assert.Same(hip.transform, cam.player);
 		Host.SetTouches();
+	}
+
+	// The bike's collision body enters a finish trigger.
+	void CrossTheFinish()
+	{
+		var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
+		body.AddComponent<Collider2D>();
+		Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
 	}
 
 	void Crash()
@@ -346,9 +350,7 @@ public class RideTests : GameTest, IDisposable
 		{
 			LayRide(2);
 			DailyChallangePage_BM.isDailyChalLevelPlaying = daily == 1;
-			var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
-			body.AddComponent<Collider2D>();
-			Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+			CrossTheFinish();
 			Assert.Equal(daily == 1 ? "Cash Reward :   1000" : "Cash Reward :   0", game.summaryTxts[1].text);
 		}
 		Assert.Equal(5, PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1));
@@ -370,9 +372,7 @@ public class RideTests : GameTest, IDisposable
 		Assert.Equal(6, GameController.totalFails);
 
 		LayRide(1);
-		var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
-		body.AddComponent<Collider2D>();
-		Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+		CrossTheFinish();
 		Assert.Equal("Level Score :   500", game.summaryTxts[0].text);
 		Assert.Equal(1000, GameController.levelscores[0]);
 		Crash();
@@ -418,9 +418,7 @@ public class RideTests : GameTest, IDisposable
 		Hold("LeftLean", 1f);
 		Assert.Equal(25, rider.transform.localEulerAngles.z, 0);
 		Assert.Equal(0, opponentRider.transform.localEulerAngles.z, 0);
-		var body = Obj("BikeCollisionBody", Vector3.zero, bike.gameObject);
-		body.AddComponent<Collider2D>();
-		Host.Trigger(Obj("Finish").AddComponent<LevelFinishTrigger>().gameObject, body);
+		CrossTheFinish();
 		Assert.True(game.GameOver.activeSelf);
 	}
 
