@@ -15,6 +15,7 @@ public class BodyTriggerCs : MonoBehaviour
 		  // call the completion methods.
 		  Islevelcompleted=false;
 		finish = false;
+		EditorlevelComplete = false;
 		mee = this;
 
 		coinEffectObject = GameObject.Find ("coinParticlesEffect");

@@ -118,9 +118,9 @@ public class Pro_Bike : MonoBehaviour {
 		ApplyLocalPositionToVisuals(coll_rearWheel);
 
 		rearPendRotation = rearPendulumn.transform.localRotation;
-		// The result goes into the raw quaternion x component, not an Euler angle. For example, a
-		// wheel local y of 0.05 gives -8 + 5 = -3.
-		rearPendRotation.x = -8 + meshRearWheel.transform.localPosition.y * 100;
+		// The swingarm's pitch in degrees follows the rear wheel's height. For example, a wheel
+		// local y of 0.05 gives -8 + 5 = -3.
+		rearPendRotation = Quaternion.Euler (-8 + meshRearWheel.transform.localPosition.y * 100, rearPendRotation.eulerAngles.y, rearPendRotation.eulerAngles.z);
 		rearPendulumn.transform.localRotation = rearPendRotation;
 
 		temPos = suspensionFront_down.transform.localPosition;
@@ -149,33 +149,42 @@ public class Pro_Bike : MonoBehaviour {
 
 		// Buttons are matched by exact GameObject name through a 3D raycast, so they need
 		// colliders. Each touching finger moves the axis 0.1 per step, so going from 0 to full
-		// takes ten steps. With no touch, both axes drop to 0 at once.
+		// takes ten steps. An axis whose buttons no finger touches drops to 0 at once.
 		if (Input.touchCount > 0) {
+			bool throttled = false, leaned = false;
 			foreach (Touch touch in Input.touches)	 {
 				Ray ray = UICamera.ScreenPointToRay (touch.position);
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.transform.gameObject.name == "ForwardInput") {
+						throttled = true;
 						_vertical += 0.1f;
 						if (_vertical > 1)
 							_vertical = 1;
 					}
 					if (hit.transform.gameObject.name == "BackwardInput") {
+						throttled = true;
 						_vertical -= 0.1f;
 						if (_vertical < -1)
 							_vertical = -1;
 					}
 					if (hit.transform.gameObject.name == "LeftLean") {
+						leaned = true;
 						_horizontal -= 0.1f;
 						if (_horizontal < -1)
 							_horizontal = -1;
 					}
 					if (hit.transform.gameObject.name == "RightLean") {
+						leaned = true;
 						_horizontal += 0.1f;
 						if (_horizontal > 1)
 							_horizontal = 1;
 					}
 				}
 			}
+			if (!throttled)
+				_vertical = 0;
+			if (!leaned)
+				_horizontal = 0;
 		} else {
 			_vertical = 0;
 			_horizontal = 0;
@@ -228,7 +237,7 @@ public class Pro_Bike : MonoBehaviour {
 		normVector.Normalize ();
 		Vector3 forVector = thisRigidBody.transform.forward;
 		forVector.Normalize ();
-		float dotProduct = normVector.x * forVector.x + normVector.y * forVector.y;
+		float dotProduct = normVector.x * forVector.x + normVector.y * forVector.y + normVector.z * forVector.z;
 		if (coll_rearWheel.isGrounded) {
 			if (dotProduct > 0f) {
 				// While the rear wheel is grounded and moving forward, speed loses 5% each step,

@@ -219,6 +219,8 @@ public class RBike : MonoBehaviour
 		
 		if(Input.touchCount>0)
 		{
+			// Throttle or lean whose buttons no finger touches drops to 0, as with no touch at all.
+			bool throttled=false, leaned=false;
 
 			foreach (Touch touch in Input.touches)
 			{
@@ -231,18 +233,21 @@ public class RBike : MonoBehaviour
 					if (hit.transform.gameObject.name == "ForwardInput") {
 						// Each frame a button is held adds 0.1, so input ramps to full over ten
 						// physics steps and is clamped to the range -1..1.
+						throttled=true;
 						_vertical += .1f;
 						if (_vertical > 1) {
 							_vertical= 1;
 						}
 					} 
 					if (hit.transform.gameObject.name == "BackwardInput") {
+						throttled=true;
 						_vertical -= .1f;
 						if (_vertical < -1) {
 							_vertical = -1;
 						}
 					}
 					if (hit.transform.gameObject.name == "LeftLean") {
+						leaned=true;
 						_horizontal -= .1f;
 										
 						if (_horizontal < -1) {
@@ -250,7 +255,7 @@ public class RBike : MonoBehaviour
 						}
 					}
 					if (hit.transform.gameObject.name == "RightLean") {
-						
+						leaned=true;
 									_horizontal += .1f;
 					
 									if (_horizontal > 1) {
@@ -268,6 +273,10 @@ public class RBike : MonoBehaviour
 
 
 			}
+			if(!throttled)
+				_vertical=0;
+			if(!leaned)
+				_horizontal=0;
 		}
 		else
 		{
@@ -399,7 +408,12 @@ public class RBike : MonoBehaviour
 	public void SetBoosterForce()
 	{
 		if(!Isbooster)
-		StartCoroutine (AddBForce ());
+		{
+			// Set at once, so a second booster before the rear wheel touches down starts no second
+			// coroutine.
+			Isbooster=true;
+			StartCoroutine (AddBForce ());
+		}
 	}
 	public void ApplyTorqueBike(int force)
 	{
@@ -421,8 +435,6 @@ public class RBike : MonoBehaviour
 		
 			if (this.rayHit_back.collider != null) {
 				this.body.AddForce (this.BikeDirection * BoostSpeed);
-				// Isbooster is set only once a push actually lands, so SetBoosterForce can start a
-				// second coroutine before the rear wheel touches down.
 				Isbooster=true;
 			}
 			yield return new WaitForSeconds (.01f);
@@ -432,9 +444,8 @@ public class RBike : MonoBehaviour
 
 	public IEnumerator Addangularforce ()
 	{
-		// With timeScale at 0, WaitForSeconds never finishes, so only the first iteration runs
-		// until timeScale is restored elsewhere.
-		Time.timeScale = 0;
+		// Time runs at normal speed, so the 100 pushes, 0.01 s apart, land over about a second.
+		Time.timeScale = 1;
 		for (int i = 0; i < 100; i++) {
 			
 			if (this.rayHit_back.collider != null) {
@@ -500,8 +511,9 @@ public class RBike : MonoBehaviour
 	public void AddExtraForce(int totalforce, float delay)
 	{
 		// The override lasts for delay seconds before ResetForce restores 1500. A second call
-		// before that still keeps the earlier pending reset.
+		// before that replaces the earlier pending reset.
 		movingforce = totalforce;
+		CancelInvoke("ResetForce");
 		Invoke("ResetForce", delay);
 	}
 

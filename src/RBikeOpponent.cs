@@ -388,6 +388,7 @@ public void SetBoosterForce()
     // Ignored while a boost is running so two boost loops never overlap.
     if(!Isbooster)
     {
+    Isbooster = true;
     StartCoroutine(AddBForce());
     }
 
@@ -435,9 +436,8 @@ public float BoostSpeed=1500f;
 
     public IEnumerator Addangularforce()
     {
-        // With timeScale 0 WaitForSeconds never finishes, so this loop stalls after its first step
-        // until timeScale is raised elsewhere.
-        Time.timeScale = 0;
+        // Time runs at normal speed, so the 100 pushes, 0.01 s apart, land over about a second.
+        Time.timeScale = 1;
 
         for (int i = 0; i < 100; i++)
         {
@@ -506,12 +506,13 @@ public float BoostSpeed=1500f;
     }
 
 /// <summary>
-/// Raises the drive force for delay seconds, then resets to 1500; a new call before then cuts the
-/// earlier boost short at its own timer.
+/// Raises the drive force for delay seconds, then resets to 1500; a new call before then replaces
+/// the earlier timer.
 /// </summary>
 public void AddExtraForce( int totalforce , float delay)
 {
     movingforce = totalforce;
+    CancelInvoke("ResetForce");
     Invoke("ResetForce" ,delay);
 }
 

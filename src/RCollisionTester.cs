@@ -12,7 +12,8 @@ private bool collided;
 
 
 	/// <summary>
-	/// Only the first qualifying hit crashes the rider; contacts with opponents are ignored.
+	/// Only the first qualifying hit crashes the rider (in multiplayer each one respawns the bike);
+	/// contacts with opponents are ignored.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D col)
 	{
@@ -34,6 +35,7 @@ private bool collided;
             {
                 return;
             }
+            collided=true;
 
 			// The scenery piece's CollisionConverter sits two levels above the hit collider.
 			if (col.transform.parent != null && col.transform.parent.parent) {

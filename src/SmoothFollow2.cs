@@ -27,9 +27,8 @@ public class SmoothFollow2 : MonoBehaviour {
 		transform.position = Vector3.Lerp (transform.position, wantedPosition, Time.deltaTime * damping);
 		
 		if (smoothRotation) {
-			// Vector3.right is passed as the up direction, so the camera rolls differently than
-			// with LookAt below.
-			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, Vector3.right);
+			// The target's up is the up direction, as with LookAt below.
+			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
 			transform.rotation = Quaternion.Slerp (transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
 		}
 		else transform.LookAt (target, target.up);

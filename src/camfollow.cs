@@ -22,8 +22,8 @@ public class camfollow : MonoBehaviour {
         	// Player1 is a smoothed follower. Each frame it closes 5*deltaTime of the gap to the
         	// Player-tagged object, about 8% at 60 fps.
         	Player1.transform.position = Vector3.Lerp(Player1.transform.position, newPosition1, 5 * Time.deltaTime);
-	      	Player1.transform.eulerAngles = new Vector3(Player1.transform.rotation.x,
-				             GameObject.FindWithTag("Player").transform.rotation.y, Player1.transform.rotation.z);
+	      	Player1.transform.eulerAngles = new Vector3(Player1.transform.eulerAngles.x,
+				             GameObject.FindWithTag("Player").transform.eulerAngles.y, Player1.transform.eulerAngles.z);
 	      	// Holding P or O turns the orbit by one degree per frame, so the turn rate depends on
 	      	// frame rate.
 	      	if (Input.GetKey (KeyCode.P)) {

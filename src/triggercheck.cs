@@ -12,6 +12,8 @@ public class triggercheck : MonoBehaviour {
 	public static bool isground;
 	public static bool islevelcomplete;
 	public static Vector3 savepos;
+	// The running timers, stopped when a new one starts so a stale one cannot end its flag early.
+	Coroutine triggerTimer, longcamTimer;
 	// Use this for initialization
 	  void Start () {
 		Time.timeScale=1;
@@ -24,12 +26,14 @@ public class triggercheck : MonoBehaviour {
 		if(col.gameObject.tag=="Trigger")
 		{
 			// The flag stays set about two seconds, then the coroutine clears it.
-			StartCoroutine(waitactivetrigger(2f));
+			if(triggerTimer!=null) StopCoroutine(triggerTimer);
+			triggerTimer=StartCoroutine(waitactivetrigger(2f));
 			istriggered=true;
 		}
 		if(col.gameObject.tag=="Longtrigger")
 		{
-			StartCoroutine(waitforlongcam());
+			if(longcamTimer!=null) StopCoroutine(longcamTimer);
+			longcamTimer=StartCoroutine(waitforlongcam());
 			print("troggered ppmg");
 		}
 		// Finishing only counts if the bike has not crashed; the body trigger is switched off so
@@ -37,7 +41,8 @@ public class triggercheck : MonoBehaviour {
 		if(col.gameObject.tag=="Finish" && !Motorcycle_Controller.crash)
 		{
 			GameObject.Find("body trigger").GetComponent<BoxCollider>().enabled=false;
-			StartCoroutine(waitactivetrigger(5f));
+			if(triggerTimer!=null) StopCoroutine(triggerTimer);
+			triggerTimer=StartCoroutine(waitactivetrigger(5f));
 		}
 		if(col.gameObject.tag=="Savepoint1")
 		{

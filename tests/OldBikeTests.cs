@@ -68,10 +68,23 @@ public class OldBikeTests : GameTest
 		Host.SetTouches();
 		Host.Run(0.2f);
 		Assert.True(bike.GetComponent<Rigidbody>().velocity.x < v.x, "without throttle the ground slows it");
-		Host.SetTouches(pro.UICamera.WorldToScreenPoint(GameObject.Find("RightLean").transform.position));
+		Vector2 lean = pro.UICamera.WorldToScreenPoint(GameObject.Find("RightLean").transform.position);
+		Host.SetTouches(lean);
 		Host.Run(0.5f);
 		Assert.True(rider.velocity.x > 0, "leaning pushes the rider forward");
 		Assert.Equal(335f, rider.transform.localEulerAngles.z, 0);
+		Host.SetTouches(new Vector2(640, 360), lean);
+		Host.Run(0.2f);
+		Host.SetTouches(lean);
+		Host.Run(0.1f);
+		Assert.Equal(Color.black, pro.meshRearWheel.GetComponent<Renderer>().material.color);
+		Assert.Equal(-8 + pro.meshRearWheel.transform.localPosition.y * 100, (pro.rearPendulumn.transform.localEulerAngles.x + 180) % 360 - 180, 1);
+
+		Host.SetTouches();
+		bike.transform.rotation = Quaternion.identity;
+		bike.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 5);
+		Host.Run(0.2f);
+		Assert.True(bike.GetComponent<Rigidbody>().velocity.z < 4, "heading along z the ground slows it too");
 		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
 	}
 }

@@ -58,4 +58,19 @@ public class OldResultTests : GameTest
 		Assert.Equal(100 + 1515, PlayerPrefs.GetInt("Cash"));
 		NoExceptions();
 	}
+
+	[Fact]
+	public void AfterACompletedLevelTheNextLevelCanStillCrash()
+	{
+		Motorcycle_Controller.crash = false;
+		Host.LoadScene("LEVEL1");
+		var body = new GameObject("body").AddComponent<BodyTriggerCs>();
+		Host.Frame();
+		Host.Trigger(body.gameObject, new GameObject("LevelComplete_End").AddComponent<BoxCollider>().gameObject);
+		Host.LoadScene("LEVEL2");
+		body = new GameObject("body").AddComponent<BodyTriggerCs>();
+		Host.Frame();
+		Host.Trigger(body.gameObject, new GameObject("Rock").AddComponent<BoxCollider>().gameObject);
+		Assert.True(Motorcycle_Controller.crash);
+	}
 }

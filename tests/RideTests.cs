@@ -213,10 +213,12 @@ public class RideTests : GameTest, IDisposable
 		Assert.Same(pants, bike.ragdoll_pant.material.mainTexture);
 
 		Hold("ForwardInput", 1f);
-		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.x > 5);
+		float speed = bike.GetComponent<Rigidbody2D>().velocity.x;
+		Assert.True(speed > 5);
 		Assert.Equal(347.5f, rider.transform.localEulerAngles.z, 0);
 
 		Hold("LeftLean", 1f);
+		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.x < speed + 1, "leaning alone does not drive");
 		Assert.Equal(80, bike.GetComponent<Rigidbody2D>().angularVelocity);
 		Assert.Equal(25, rider.transform.localEulerAngles.z, 0);
 	}
@@ -235,6 +237,26 @@ public class RideTests : GameTest, IDisposable
 		Host.Trigger(booster, bike.frontwheel.gameObject);
 		Host.Run(0.5f);
 		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.x > 2);
+
+		bike.StartCoroutine(bike.Addangularforce());
+		Host.Run(0.5f);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(bike.GetComponent<Rigidbody2D>().velocity.y > 5);
+	}
+
+	[Fact]
+	public void OlderFollowCamerasTakeTheTargetsHeadingAndStayLevel()
+	{
+		var player = Obj("Bike");
+		player.tag = "Player";
+		player.transform.rotation = Quaternion.Euler(0, 90, 0);
+		var follower = Obj("Player1");
+		Obj("FollowCam").AddComponent<camfollow>();
+		var follow2 = Obj("FollowCam2", new Vector3(0, 3, -3)).AddComponent<SmoothFollow2>();
+		follow2.target = player.transform;
+		Host.Run(1f);
+		Assert.Equal(90, follower.transform.eulerAngles.y, 1);
+		Assert.Equal(0, follow2.transform.right.y, 2);
 	}
 
 	[Fact]
@@ -281,6 +303,8 @@ public class RideTests : GameTest, IDisposable
 		Assert.True(scenery.GetComponentInChildren<BoxCollider>().enabled);
 		Host.Run(1.5f);
 		Assert.False(game.prefailPg.activeSelf);
+		Host.Collide(GameObject.Find("Head"), rock);
+		Assert.Equal(1, Time.timeScale);
 
 		Host.Run(1.5f);
 		Assert.True(game.prefailPg.activeSelf);
@@ -400,6 +424,8 @@ public class RideTests : GameTest, IDisposable
 				o.Hipp = Body<Rigidbody>("OppHipp", Vector3.zero, opponentRider.gameObject).gameObject;
 			}, true, set);
 		});
+		RBikeOpponent.Instance.StartCoroutine(RBikeOpponent.Instance.Addangularforce());
+		Assert.Equal(1, Time.timeScale);
 		var opponent = Obj("OpponentBike");
 		opponent.tag = "Opponent";
 		Host.Collide(GameObject.Find("Head"), opponent);

@@ -191,6 +191,7 @@ namespace UnityEngine
 			var m = Host.FindMethod(GetType(), methodName, 0);
 			return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
+		public void StopCoroutine(Coroutine routine) { Host.routines.RemoveAll(r => r.handle == routine); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
