@@ -24,7 +24,7 @@ public class RopeJarAnimScript : MonoBehaviour {
 		}
 		else
 		{
-			iTween.MoveTo(transform.gameObject, iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp3"));		
+			iTween.MoveTo(transform.gameObject, iTween.Hash(moveaxis,movefrom,"time",movetime,"easeType","easeInOutQuad","OnComplete","onComp4"));		
 		}
 	}
 

@@ -12,6 +12,7 @@ public class Rotatethistrack : MonoBehaviour {
 	public float tweentime;
 
 	private Quaternion startrot;
+	private int landings;
 
 	void Start () 
 	{
@@ -22,6 +23,7 @@ public class Rotatethistrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "Rearwheel")
 		{
+			landings++;
 			// axisname is the iTween key ("x", "y" or "z") and rotationvalue is the target angle
 			// in degrees.
 			iTween.RotateTo(gameObject,iTween.Hash(axisname, rotationvalue,"time",tweentime,"easeType","easeInOutQuad"));
@@ -32,17 +34,18 @@ public class Rotatethistrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "Rearwheel")
 		{
-			// Every exit starts its own timer, so a wheel that comes back within 10 s is still
-			// snapped back by the earlier timer.
+			// Every exit starts its own timer; a landing in between makes the earlier timer stale.
 			StartCoroutine(waitforreset());
 		}
 	}
 
 	IEnumerator waitforreset ()
 	{
+		int landing = landings;
 		yield return new WaitForSeconds(10f);
 		// This is an instant jump, not a tween.
-		transform.rotation = startrot;
+		if(landing == landings)
+			transform.rotation = startrot;
 	}
 
 

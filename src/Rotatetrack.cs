@@ -11,14 +11,16 @@ public class Rotatetrack : MonoBehaviour {
 	public float rotationvalue;
 	public float tweentime;
 
-	private Quaternion startrot;
+	private Quaternion[] startrot;
+	private int landings;
 
 	void Start () 
 	{
+		startrot = new Quaternion[parent.childCount];
+		int i = 0;
 		foreach(Transform track in parent)
 		{
-			// Only one rotation is kept: after the loop it holds the last child's rotation.
-			startrot = track.rotation;
+			startrot[i++] = track.rotation;
 		}
 	}
 
@@ -26,6 +28,7 @@ public class Rotatetrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "Rearwheel")
 		{
+			landings++;
 			foreach(Transform track in parent)
 			{
 				iTween.RotateTo(track.gameObject,iTween.Hash(axisname, rotationvalue,"time",tweentime,"easeType","easeInOutQuad"));
@@ -38,18 +41,21 @@ public class Rotatetrack : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "Rearwheel")
 		{
-			// Each exit queues its own 10 s reset.
+			// Each exit queues its own 10 s reset; a landing in between makes it stale.
 			StartCoroutine(waitforreset());
 		}
 	}
 
 	IEnumerator waitforreset ()
 	{
+		int landing = landings;
 		yield return new WaitForSeconds(10f);
+		if(landing != landings)
+			yield break;
+		int i = 0;
 		foreach(Transform track in parent)
 		{
-			// The single stored rotation is applied to every child.
-			track.rotation = startrot;
+			track.rotation = startrot[i++];
 		}
 
 	}

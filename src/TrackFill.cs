@@ -62,7 +62,6 @@ public class TrackFill : MonoBehaviour {
 			                                       "easetype",  "spring"));
 			break;
 		case "z":
-			objectToMove.name = "aad";
 			iTween.MoveTo(objectToMove,iTween.Hash(axisToMove , refObject.transform.position.z,
 			                                       "time",timeTravel,
 			                                       "delay",0,

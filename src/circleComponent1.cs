@@ -13,6 +13,7 @@ public class circleComponent1 : MonoBehaviour
 	public float duration = 1f;
 	private float speed = 0.6f ;
 	private bool canRotate;
+	private int hits;
 	
 	void Start () {
 	
@@ -59,14 +60,15 @@ public class circleComponent1 : MonoBehaviour
 
 	IEnumerator delaytoRotate()
 	{
+		int hit = ++hits;
 		yield return new WaitForSeconds (delay);
 		canRotate = true;
 		// The second wait counts from the first, so the move runs from delay to 2*delay+3 after
 		// the hit; with delay 1 that is 1 s to 5 s.
 		yield return new WaitForSeconds (delay+3);
-		// Overlapping hits each run this, so an earlier one can stop the move while a later one's
-		// window is still open.
-		canRotate = false;
+		// Overlapping hits each run this; only the latest hit's run stops the move.
+		if(hit == hits)
+			canRotate = false;
 	}
 
 }

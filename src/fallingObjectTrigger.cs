@@ -8,6 +8,7 @@ public class fallingObjectTrigger : MonoBehaviour {
 	private float randomForce;
 	public GameObject objtoFall;
 	public Vector3 forceVals;
+	private bool falling;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,8 +17,8 @@ public class fallingObjectTrigger : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision cols){
 
-		if (cols.gameObject.name == "front wheel" || cols.gameObject.name == "rear wheel") {
-				
+		if ((cols.gameObject.name == "front wheel" || cols.gameObject.name == "rear wheel") && !falling) {
+			falling = true;
 			StartCoroutine("delaytoFall");
 		}
 	}

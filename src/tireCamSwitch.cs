@@ -21,6 +21,7 @@ public class tireCamSwitch : MonoBehaviour {
 	private static GameObject objex;
 	public static Vector3 bikeposNew;
 	public static bool savedPoint;
+	private static int boosts, blasts;
 	void Start () {
 		obj = GameObject.Find("body");
 	}
@@ -28,7 +29,7 @@ public class tireCamSwitch : MonoBehaviour {
 	void FixedUpdate()
 	{
 		// While the flag is set, a 1500 push along x is added every physics step; the coroutine
-		// clears the flag about one second later.
+		// clears the flag about one second after the latest booster.
 		if(boosterEnable)
 		{
 			StartCoroutine("delayToBooster");
@@ -48,8 +49,8 @@ public class tireCamSwitch : MonoBehaviour {
 	}
 	void Update()
 	{
-		// For about a second after a blast, the body and both wheels are pushed back and up each
-		// frame until the coroutine clears the flag.
+		// For about a second after the latest blast, the body and both wheels are pushed back and
+		// up each frame until the coroutine clears the flag.
 		if(bombblasted)
 		{
 			StartCoroutine("bombblasted_a");
@@ -65,14 +66,18 @@ public class tireCamSwitch : MonoBehaviour {
 	}
 	IEnumerator bombblasted_a()
 	{
+		int blast = blasts;
 		yield return new WaitForSeconds(1.0f);
-		bombblasted = false;
+		if(blast == blasts)
+			bombblasted = false;
 	}
 	
 	IEnumerator delayToBooster()
 	{
+		int boost = boosts;
 		yield return new WaitForSeconds(1.0f);
-		boosterEnable = false;
+		if(boost == boosts)
+			boosterEnable = false;
 	}
 	
 	void OnTriggerEnter(Collider cols)
@@ -85,6 +90,7 @@ public class tireCamSwitch : MonoBehaviour {
 		if(cols.gameObject.name == "Booster")
 		{
 			boosterEnable = true;
+			boosts++;
 			print("boosterEnable"+boosterEnable);
 			boostValue =  cols.transform.eulerAngles.z;
 		}
@@ -96,6 +102,7 @@ public class tireCamSwitch : MonoBehaviour {
 				objex.transform.position = cols.gameObject.transform.position;
 			Motorcycle_Controller.crash = true;
 			bombblasted = true;
+			blasts++;
 			print(transform.parent.tag + ":: BombTag");
 			if(objex && !objex.GetComponent<ParticleSystem>().isPlaying)
 			{

@@ -26,17 +26,33 @@ public class ObstacleTests : GameTest
 		track.axisname = "z";
 		track.rotationvalue = 30;
 		track.tweentime = 0.5f;
+		var tracks = Obj("Tracks", Vector3.zero);
+		var flat = Obj("Flat", Vector3.zero, tracks);
+		Obj("Turned", Vector3.zero, tracks).transform.eulerAngles = new Vector3(0, 45, 0);
+		var tilt = Obj("Tilt", Vector3.zero).AddComponent<Rotatetrack>();
+		tilt.parent = tracks.transform;
+		tilt.axisname = "z";
+		tilt.rotationvalue = 30;
+		tilt.tweentime = 0.5f;
 		var wheel = Obj("rear", Vector3.zero);
 		wheel.tag = "Rearwheel";
+		System.Action<string> wheelOn = phase => { Host.Collide(track.gameObject, wheel, phase); Host.Collide(tilt.gameObject, wheel, phase); };
 
 		Host.Run(1f);
 		Assert.Equal(90, gear.transform.localEulerAngles.z, 0);
-		Host.Collide(track.gameObject, wheel);
+		wheelOn("Enter");
 		Host.Run(0.6f);
 		Assert.Equal(30, track.transform.eulerAngles.z, 1);
-		Host.Collide(track.gameObject, wheel, "Exit");
+		wheelOn("Exit");
+		Host.Run(5f);
+		wheelOn("Enter");
+		Host.Run(5.1f);
+		Assert.Equal(30, track.transform.eulerAngles.z, 1);
+		Assert.Equal(30, flat.transform.eulerAngles.z, 1);
+		wheelOn("Exit");
 		Host.Run(10.1f);
 		Assert.Equal(0, track.transform.eulerAngles.z, 1);
+		Assert.Equal(Quaternion.identity, flat.transform.rotation);
 	}
 
 	[Fact]
