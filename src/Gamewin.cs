@@ -4,7 +4,7 @@ public class Gamewin : MonoBehaviour {
 	bool nowclick;
 	public Font Textfont;
 	float timebonus;
-	float cashtoassign;
+	int cashtoassign;
 	LTRect FbGui;
 	LTRect LevelboxGui;
 	LTRect LevelscoreGui;

@@ -11,7 +11,7 @@ public class Level_User : MonoBehaviour {
 	private bool nowclick;
 	private Font Textfont;
 	float timebonus;
-	float cashtoassign;
+	int cashtoassign;
 	public static GameObject publishpopup;
 	public static GUIText publishtext;
 	/** <summary>
@@ -124,10 +124,9 @@ public class Level_User : MonoBehaviour {
 
 		switch (Menu.lvldistance) {
 		case 1:
-			// Example for distance 1: 0 minutes and 39 seconds earns 3000, and 0:40 earns 1000.
-			// The seconds test ignores minutes, so in the later cases 1:10 still passes.
-			if(Math.Abs (Leveltarget.roundedRestSeconds / 60)<1 && 
-			   Math.Abs (Leveltarget.roundedRestSeconds % 60)<40)
+			// The whole time is held against the band's minutes and seconds. Example for distance 1:
+			// 1:39 earns 3000, and 1:40 earns 1000.
+			if(Math.Abs (Leveltarget.roundedRestSeconds)<1*60+40)
 			{					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 				timebonus=3000;
 			}
@@ -139,8 +138,7 @@ public class Level_User : MonoBehaviour {
 			break;
 			
 		case 2: 
-			if(Math.Abs (Leveltarget.roundedRestSeconds / 60)<2 && 
-			   Math.Abs (Leveltarget.roundedRestSeconds % 60)<50)
+			if(Math.Abs (Leveltarget.roundedRestSeconds)<2*60+50)
 			{					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 				timebonus=3000;
 			}
@@ -152,8 +150,7 @@ public class Level_User : MonoBehaviour {
 			break;
 			
 		case 3: 
-			if(Math.Abs (Leveltarget.roundedRestSeconds / 60)<4 && 
-			   Math.Abs (Leveltarget.roundedRestSeconds % 60)<54)
+			if(Math.Abs (Leveltarget.roundedRestSeconds)<4*60+54)
 			{					GameObject.Find ("Timebonus").GetComponent<GUIText> ().text = "3000";
 				timebonus=3000;
 			}

@@ -10,7 +10,7 @@ public class Levelcomplete : MonoBehaviour
     private bool TermsAccepted = true;
     private Font Textfont;
     private float timebonus;
-    private float cashtoassign;
+    private int cashtoassign;
     LTRect FbGui;
     LTRect LevelboxGui, LevelscoreGui, FlipscoreGui, TimebonusGui, TotalscoreGui, HomeGui, FooterGui, CoinsGui, MoregamesGui, EditlevelGui, TotalcoinsGui, PublishGui, TermsGui, ConditionlinkGui;
     GameObject publishBtn, Confirmationpopup, pclosingBtn, destination;
@@ -108,9 +108,10 @@ public class Levelcomplete : MonoBehaviour
         GameObject.Find("Timebonus").GetComponent<GUIText>().fontSize = Screen.width / 35;
         GameObject.Find("Flipsscore").GetComponent<GUIText>().fontSize = Screen.width / 35;
         GameObject.Find("Cash").GetComponent<GUIText>().fontSize = Screen.width / 35;
-        // Minutes and seconds are each kept at the smaller of the stored and current value,
-        // separately. Stored 1:50 and a new run of 2:10 show as 1:10.
-        if (Finalminutes < Mathf.Abs(Leveltarget.roundedRestSeconds / 60))
+        // The stored time is kept while its whole is below the new run's, else both its minutes
+        // and seconds take the run's. Stored 1:50 and a new run of 2:10 show as 1:50.
+        float best = Finalminutes * 60 + Finalseconds;
+        if (best < Mathf.Abs(Leveltarget.roundedRestSeconds))
         {
             Finalminutes = Finalminutes;
         }
@@ -119,7 +120,7 @@ public class Levelcomplete : MonoBehaviour
             Finalminutes = Mathf.Abs(Leveltarget.roundedRestSeconds / 60);
 
         }
-        if (Finalseconds < Mathf.Abs(Leveltarget.roundedRestSeconds % 60))
+        if (best < Mathf.Abs(Leveltarget.roundedRestSeconds))
         {
             Finalseconds = Finalseconds;
         }
@@ -128,13 +129,12 @@ public class Levelcomplete : MonoBehaviour
             Finalseconds = Mathf.Abs(Leveltarget.roundedRestSeconds % 60);
 
         }
-        // Bonus bands by Menu.lvldistance use whole minutes (integer /60) and the seconds part
-        // (%60), tested separately. For case 1, 0:39 earns 3000 and 0:45 earns 1000. For case 3,
-        // 3:55 earns 1000 because its seconds part is 55.
+        // Bonus bands by Menu.lvldistance hold the whole time against the band's minutes and
+        // seconds. For case 1, 1:39 earns 3000 and 1:45 earns 1000. For case 3, 3:55 earns 3000.
         switch (Menu.lvldistance)
         {
             case 1:
-                if (System.Math.Abs(Leveltarget.roundedRestSeconds / 60) < 1 && System.Math.Abs(Leveltarget.roundedRestSeconds % 60) < 40)
+                if (System.Math.Abs(Leveltarget.roundedRestSeconds) < 1 * 60 + 40)
                 {
                     GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
                     timebonus = 3000;
@@ -146,7 +146,7 @@ public class Levelcomplete : MonoBehaviour
                 }
                 break;
             case 2:
-                if (System.Math.Abs(Leveltarget.roundedRestSeconds / 60) < 2 && System.Math.Abs(Leveltarget.roundedRestSeconds % 60) < 50)
+                if (System.Math.Abs(Leveltarget.roundedRestSeconds) < 2 * 60 + 50)
                 {
                     GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
                     timebonus = 3000;
@@ -158,7 +158,7 @@ public class Levelcomplete : MonoBehaviour
                 }
                 break;
             case 3:
-                if (System.Math.Abs(Leveltarget.roundedRestSeconds / 60) < 4 && System.Math.Abs(Leveltarget.roundedRestSeconds % 60) < 54)
+                if (System.Math.Abs(Leveltarget.roundedRestSeconds) < 4 * 60 + 54)
                 {
                     GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
                     timebonus = 3000;
@@ -178,8 +178,7 @@ public class Levelcomplete : MonoBehaviour
         // Half the total, by integer division, is added to the saved coins on every Start. A total
         // of 4120 adds 2060.
         cashtoassign = PlayerPrefs.GetInt(gameEnum.Earnedcash) + int.Parse(GameObject.Find("Totallevelscore").GetComponent<GUIText>().text) / 2;
-        // The float goes through ToString and back to int, so the value must print without a
-        // fraction or exponent for the parse to succeed.
+        // The sum is an int, so it prints without a fraction or exponent and parses back whole.
         PlayerPrefs.SetInt(gameEnum.Earnedcash, int.Parse(cashtoassign.ToString()));
         GameObject.Find("Cash").GetComponent<GUIText>().text = PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();
         print("scr" + Screen.height / 5);
@@ -282,7 +281,7 @@ public class Levelcomplete : MonoBehaviour
         {
             iTween.MoveTo(publishpopup.gameObject, iTween.Hash("y", -0.5f, "time", 0.5f, "delay", 0, "easetype", "easeOutExpo"));
             iTween.MoveTo(publishtext.gameObject, iTween.Hash("y", -0.5f, "time", 0.5f, "delay", 0, "easetype", "easeOutExpo"));
-            Leveleditretry();
+            Leveleditreplay();
             hidebutton = false;
             BodyTriggerCs.Islevelcompleted = false;
             i = 0;

@@ -29,9 +29,9 @@ public class Levelfail : MonoBehaviour
 
         Invoke("Enablebg", 0.5f);
 
-        // A fresh AudioSource is added on every enable, so each reopen of the panel stacks another
-        // component.
-        gameObject.AddComponent<AudioSource>();
+        // An AudioSource is added on the first enable only; later reopens play the same one.
+        if (GetComponent<AudioSource>() == null)
+            gameObject.AddComponent<AudioSource>();
         GetComponent<AudioSource>().Play();
         pauseBtn.SetActive(false);
         retryReady = false;

@@ -224,6 +224,8 @@ public class Leveltarget : MonoBehaviour
 		Rect contrect1 = (GameObject.Find("Pausecontinue").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
 		if (contrect1.Contains(pos))
 		{
+			// A Continue within the second after pausing also drops the Pause still to come.
+			CancelInvoke("Pause");
 			Time.timeScale = 1;
 			ispaused = false;
 			GameObject.Find("Pausebg").GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width, Screen.height);

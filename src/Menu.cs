@@ -73,11 +73,11 @@ public class Menu : MonoBehaviour
 		Buy = GameObject.Find ("Buy").GetComponent <GUITexture>(); 
 		Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D; 
  
-		// Only counts up to 14 are copied into Levelnumber. A higher count leaves Levelnumber at
-		// 1.
+		// Only counts up to 14 are copied into Levelnumber; a count not saved yet reads as the 1
+		// that Checkgameenums writes. A higher count leaves Levelnumber at 1.
 		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked )<=14)
 		{
-			Levelnumber = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);    
+			Levelnumber = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked, 1);    
 		} 
 
 		Checkgameenums (); 

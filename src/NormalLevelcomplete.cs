@@ -29,7 +29,7 @@ public class NormalLevelcomplete : MonoBehaviour
 	GameObject succespopup;
 	GameObject Confirmpopup;
 	float w,h;
-	float cashtoassign;
+	int cashtoassign;
 	Texture2D Quit,Publish,NewlevelscoreGui,Editlevel;
 	static int i;
 	bool TermsAccepted;

@@ -64,6 +64,12 @@ public class OldLevelHudTests : GameTest
 		Click("Pausecontinue");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Leveltarget.ispaused);
+		// Continue within the second that Pause waits leaves the game running.
+		Host.Click(new Vector2(1239, 720 - 45));
+		Host.Run(0.8f);
+		Click("Pausecontinue");
+		Host.Run(0.5f);
+		Assert.Equal(1, Time.timeScale);
 
 		var bike = GameObject.Find("Bike");
 		var savepoint = new GameObject("Savepoint") { tag = "Savepoint1" };
