@@ -35,6 +35,7 @@ public class InventoryList : MonoBehaviour
 	public GameObject ObjectHintText;
 
     int _clicks;
+    Vector3 listClosed, buttonClosed;
 
     // Use this for initialization
     void Start()
@@ -56,15 +57,20 @@ public class InventoryList : MonoBehaviour
 
 
         Invoke("AssignTextures", 1.0f);
-        ThemesList.isThemesOpenEvent += HideInventoryList;
-		MainView.IsTestingModeEvent += TestingOpened;
-		MainView.IsEditorModeEvent += EditorOpened;
+		listClosed = ListObject.transform.localPosition;
+		buttonClosed = ListButton2.transform.localPosition;
 		// isOpen is false here, so the palette slides open at launch and raises the open event.
 		ShowInventoryList ();
     }
 
+	void OnEnable() {
+		ThemesList.isThemesOpenEvent += HideInventoryList;
+		MainView.IsTestingModeEvent += TestingOpened;
+		MainView.IsEditorModeEvent += EditorOpened;
+	}
+
 	/// <summary>
-	/// Removes the handlers Start added to the static events.
+	/// Removes the handlers OnEnable added to the static events.
 	/// </summary>
 	void OnDisable() {
 		ThemesList.isThemesOpenEvent -= HideInventoryList;
@@ -88,10 +94,10 @@ public class InventoryList : MonoBehaviour
 	public void ShowInventoryList()
 	{		
 		if (!isOpen) {
-			// Moves are relative to the current position, so opens and closes must alternate.
-			// Starting at y 0, opening goes to -180 and closing returns to 0.
-			iTween.MoveTo (ListObject, iTween.Hash ("position", ListObject.transform.localPosition - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
-			iTween.MoveTo (ListButton2, iTween.Hash ("position", ListButton2.transform.localPosition - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+			// Moves are measured from the closed positions kept at Start, so a toggle mid-slide
+			// still ends in place. Starting at y 0, opening goes to -180 and closing returns to 0.
+			iTween.MoveTo (ListObject, iTween.Hash ("position", listClosed - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+			iTween.MoveTo (ListButton2, iTween.Hash ("position", buttonClosed - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
             if (isInventoryOpenEvent != null)
             {
                 isInventoryOpenEvent();
@@ -101,8 +107,8 @@ public class InventoryList : MonoBehaviour
             InventoryObject.objectSelected = false;
         }
 		else{
-			iTween.MoveTo (ListObject, iTween.Hash ("position", ListObject.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
-			iTween.MoveTo (ListButton2, iTween.Hash ("position", ListButton2.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+			iTween.MoveTo (ListObject, iTween.Hash ("position", listClosed, "time", 0.5f, "isLocal", true));
+			iTween.MoveTo (ListButton2, iTween.Hash ("position", buttonClosed, "time", 0.5f, "isLocal", true));
 			InventoryObjTypeList.mee.HideInventorySubList();
             if (isInventoryCloseEvent != null)
             {
@@ -118,8 +124,8 @@ public class InventoryList : MonoBehaviour
 	{
 		Debug.Log ("hide Inventory "+isOpen);
 		if (isOpen) {
-			iTween.MoveTo (ListObject, iTween.Hash ("position", ListObject.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
-			iTween.MoveTo (ListButton2, iTween.Hash ("position", ListButton2.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+			iTween.MoveTo (ListObject, iTween.Hash ("position", listClosed, "time", 0.5f, "isLocal", true));
+			iTween.MoveTo (ListButton2, iTween.Hash ("position", buttonClosed, "time", 0.5f, "isLocal", true));
 			isOpen = false;		
 			HideObjectHintText();
             if (isInventoryCloseEvent != null)

@@ -38,6 +38,10 @@ public class InventoryObjTypeList : MonoBehaviour {
             img.transform.localScale = Vector3.one;
             items.Add(img);
         }
+    }
+
+    void OnEnable()
+    {
         ThemesList.isThemesOpenEvent += HideInventorySubList;   //subscribing event for hiding InventorySubList from ThemeList script
         MainView.IsTestingModeEvent += TestingOpened;
         MainView.IsEditorModeEvent += EditorOpened;

@@ -138,10 +138,14 @@ public class LevelEditorController : MonoBehaviour
 			PlayerPrefManager.setIntVal(PlayerPrefManager.Editor_levelsplayed,SliderControlVertical.currentlevel_editor);
 			SliderControlVertical.levelboardopened = false;
 		}
+		if(Application.loadedLevelName == "LEVEL_USERS")
+		{
+			DisplaySummary();
+		}
 		TotalScore = (PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore,0));
 
-		// LvlScore is only set in DisplaySummary, which runs later in this method, so this adds
-		// the previous run's value, or zero on the first finish.
+		// LvlScore is only set in DisplaySummary just above, for user levels, so the saved total
+		// is the one shown; an editor test run adds nothing.
 		TotalScore += LvlScore;		
 		PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore,TotalScore);		
 
@@ -161,11 +165,6 @@ public class LevelEditorController : MonoBehaviour
 		StopCamera();
 		
 		Debug.Log("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
-		
-		if(Application.loadedLevelName == "LEVEL_USERS")
-		{
-			DisplaySummary();
-		}
 		
 		// Finishing a test run in the editor saves the built level on the device.
 		if(Application.loadedLevelName == "LevelEditor" && LevelParser.mee)

@@ -126,12 +126,13 @@ public class LevelParser : MonoBehaviour
 		
 		Debug.Log("Fetching One Level from Parse "+namee );
 		// The callback runs off the main thread, so it only sets a flag that Update reads; with
-		// several matches the last one is kept.
+		// several matches the last one is kept, and a failed query finds none.
 		query.FindAsync ().ContinueWith (t => {
+			if (t.IsFaulted) Debug.Log("Error fetching the level from Parse: " + t.Exception);
 
 			// Iterate over the results
-			System.Collections.Generic.IEnumerator<Parse.ParseObject> _Levels = t.Result.GetEnumerator();
-			while(_Levels.MoveNext())
+			System.Collections.Generic.IEnumerator<Parse.ParseObject> _Levels = t.IsFaulted || t.IsCanceled ? null : t.Result.GetEnumerator();
+			while(_Levels != null && _Levels.MoveNext())
 			{
 				Onelevel = _Levels.Current;
 			}
@@ -363,22 +364,17 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 		{
 			sec -= Time.deltaTime;
 			// When the floored seconds hit 0 and minutes remain, seconds reset to 60 and one
-			// minute is taken.
+			// minute is taken; with no minutes left, an hour is taken and minutes go to 59.
 			if(Mathf.Floor(sec) == 0 && min !=0)
 			{
 				sec =60;
 			min--;
 			}
-			if(min == 0)
+			else if(Mathf.Floor(sec) == 0 && hou > 0)
 			{
 				hou--;
-				if(hou <= 0)
-				{
-					hou = 0;
-				}else
-				{
-					min = 60;
-				}
+				sec = 60;
+				min = 59;
 			}
 			timedis = hou.ToString()+":"+min.ToString()+":"+Mathf.Floor(sec).ToString();
 			displaytimer.text = timedis;

@@ -61,8 +61,7 @@ public class MainCamera : MonoBehaviour
                 nottouch = true;
             }
 
-            // Once the mouse button is released, every direction flag except zoom-out is cleared;
-            // ZoomoutPressed is left as it is.
+            // Once the mouse button is released, every direction flag is cleared.
             if (nottouch)
             {
                 // zoomend is set when z passes 99 and cleared again when z drops below 2.
@@ -81,6 +80,7 @@ public class MainCamera : MonoBehaviour
                 LeftPressed = false;
                 RightPressed = false;
                 ZoominPressed = false;
+                ZoomoutPressed = false;
 
             }
 
@@ -95,9 +95,9 @@ public class MainCamera : MonoBehaviour
                                          z * Time.deltaTime / 1000);
                 }
 
-                // The x > 0 guard keeps x from going negative; x starts at 1 and steps by 2, so it
+                // The x > 1 guard keeps x from going negative; x starts at 1 and steps by 2, so it
                 // stays odd.
-                if (LeftPressed && x > 0)
+                if (LeftPressed && x > 1)
                 {
                     x -= 2;
                     transform.Translate(-x * Time.deltaTime / 10, y * Time.deltaTime / 1000,
@@ -112,7 +112,7 @@ public class MainCamera : MonoBehaviour
                 }
 
 
-                if (DownPressed && y > 0)
+                if (DownPressed && y > 1)
                 {
                     y -= 2;
 
@@ -132,7 +132,7 @@ public class MainCamera : MonoBehaviour
                 if (ZoomoutPressed)
                 {
                     print(z + "red");
-                    if (z > 0)
+                    if (z > 1)
                     {
                         z -= 2;
                         transform.Translate(x * Time.deltaTime / 1000, y * Time.deltaTime / 1000,

@@ -108,7 +108,7 @@ public class MainView : MonoBehaviour
         windowobj = GameObject.Find("Window");
 
         // Delayed by 1 s so the button state is read after the other startup code has set its
-        // flags.
+        // flags; stopcamera reads it again once the pause ends.
         Invoke("switchButtons", 1);
 
     }
@@ -181,6 +181,7 @@ public class MainView : MonoBehaviour
     {
         makeCameMove = false;
         Editortarget.ispaused = false;
+        switchButtons();
     }
 
     bool iscrashed;
@@ -267,8 +268,8 @@ public class MainView : MonoBehaviour
     {
         isEnd = false;
         isStart = false;
-        // This cancels every pending Invoke on this component, not only the Makefalse call.
-        CancelInvoke();
+        // Cancels any other pending Makefalse call, leaving the startup invokes in place.
+        CancelInvoke("Makefalse");
     }
     public void ZoomIn()
     {

@@ -511,18 +511,18 @@ public class RTController : MonoBehaviour
 						gameObject.transform.position = highLightedObject.transform.position;
 					} else {
 							// In snap mode the position is only recalculated when the pointer has
-							// moved. The world position is rounded to whole units, and the result
-							// stays on the grid as long as gridSize is 1. The early return skips
-							// the rest of Update.
+							// moved. The world position, grab offset included, is rounded to whole
+							// units, and the result stays on the grid as long as gridSize is 1. The
+							// early return skips the rest of Update.
 							if (prepos != mousePosInWorld) {
 							curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z - cameraUsing.transform.position.z);
 
 							curPosition = cameraUsing.ScreenToWorldPoint (curScreenPoint) + offset;
-							curPosition.x = Mathf.Round (curPosition.x) * gridSize;
-							curPosition.y = Mathf.Round (curPosition.y) * gridSize;
+							curPosition.x = Mathf.Round (transOffset.x + curPosition.x) * gridSize;
+							curPosition.y = Mathf.Round (transOffset.y + curPosition.y) * gridSize;
 
 
-							highLightedObject.transform.position = new Vector3 (transOffset.x + curPosition.x, transOffset.y + curPosition.y, 0);
+							highLightedObject.transform.position = new Vector3 (curPosition.x, curPosition.y, 0);
 							transform.position = highLightedObject.transform.position;
 							prepos = mousePosInWorld;
 						} else {

@@ -24,6 +24,8 @@ public class capture : MonoBehaviour {
 		if(Count<2){
 			Count++;
 			print("Count"+Count);
+			// A slot filled before Resetcapture frees its old texture first.
+			if(tex[Count]) Destroy(tex[Count]);
 			// Width is Screen.width / 1.75, e.g. 1920 wide gives 1098 pixels.
 			tex[Count] = new Texture2D(Mathf.CeilToInt(Screen.width/1.75f),Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, false,false);
 			// ReadPixels needs the frame to be fully rendered first.

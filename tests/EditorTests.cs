@@ -231,7 +231,7 @@ public class EditorTests : GameTest, IDisposable
 		var piece = Place(0, new Vector2(400, 300));
 		snap.SnapOnOrOff();
 		Assert.Same(snap.snapBtnSkin[1], snap.btn.image.overrideSprite);
-		var from = Screen(piece);
+		var from = Screen(piece) + new Vector2(9, 4);
 		Host.SetMouse(from, true);
 		Host.Frame();
 		Host.SetMouse(from + new Vector2(97, 61), true);
@@ -243,6 +243,37 @@ public class EditorTests : GameTest, IDisposable
 		Assert.NotEqual(0f, step.x);
 		Assert.Equal(Mathf.Round(step.x), step.x, 3);
 		Assert.Equal(Mathf.Round(step.y), step.y, 3);
+		Assert.Equal(Mathf.Round(piece.transform.position.x), piece.transform.position.x, 3);
+		Assert.Equal(Mathf.Round(piece.transform.position.y), piece.transform.position.y, 3);
+	}
+
+	[Fact]
+	public void TheOpeningGlideEndsWithTheTestButtonShownEvenIfAPointWasPickedDuringIt()
+	{
+		Host.LoadScene("LevelEditor");
+		Host.Run(1.5f);
+		MainView.mee.gameObject.SendMessage("gotoEndPoint");
+		Host.Run(2.5f);
+		Assert.False(Editortarget.ispaused);
+		Assert.True(MainView.mee.testSceneBtn.activeSelf);
+
+		// Toggled twice mid-slide, the palette still comes to rest open.
+		var open = list.ListObject.transform.localPosition;
+		list.ShowInventoryList();
+		Host.Run(0.2f);
+		list.ShowInventoryList();
+		Host.Run(1f);
+		Assert.Equal(open, list.ListObject.transform.localPosition);
+	}
+
+	[Fact]
+	public void AFinishedUserLevelSavesTheTotalItShows()
+	{
+		Host.LoadScene("LEVEL_USERS");
+		Host.Run(1f);
+		controller.summaryTxts = new[] { Go("Score").AddComponent<Text>(), Go("Flips").AddComponent<Text>(), Go("Total").AddComponent<Text>() };
+		LevelEditorController.NotifyLevelComplete(Vector3.zero);
+		Assert.Equal("Total Score :   " + PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0), controller.summaryTxts[2].text);
 	}
 
 	[Fact]
