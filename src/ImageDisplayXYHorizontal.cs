@@ -118,8 +118,9 @@ string str;
 		{
 			for(int i = 0; i<img.Length; i++)
 			{
-        // Images are placed 1.5 widths apart at half size; each one is also an invisible button.
-        rect = new Rect(posX +(imgRect.width/1.5f*i) - swipeCtrl.smoothValue.x * imgRect.width, posY, imgRect.width/2,imgRect.height/2);
+        // Images are placed two-thirds of a width apart at half size, and a swipe step moves the
+        // strip by that spacing; each one is also an invisible button.
+        rect = new Rect(posX +(imgRect.width/1.5f*i) - swipeCtrl.smoothValue.x * imgRect.width/1.5f, posY, imgRect.width/2,imgRect.height/2);
 				GUI.DrawTexture(rect,img[i]);
         if (GUI.Button(rect, "sdad",new GUIStyle()))
         {

@@ -27,10 +27,15 @@ public class Menu_BikeMaster : MonoBehaviour {
 
     public static bool goingtoFail;
     public static Menu_BikeMaster instance;
+    // Rest places and sizes of the animated parts, taken before the first intro moves them.
+    Vector3[] restPos1, restPos2, restScale3;
     // Use this for initialization
     void Awake()
     {
         instance = this;
+        restPos1 = System.Array.ConvertAll(objectsType1, o => o.transform.localPosition);
+        restPos2 = System.Array.ConvertAll(objectsType2, o => o.transform.localPosition);
+        restScale3 = System.Array.ConvertAll(objectsType3, o => o.transform.localScale);
     }
 
     void Start () {
@@ -59,6 +64,10 @@ public class Menu_BikeMaster : MonoBehaviour {
     {
         Debug.Log("delay " + delay);
         gameObject.SetActive(true);
+        // A menu closed mid-intro is put back at rest first, so the new intro ends there.
+        for (int i = 0; i < objectsType1.Length; i++) objectsType1[i].transform.localPosition = restPos1[i];
+        for (int i = 0; i < objectsType2.Length; i++) objectsType2[i].transform.localPosition = restPos2[i];
+        for (int i = 0; i < objectsType3.Length; i++) objectsType3[i].transform.localScale = restScale3[i];
 
         foreach (GameObject o in objectsType3)
         {

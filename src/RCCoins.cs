@@ -31,7 +31,7 @@ public class RCCoins : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Returns zero when nothing is saved, and callers read zero as the first-ever claim.
+	/// Returns zero when nothing is saved; callers take a missing key as the first-ever claim.
 	/// </summary>
 	public static System.TimeSpan GetFromLastTimer()
 	{
@@ -62,7 +62,7 @@ public class RCCoins : MonoBehaviour {
 			return coin;
 		}
 		
-		if(elapsed.Minutes == 0 && elapsed.Seconds == 0 && elapsed.Hours == 0 &&  elapsed.Days == 0) {
+		if(!PlayerPrefs.HasKey(keyy)) {
 			coin = RCCoins.daycoins[0];
 		}
 		
@@ -81,7 +81,7 @@ public class RCCoins : MonoBehaviour {
 			return coin;
 		}
 		
-		if(elapsed.Minutes == 0 && elapsed.Seconds == 0 && elapsed.Hours == 0 &&  elapsed.Days == 0) {
+		if(!PlayerPrefs.HasKey(keyy)) {
 		
 			PlayerPrefs.SetInt("BikeDay", 0);
 			coin = RCCoins.daycoins[0];

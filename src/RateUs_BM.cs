@@ -11,12 +11,22 @@ public class RateUs_BM : MonoBehaviour {
 	public GameObject[] objectsType3;
 	
 	public Text dynmaicText;
+	// Rest places and sizes of the sliding and scaling parts, taken before the first intro moves them.
+	Vector3[] restPos, restScale;
 
+	void Awake()
+	{
+		restPos = System.Array.ConvertAll (objectsType1, go => go.transform.localPosition);
+		restScale = System.Array.ConvertAll (objectsType2, go => go.transform.localScale);
+	}
 	void Start () {
 	
 	}
 	void OnEnable()
 	{
+		// A popup closed mid-intro is put back at rest first, so the new intro ends there.
+		for (int i = 0; i < objectsType1.Length; i++) objectsType1[i].transform.localPosition = restPos[i];
+		for (int i = 0; i < objectsType2.Length; i++) objectsType2[i].transform.localScale = restScale[i];
 		foreach (GameObject go in objectsType1) {
 			iTween.Stop(go);
 			// Panels drop in from 1000 units higher over 1.5 s; Stop first keeps a reopened popup

@@ -20,6 +20,13 @@ public class SkipLevel_BM : MonoBehaviour
     public Text coinsHave;
     int coinsToSpend=10000;
     float val=100;
+    // Rest places and sizes of the animated parts, taken before the first entrance moves them.
+    Vector3[] restPos1, restScale2;
+    void Awake()
+    {
+      restPos1 = Array.ConvertAll(objectsType1, o => o.transform.localPosition);
+      restScale2 = Array.ConvertAll(objectsType2, o => o.transform.localScale);
+    }
     void OnEnable()
     {
       // The time scale is set to 1 before the tweens start, since they may be started while the
@@ -27,7 +34,9 @@ public class SkipLevel_BM : MonoBehaviour
       Time.timeScale=1;
   for (int i = 0; i <objectsType1.Length; i++)
     {
-
+      // A panel reopened mid-entrance is stopped and put back at rest, so the new entrance ends there.
+      iTween.Stop(objectsType1[i]);
+      objectsType1[i].transform.localPosition = restPos1[i];
       iTween.MoveFrom(objectsType1[i],iTween.Hash("x",objectsType1[i].transform.position.x- val,"time",0.5f,"delay",0.0f)); 
           
     }
@@ -35,6 +44,8 @@ public class SkipLevel_BM : MonoBehaviour
      float val2=0.5f;
     for (int i = 0; i <objectsType2.Length; i++)
     {
+      iTween.Stop(objectsType2[i]);
+      objectsType2[i].transform.localScale = restScale2[i];
       iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", val2));  
       val2+=0.2f;
       

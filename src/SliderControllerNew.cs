@@ -29,7 +29,7 @@ public class SliderControllerNew : MonoBehaviour {
 		// Set in Start, so it is empty for any code that reads it before the first frame.
 		Mee = this;
 		
-		orignalPos = transform.localPosition;
+		orignalPos = Slider.transform.localPosition;
 	}
 	
 	void Update()

@@ -19,7 +19,15 @@ public class StorePage_BM : MonoBehaviour {
     public Transform[] prvNxtBtns;
     int AtPosition;
     float val=1000;
+    // Rest places of the sliding parts, taken before the first intro moves them.
+    Vector3[] restPos1, restPos2, restPos4;
 
+   void Awake()
+   {
+       restPos1 = System.Array.ConvertAll(objectsType1, o => o.transform.localPosition);
+       restPos2 = System.Array.ConvertAll(objectsType2, o => o.transform.localPosition);
+       restPos4 = System.Array.ConvertAll(objectsType4, o => o.transform.localPosition);
+   }
     
    void OnEnable()
    {
@@ -29,6 +37,8 @@ public class StorePage_BM : MonoBehaviour {
    for (int i = 0; i <objectsType1.Length; i++)
     {
         iTween.Stop(objectsType1[i]);
+        // A store closed mid-intro is put back at rest first, so the new intro ends there.
+        objectsType1[i].transform.localPosition = restPos1[i];
         iTween.MoveFrom(objectsType1[i],iTween.Hash("y",objectsType1[i].transform.position.y +val,"time",1f,"delay",val2)); 
      val2+=0.2f;    
     }
@@ -39,8 +49,8 @@ public class StorePage_BM : MonoBehaviour {
        Debug.Log("show store btns"+Time.timeScale);
   for (int i = 0; i <objectsType2.Length; i++)
     {
-        // This group is moved by iTween, yet the cancel is for LeanTween tweens.
-        LeanTween.cancel(objectsType2[i]);
+        iTween.Stop(objectsType2[i]);
+        objectsType2[i].transform.localPosition = restPos2[i];
       iTween.MoveFrom(objectsType2[i],iTween.Hash("y",objectsType2[i].transform.position.y- val,"time",0.5f,"delay",val2)); 
          val2+=(0.1f); 
     }
@@ -55,6 +65,7 @@ public class StorePage_BM : MonoBehaviour {
      for (int i = 0; i <objectsType4.Length; i++)
     {
        iTween.Stop(objectsType4[i]);
+       objectsType4[i].transform.localPosition = restPos4[i];
       iTween.MoveFrom(objectsType4[i],iTween.Hash("x",-1000,"time",1,"delay",val2)); 
       val2+=0.2f;
     }

@@ -25,6 +25,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	private float val = 150f;
 	private Vector3 targPos = Vector3.zero;
 	private Vector3 targRotation = Vector3.zero;
+	// Rest places of the sliding parts, taken before the first intro moves them.
+	private Vector3[] restPos1, restPos2;
 
 	/// <summary>
 	/// Objects slide in from 150 units above or below; the Stop call first keeps repeated opens
@@ -32,6 +34,9 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
+		// A page closed mid-intro is put back at rest first, so the new intro ends there.
+		for (int i = 0; i < objectsType1.Length; i++) objectsType1[i].transform.localPosition = restPos1[i];
+		for (int i = 0; i < objectsType2.Length; i++) objectsType2[i].transform.localPosition = restPos2[i];
 		foreach (GameObject item in objectsType1) {
 			iTween.Stop (item);
 			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + val, "time", 1.5f, "delay", 0f));
@@ -48,6 +53,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	void Awake()
 	{
 		instance= this;
+		restPos1 = System.Array.ConvertAll (objectsType1, o => o.transform.localPosition);
+		restPos2 = System.Array.ConvertAll (objectsType2, o => o.transform.localPosition);
 		// Hidden on load; Open is the only way in, and the instance is already set for other
 		// scripts.
 		gameObject.SetActive(false);
@@ -94,25 +101,26 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns true only when every lock entry except the last is 0, for whatever category is loaded.
+	/// Returns true only when every bike's lock entry except the last is 0, whatever category is loaded.
 	/// </summary>
 	bool CheckBikeUnlocks()
 	{
 
 
-
+		// Read from the saved bikes, as the page may have another category loaded (it opens on Pack).
+		int[] bikesLocks = PlayerPrefManager.getIntArrayVal (PlayerPrefManager.bikesUnlocked, 1, 10);
 		bool returnVal = true;
 
-		for (int i = 1; i < UpgradeController_BM.itemsLocksStatus.Length; i++)
+		for (int i = 1; i < bikesLocks.Length; i++)
 		{
-			if (UpgradeController_BM.itemsLocksStatus [i - 1] == 0)
+			if (bikesLocks [i - 1] == 0)
 			{
 				if (returnVal)
 				{
 					returnVal = true;
 				}
-				UpgradeController_BM.itemsLocksStatus [i - 1] = 0;
-				PlayerPrefManager.setIntArrayVal (upgradeCtrScriptRef.getCurrentCategoryKey (), UpgradeController_BM.itemsLocksStatus);
+				bikesLocks [i - 1] = 0;
+				PlayerPrefManager.setIntArrayVal (PlayerPrefManager.bikesUnlocked, bikesLocks);
 			}
 			else
 			{

@@ -12,7 +12,7 @@ public class menuCartRide : MonoBehaviour {
 	
 		// The first road piece steps forward 1 unit per frame until its z reaches 447.2114, then
 		// jumps back to z 0, so the menu road loops.
-		if (mainRoad1.transform.position.z < -3174.573) 
+		if (mainRoad1.transform.position.z < 447.2114) 
 			mainRoad1.transform.localPosition=new Vector3(mainRoad1.transform.position.x, mainRoad1.transform.position.y,mainRoad1.transform.position.z + 1);
 		if (mainRoad1.transform.position.z >= 447.2114) 
 			mainRoad1.transform.localPosition=new Vector3(mainRoad1.transform.position.x, mainRoad1.transform.position.y,0);

@@ -48,7 +48,7 @@ public class MenuTests : GameTest
 		var bikeObject = Obj("BIKE OBJECT");
 		bikeObject.AddComponent<ObjectOrbitRotator>();
 		levelPanel = Obj("LevelPanel", active: false);
-		menu = Lay<Menu_BikeMaster>("Menu", m => m.menuSet = Obj("MenuSet"));
+		menu = Lay<Menu_BikeMaster>("Menu", m => { m.menuSet = Obj("MenuSet"); m.objectsType1 = new[] { Obj("PlayButton", default, m.gameObject) }; });
 		menu.settingsRef = Lay<Settings_BikeMaster>("Settings", s => s.menuScriptRef = menu, false);
 		upgrade = Lay<UpgradePage_BikeMaster>("Upgrade", u => {
 			upgradeCtr = u.gameObject.AddComponent<UpgradeController_BM>();
@@ -111,6 +111,8 @@ public class MenuTests : GameTest
 		Assert.True(menu.settingsRef.gameObject.activeSelf);
 		menu.settingsRef.OpenMenu();
 		Assert.True(menu.isMenuOpen());
+		Host.Run(1.5f);
+		Assert.Equal(0f, menu.objectsType1[0].transform.position.x);
 		menu.userLevelsRef = Lay<UserLevels_BM>("UserLevels", u => {
 			u.menuScriptRef = menu;
 			u.userLevelsPop = Obj("UserLevelsPop", active: false);
@@ -207,7 +209,7 @@ public class MenuTests : GameTest
 		var creator = Lay<LevelButtonsCreator_BM>("LevelButtons", c => c._sprits = new[] {
 			Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero),
 			Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero) });
-		var strip = Lay<SliderControllerNew>("Strip", c => { c.Slider = Obj("Slider"); c.isReady = true; c.maxLeft = -20; c.maxRight = 20; });
+		var strip = Lay<SliderControllerNew>("Strip", c => { c.transform.position = new Vector3(50, 0, 0); c.Slider = Obj("Slider"); c.isReady = true; c.maxLeft = -20; c.maxRight = 20; });
 		var focus = Obj("Focus").transform;
 		LevelSObject Button(string level, float x)
 		{
@@ -242,6 +244,8 @@ public class MenuTests : GameTest
 		Assert.Equal(1.5f, second.transform.localScale.x, 2);
 		Assert.Equal(0.3f, second.skin.color.a, 2);
 		Assert.Equal(1f, first.transform.localScale.x, 2);
+		strip.gameObject.SetActive(false);
+		Assert.Equal(0f, strip.Slider.transform.localPosition.x);
 	}
 
 	void OpenUpgradePage()
@@ -313,6 +317,7 @@ public class MenuTests : GameTest
 		OpenUpgradePage();
 		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 }, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10));
 		Assert.Equal(1, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.totalPacksUnlocked, 1, 10)[1]);
+		Assert.False(upgrade.objectsType2[2].activeSelf);
 	}
 
 	[Fact]
@@ -357,10 +362,16 @@ public class MenuTests : GameTest
 	{
 		LayMenuScene(1);
 		menu.Close();
-		var rate = Lay<RateUs_BM>("Rate", r => r.menuScriptRef = menu, false);
+		var rate = Lay<RateUs_BM>("Rate", r => { r.menuScriptRef = menu; r.objectsType1 = new[] { Obj("RatePanel", default, r.gameObject) }; r.objectsType2 = new[] { Obj("Stars", default, r.gameObject) }; }, false);
 		var like = Lay<LikeUs_BM>("Like", l => l.menuScriptRef = menu, false);
 		var share = Lay<Share_BM>("Share", sh => { sh.menuScriptRef = menu; sh.dynmaicText = With<Text>("ShareText"); }, false);
 		rate.Open();
+		Host.Run(0.3f);
+		rate.Close();
+		rate.Open();
+		Host.Run(2f);
+		Assert.Equal(0f, rate.objectsType1[0].transform.position.y);
+		Assert.Equal(1f, rate.objectsType2[0].transform.localScale.x);
 		Assert.True(rate.gameObject.activeSelf);
 		rate.RateUs();
 		Assert.False(rate.gameObject.activeSelf);

@@ -40,6 +40,18 @@ public class ObstacleTests : GameTest
 	}
 
 	[Fact]
+	public void MenuRoadStepsForwardAndLoops()
+	{
+		var road = Obj("MenuRoad").AddComponent<menuCartRide>();
+		road.mainRoad1 = Obj("Road1");
+		road.mainRoad2 = Obj("Road2");
+		Host.Frame(10);
+		Assert.Equal(10f, road.mainRoad1.transform.position.z);
+		Host.Frame(440);
+		Assert.Equal(2f, road.mainRoad1.transform.position.z);
+	}
+
+	[Fact]
 	public void FrontWheelTriggerSendsThePieceAlongItsPath()
 	{
 		var path = Obj("Path", Vector3.zero).AddComponent<iTweenPath>();

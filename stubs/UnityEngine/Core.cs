@@ -648,7 +648,7 @@ namespace UnityEngine
 						if (!mb.awoken) Wake(mb);
 						else if (mb.enabled) Call(mb, "OnEnable");
 					}
-					else if (!now && t.gameObject.activeSelf && mb.enabled && mb.awoken) Call(mb, "OnDisable");
+					else if (!now && (t.gameObject == g || t.gameObject.activeSelf) && mb.enabled && mb.awoken) Call(mb, "OnDisable");
 				}
 			if (!now) routines.RemoveAll(r => !r.owner || !r.owner.go.activeInHierarchy);
 		}
