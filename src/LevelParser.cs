@@ -370,11 +370,17 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 				sec =60;
 			min--;
 			}
-			else if(Mathf.Floor(sec) == 0 && hou > 0)
+			if(min == 0 && Mathf.Floor(sec) == 0)
 			{
 				hou--;
-				sec = 60;
-				min = 59;
+				if(hou < 0)
+				{
+					hou = 0;
+				}else
+				{
+					sec = 60;
+					min = 59;
+				}
 			}
 			timedis = hou.ToString()+":"+min.ToString()+":"+Mathf.Floor(sec).ToString();
 			displaytimer.text = timedis;
