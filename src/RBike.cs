@@ -435,7 +435,6 @@ public class RBike : MonoBehaviour
 		
 			if (this.rayHit_back.collider != null) {
 				this.body.AddForce (this.BikeDirection * BoostSpeed);
-				Isbooster=true;
 			}
 			yield return new WaitForSeconds (.01f);
 		}

@@ -424,7 +424,6 @@ public float BoostSpeed=1500f;
             if (rayHit_back.collider != null)
             {
                 body.AddForce(BikeDirection * BoostSpeed);
-                Isbooster = true;
             }
 
             yield return new WaitForSeconds(0.01f);
