@@ -33,31 +33,31 @@ public class biketexturechange : MonoBehaviour {
 		// uses Menu.countbike, and changebiketexture uses Menu.bikenumber.
 		if (colorcode == "seat (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seat" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seat" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "fork (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Fork" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Fork" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "seatbottom (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seatbottom" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seatbottom" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "engine (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Engine" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Engine" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "silencenprote (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Silencer" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Silencer" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "frontfork (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Frontfork" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Frontfork" + Menu.countbike) as Texture2D;
 		}
 		if (colorcode == "handl_rod (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.countbike + "/Handle" + Menu.countbike) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Handle" + Menu.countbike) as Texture2D;
 		}
 	}
 	
@@ -90,31 +90,31 @@ public class biketexturechange : MonoBehaviour {
 		
 		if (colorcode == "seat (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seat" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seat" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "fork (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Fork" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Fork" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "seatbottom (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seatbottom" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seatbottom" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "engine (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Engine" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Engine" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "silencenprote (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Silencer" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Silencer" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "frontfork (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Frontfork" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Frontfork" + Menu.bikenumber) as Texture2D;
 		}
 		if (colorcode == "handl_rod (Instance)") 
 		{
-			GetComponent<Renderer>().material.mainTexture = (Texture)(Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Handle" + Menu.bikenumber) as Texture2D);
+			GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Handle" + Menu.bikenumber) as Texture2D;
 		}
 	}
 
