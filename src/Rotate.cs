@@ -7,13 +7,13 @@ public class Rotate : MonoBehaviour {
 
 	private Vector3 angle;
 
-	public enum myEnum
+	public enum Axis
 	{
 		x,
 		y,
 		z
 	};
-	public myEnum _myAxis;
+	public Axis _myAxis;
 
 	/// <summary>
 	/// Degrees per second; 100 gives one full turn every 3.6 s.
@@ -27,16 +27,16 @@ public class Rotate : MonoBehaviour {
 
 	void Update () 
 	{
-		if (_myAxis == myEnum.x) 
+		if (_myAxis == Axis.x) 
 		{
 			// Rotate works in local space, so the axis follows the object's current tilt.
 			transform.Rotate (Vector3.right * speed * Time.deltaTime);
 		} 
-		else if (_myAxis == myEnum.y) 
+		else if (_myAxis == Axis.y) 
 		{
 			transform.Rotate (Vector3.up * speed * Time.deltaTime);
 		} 
-		else if (_myAxis == myEnum.z) 
+		else if (_myAxis == Axis.z) 
 		{
 			transform.Rotate (Vector3.forward * speed * Time.deltaTime);
 		} 

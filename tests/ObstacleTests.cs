@@ -20,7 +20,7 @@ public class ObstacleTests : GameTest
 	public void PiecesSpinAndTiltUnderTheRearWheelThenSnapBack()
 	{
 		var gear = Obj("Gear", Vector3.zero).AddComponent<Rotate>();
-		gear._myAxis = Rotate.myEnum.z;
+		gear._myAxis = Rotate.Axis.z;
 		gear.speed = 90;
 		var track = Obj("Track", Vector3.zero).AddComponent<Rotatethistrack>();
 		track.axisname = "z";
