@@ -26,10 +26,10 @@ public class fallingObjectTrigger : MonoBehaviour {
 	{
 		// The 0.4 s delay lets the bike move on before the pieces fall.
 		yield return new WaitForSeconds(.4f);
-		fun ();
+		dropChildren ();
 	}
 
-	void fun(){
+	void dropChildren(){
 
 		foreach(Transform child in objtoFall.transform){
 			child.gameObject.AddComponent <Rigidbody>();
