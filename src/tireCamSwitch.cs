@@ -11,19 +11,19 @@ public class tireCamSwitch : MonoBehaviour {
 	public static bool changeCamAngle;
 	public static bool boosterEnable;
 	public static bool bombblasted;
-	private GameObject obj;
+	private GameObject body;
 	private GameObject frontFork;
 	private GameObject rearfork;
 	private GameObject frontWheel;
 	private GameObject rearWheel;
 	public ParticleEmitter firee;
 	public ParticleSystem explosion1;
-	private static GameObject objex;
+	private static GameObject explosionObject;
 	public static Vector3 bikeposNew;
 	public static bool savedPoint;
 	private static int boosts, blasts;
 	void Start () {
-		obj = GameObject.Find("body");
+		body = GameObject.Find("body");
 	}
 	
 	void FixedUpdate()
@@ -34,9 +34,9 @@ public class tireCamSwitch : MonoBehaviour {
 		{
 			StartCoroutine("delayToBooster");
 			print(boostValue+" valuee");
-			obj.GetComponent<Rigidbody>().AddForce(1500,0,0);
+			body.GetComponent<Rigidbody>().AddForce(1500,0,0);
 		
-			if(obj)
+			if(body)
 			{
 			}
 			if(firee)
@@ -56,9 +56,9 @@ public class tireCamSwitch : MonoBehaviour {
 			StartCoroutine("bombblasted_a");
 			frontWheel = GameObject.Find("front wheel");
 			rearWheel = GameObject.Find("rear wheel");
-			if(obj && obj.GetComponent<Rigidbody>())
+			if(body && body.GetComponent<Rigidbody>())
 			{
-				obj.GetComponent<Rigidbody>().AddForce(-200,400,0);
+				body.GetComponent<Rigidbody>().AddForce(-200,400,0);
 			}
 			frontWheel.GetComponent<Rigidbody>().AddForce(-30,50,0);
 			rearWheel.GetComponent<Rigidbody>().AddForce(-10,10,0);
@@ -98,15 +98,15 @@ public class tireCamSwitch : MonoBehaviour {
 		// "polySurface1" and both forks are found.
 		if(cols.gameObject.name == "Dynamite")
 		{
-			if(objex)
-				objex.transform.position = cols.gameObject.transform.position;
+			if(explosionObject)
+				explosionObject.transform.position = cols.gameObject.transform.position;
 			Motorcycle_Controller.crash = true;
 			bombblasted = true;
 			blasts++;
 			print(transform.parent.tag + ":: BombTag");
-			if(objex && !objex.GetComponent<ParticleSystem>().isPlaying)
+			if(explosionObject && !explosionObject.GetComponent<ParticleSystem>().isPlaying)
 			{
-				objex.GetComponent<ParticleSystem>().Play();
+				explosionObject.GetComponent<ParticleSystem>().Play();
 			}
 			frontFork = GameObject.Find("front fork");
 			rearfork = GameObject.Find("rear fork");
