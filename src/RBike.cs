@@ -326,8 +326,8 @@ public class RBike : MonoBehaviour
 		}
 		if (_vertical > 0 && _horizontal == 0) {
 			CharController.obj.RidePose ();
-			aa = 200; 
-			Hipp.GetComponent<Rigidbody> ().AddForce ((-1 * aa),400,0);
+			hipsPushBack = 200; 
+			Hipp.GetComponent<Rigidbody> ().AddForce ((-1 * hipsPushBack),400,0);
 		} else if (_vertical == 0) {
 			Hipp.GetComponent<Rigidbody> ().AddForce (10, 50, 0);
 			runOnce = true;
@@ -503,7 +503,7 @@ public class RBike : MonoBehaviour
 	float xDeff;
 	float offset;
 	public UnityEngine.UI.Text Speed_txt;
-	int aa;
+	int hipsPushBack;
 	float forceAdding = 200;
 
 

@@ -273,8 +273,8 @@ void FixedUpdate()
 	// forward, upward push.
 	if(_vertical > 0 && _horizontal == 0){
         rider.RidePose();
-        aa=200;
-        Hipp.GetComponent<Rigidbody>().AddForce(-1*aa , 400 , 0);
+        hipsPushBack=200;
+        Hipp.GetComponent<Rigidbody>().AddForce(-1*hipsPushBack , 400 , 0);
 
 	} else if(_vertical == 0){
 
@@ -410,7 +410,7 @@ public void ApplyTorqueBike(int force)
 
 private float forceAdding = 200;
 
-private int aa=0;
+private int hipsPushBack=0;
 private bool Isbooster;
 public float BoostSpeed=1500f;
 
