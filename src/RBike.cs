@@ -149,8 +149,7 @@ public class RBike : MonoBehaviour
 		SmoothFollowCs.mee.Islongview2=false;
 	
 		this.GetComponent<Rigidbody2D> ().isKinematic = true;
-		Rigidbody2D r2d = this.GetComponent<Rigidbody2D> ();
-		r2d.velocity = new Vector2 (0, 0);
+		this.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 0);
 		this.bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
 		 this.frontwheel.isKinematic = backwheel.isKinematic=true;
 		
@@ -390,8 +389,7 @@ public class RBike : MonoBehaviour
 		Vector3 dir = backwheel.transform.position - BWheelRod.transform.position;
 		/*direction of the wheel*/
 		Vector3 angle = BWheelRod.transform.eulerAngles;
-		float tanAngle = Mathf.Atan2 (dir.y, dir.x);
-		angle.z = tanAngle * Mathf.Rad2Deg;
+		angle.z = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
 		BWheelRod.transform.eulerAngles = angle;
 		// Forward speed is hard-capped at 17 along x. Backward speed is not capped here.
 		if(body.velocity.x >=17)

@@ -186,8 +186,7 @@ public void ConvertBodyTo3D()
     }
 
     this.GetComponent<Rigidbody2D>().isKinematic = true;
-    Rigidbody2D _rbodyRef2d = this.GetComponent<Rigidbody2D>();
-    _rbodyRef2d.velocity = new Vector2(0 , 0);
+    this.GetComponent<Rigidbody2D>().velocity = new Vector2(0 , 0);
 
     bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
     backwheel.isKinematic = frontwheel.isKinematic = true;
@@ -363,8 +362,7 @@ if(rayHit_back.collider == null){
 		// offset in degrees.
 		Vector3 lookPos = backwheel.transform.position - BWheelRod.transform.position;
 		Vector3 eulare = BWheelRod.transform.eulerAngles;
-		float z = Mathf.Atan2 (lookPos.y, lookPos.x);
-		eulare.z = z * Mathf.Rad2Deg;
+		eulare.z = Mathf.Atan2 (lookPos.y, lookPos.x) * Mathf.Rad2Deg;
 		BWheelRod.transform.eulerAngles = eulare;
 
         if(Speed_txt!=null){
