@@ -369,7 +369,7 @@ public class Pro_Bike : MonoBehaviour {
 	void RearSuspensionRestoration() {
 		if (coll_rearWheel.suspensionSpring.spring > normalRearSuspSpring) {
 			JointSpring js = coll_rearWheel.suspensionSpring;
-			js.spring = js.spring = js.spring - 500;
+			js.spring = js.spring - 500;
 			coll_rearWheel.suspensionSpring = js;
 		}
 	}
@@ -388,7 +388,7 @@ public class Pro_Bike : MonoBehaviour {
 
 		if (coll_frontWheel.suspensionSpring.spring < normalFrontSuspSpring) {
 			JointSpring js = coll_frontWheel.suspensionSpring;
-			js.spring = js.spring = js.spring + 500;
+			js.spring = js.spring + 500;
 			coll_frontWheel.suspensionSpring = js;
 		}	
 	}
