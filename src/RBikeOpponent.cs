@@ -277,7 +277,7 @@ void FixedUpdate()
 
 	} else if(_vertical == 0){
 
-		Hipp.GetComponent<Rigidbody>().AddForce(0+10 , 50 , 0);
+		Hipp.GetComponent<Rigidbody>().AddForce(10 , 50 , 0);
         runOnce = true;
 
         SmoothFollowCs.mee.Islongview3 = SmoothFollowCs.mee.Islongview2 = SmoothFollowCs.mee.Islongview = false;
