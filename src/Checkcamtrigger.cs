@@ -67,17 +67,13 @@ public class Checkcamtrigger : MonoBehaviour {
 		// than 4 characters would still throw in Substring.
 		if(coll.name=="coll_front_wheel" && coll.gameObject.name.Length>=4){
 			orginalName = gameObject.name;
-			string newName=gameObject.name.Substring(0,4);
-			if(newName=="Fire"){
+			if(gameObject.name.Substring(0,4)=="Fire"){
 				// The length arithmetic reduces to 12, so this takes the first 12 characters, e.g.
 				// "Fire_trigger1" gives "Fire_trigger".
-				string newName1=gameObject.name.Substring(0,orginalName.Length-(orginalName.Length-12));
-				
-				if(newName1=="Fire_trigger"){
+				if(gameObject.name.Substring(0,orginalName.Length-(orginalName.Length-12))=="Fire_trigger"){
 					// The particle object must be named as this trigger plus "a", e.g.
 					// "Fire_trigger1a"; Find returns null otherwise.
-					GameObject tt =GameObject.Find(orginalName+"a");
-					tt.GetComponent<ParticleSystem>().Play();
+					GameObject.Find(orginalName+"a").GetComponent<ParticleSystem>().Play();
                     if (SoundManager.obj)
                     {
                         SoundManager.obj.PlaySource2Clip(8);
