@@ -21,8 +21,7 @@ private Quaternion startrot;
 		// The bridge falls once the rear wheel leaves it.
 		if (col.gameObject.tag == "Rearwheel") {
 			StartCoroutine (waitforblast ());
-			GameObject Blast_AN = Instantiate (Blast, effectpos, Quaternion.identity) as GameObject;
-			Destroy (Blast_AN,1.25f);
+			Destroy (Instantiate (Blast, effectpos, Quaternion.identity),1.25f);
 
 
 

@@ -27,10 +27,9 @@ public class Moveinpath : MonoBehaviour {
 		}
 		else{
 			if(Pointmove){
-				var tempr=transform.position;
 				// The short lift and the delayed move share the 0.15 second offset so the second
 				// tween starts when the lift ends.
-				iTween.MoveTo(gameObject,iTween.Hash("y",tempr.y+Heightvalue,"time",0.15,"easetype","Linear","islocal",true));
+				iTween.MoveTo(gameObject,iTween.Hash("y",transform.position.y+Heightvalue,"time",0.15,"easetype","Linear","islocal",true));
 				iTween.MoveTo(gameObject,iTween.Hash("position",Pointmove.transform.position,"time",Timetofinish,"delay",0.15,"easetype","Linear","islocal",false));
 				// Movepos is used only for its length: it caps how many times the trigger is
 				// rearmed, so an empty array never rearms it.

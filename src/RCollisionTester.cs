@@ -94,9 +94,7 @@ private bool collided;
             {
                 return;
             }
-            CollisionConverter _cConv = col.transform.parent.parent.GetComponent<CollisionConverter>();
-
-            if (_cConv == null)
+            if (col.transform.parent.parent.GetComponent<CollisionConverter>() == null)
             {
                 return;
             }
