@@ -9,7 +9,7 @@ public class wheelalignment : MonoBehaviour {
   public WheelCollider corresponding;
   float rotationvalue;
   public static bool isair;
-  WheelHit ishit;
+  WheelHit groundHit;
 	// Use this for initialization
 	void Start () {
 	
@@ -29,7 +29,7 @@ public class wheelalignment : MonoBehaviour {
         transform.rotation=corresponding.transform.rotation*Quaternion.Euler(0 ,corresponding.steerAngle-90,-rotationvalue);
         // isair is static, so with more than one instance, whichever updates last decides its
         // value.
-        if(corresponding.GetGroundHit(out ishit)){
+        if(corresponding.GetGroundHit(out groundHit)){
             isair=false;
         }
         else{
