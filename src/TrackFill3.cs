@@ -11,7 +11,7 @@ public class TrackFill3 : MonoBehaviour {
 	public GameObject[] objectToMove;
 	public GameObject[] refObject;
 
-	private int aa;
+	private int pieceNumber;
 	void Start () {
 	
 	}
@@ -25,11 +25,11 @@ public class TrackFill3 : MonoBehaviour {
 			// refObject[i].
 			for(int i=0; i<objectToMove.Length;i++)
 			{
-				aa = i;
+				pieceNumber = i;
 
-				if(aa==0)
+				if(pieceNumber==0)
 				{
-					aa=1;
+					pieceNumber=1;
 				}
 				// Starts are staggered by 0.2 s: five pieces start at 0 to 0.8 s and the last ends
 				// at 0.8 s + timeTravel.
@@ -41,11 +41,11 @@ public class TrackFill3 : MonoBehaviour {
 		case "y":
 			for(int i=0; i<objectToMove.Length;i++)
 			{
-				aa = i;
+				pieceNumber = i;
 				
-				if(aa==0)
+				if(pieceNumber==0)
 				{
-					aa=1;
+					pieceNumber=1;
 				}
 				iTween.MoveTo(objectToMove[i],iTween.Hash(axisToMove , refObject[i].transform.position.y,
 				                                          "time",timeTravel,
@@ -55,11 +55,11 @@ public class TrackFill3 : MonoBehaviour {
 		case "z":
 			for(int i=0; i<objectToMove.Length;i++)
 				{
-					aa = i;
+					pieceNumber = i;
 				
-					if(aa==0)
+					if(pieceNumber==0)
 						{
-						aa=1;
+						pieceNumber=1;
 						}
 				iTween.MoveTo(objectToMove[i],iTween.Hash(axisToMove , refObject[i].transform.position.z,
 			                                       "time",timeTravel,
