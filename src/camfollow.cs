@@ -16,12 +16,12 @@ public class camfollow : MonoBehaviour {
 	void Update () {
         Vector3 newPosition =new Vector3(Player1.transform.position.x + change, Player1.transform.position.y +  5, Player1.transform.position.z + 8f);        
         {
-        	Vector3 newPosition1 = new Vector3((GameObject.FindWithTag("Player").transform.position.x),
+        	Vector3 playerPosition = new Vector3((GameObject.FindWithTag("Player").transform.position.x),
 				               (GameObject.FindWithTag("Player").transform.position.y),
 				               (GameObject.FindWithTag("Player").transform.position.z));
         	// Player1 is a smoothed follower. Each frame it closes 5*deltaTime of the gap to the
         	// Player-tagged object, about 8% at 60 fps.
-        	Player1.transform.position = Vector3.Lerp(Player1.transform.position, newPosition1, 5 * Time.deltaTime);
+        	Player1.transform.position = Vector3.Lerp(Player1.transform.position, playerPosition, 5 * Time.deltaTime);
 	      	Player1.transform.eulerAngles = new Vector3(Player1.transform.eulerAngles.x,
 				             GameObject.FindWithTag("Player").transform.eulerAngles.y, Player1.transform.eulerAngles.z);
 	      	// Holding P or O turns the orbit by one degree per frame, so the turn rate depends on
