@@ -186,8 +186,7 @@ public void ConvertBodyTo3D()
     }
 
     this.GetComponent<Rigidbody2D>().isKinematic = true;
-    Rigidbody2D _rbodyRef2d = this.GetComponent<Rigidbody2D>();
-    _rbodyRef2d.velocity = new Vector2(0 , 0);
+    this.GetComponent<Rigidbody2D>().velocity = new Vector2(0 , 0);
 
     bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
     backwheel.isKinematic = frontwheel.isKinematic = true;
@@ -273,12 +272,12 @@ void FixedUpdate()
 	// forward, upward push.
 	if(_vertical > 0 && _horizontal == 0){
         rider.RidePose();
-        aa=200;
-        Hipp.GetComponent<Rigidbody>().AddForce(-1*aa , 400 , 0);
+        hipsPushBack=200;
+        Hipp.GetComponent<Rigidbody>().AddForce(-1*hipsPushBack , 400 , 0);
 
 	} else if(_vertical == 0){
 
-		Hipp.GetComponent<Rigidbody>().AddForce(0+10 , 50 , 0);
+		Hipp.GetComponent<Rigidbody>().AddForce(10 , 50 , 0);
         runOnce = true;
 
         SmoothFollowCs.mee.Islongview3 = SmoothFollowCs.mee.Islongview2 = SmoothFollowCs.mee.Islongview = false;
@@ -363,8 +362,7 @@ if(rayHit_back.collider == null){
 		// offset in degrees.
 		Vector3 lookPos = backwheel.transform.position - BWheelRod.transform.position;
 		Vector3 eulare = BWheelRod.transform.eulerAngles;
-		float z = Mathf.Atan2 (lookPos.y, lookPos.x);
-		eulare.z = z * Mathf.Rad2Deg;
+		eulare.z = Mathf.Atan2 (lookPos.y, lookPos.x) * Mathf.Rad2Deg;
 		BWheelRod.transform.eulerAngles = eulare;
 
         if(Speed_txt!=null){
@@ -410,7 +408,7 @@ public void ApplyTorqueBike(int force)
 
 private float forceAdding = 200;
 
-private int aa=0;
+private int hipsPushBack=0;
 private bool Isbooster;
 public float BoostSpeed=1500f;
 
