@@ -23,9 +23,9 @@ public class Levelcomplete : MonoBehaviour
     /// Static, so the once-only flag and the stored time survive this component being destroyed and
     /// added again when the level is re-tested.
     /// </summary>
-    static int i;
+    static int setupCount;
     /// <summary>
-    /// Static, so the displayed time carries across runs until i returns to 0.
+    /// Static, so the displayed time carries across runs until setupCount returns to 0.
     /// </summary>
     static float Finalminutes, Finalseconds;
     float Minutes, Seconds;
@@ -56,11 +56,12 @@ public class Levelcomplete : MonoBehaviour
         {
             child.GetComponent<GUITexture>().enabled = true;
         }
-        // Static i keeps this block to the first Start after a reset: Home, Createnew and Replay
-        // set i back to 0, so only then are the GUITextures rescaled and the saved time reseeded.
-        if (i == 0)
+        // Static setupCount keeps this block to the first Start after a reset: Home, Createnew and
+        // Replay set it back to 0, so only then are the GUITextures rescaled and the saved time
+        // reseeded.
+        if (setupCount == 0)
         {
-            i++;
+            setupCount++;
             foreach (Transform child in this.transform)
             {
                 // Sizes are computed against a 1280x720 reference, then applied from the current
@@ -262,8 +263,8 @@ public class Levelcomplete : MonoBehaviour
             hidebutton = false;
             BodyTriggerCs.Islevelcompleted = false;
             BodyTriggerCs.EditorlevelComplete = false;
-            // Resetting i lets the next visit rescale the GUI and reseed the stored time.
-            i = 0;
+            // Resetting setupCount lets the next visit rescale the GUI and reseed the stored time.
+            setupCount = 0;
         }
         if (GameObject.Find("Share").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
         {
@@ -274,7 +275,7 @@ public class Levelcomplete : MonoBehaviour
             Application.LoadLevel("Menu");// for editorlevels
             Menu.Iscreatenew = true;
             Menu.islevelcomplete = false;
-            i = 0;
+            setupCount = 0;
 
         }
         if (GameObject.Find("Replay").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
@@ -284,7 +285,7 @@ public class Levelcomplete : MonoBehaviour
             Leveleditreplay();
             hidebutton = false;
             BodyTriggerCs.Islevelcompleted = false;
-            i = 0;
+            setupCount = 0;
         }
         if (GameObject.Find("Selectbutton").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
         {
@@ -356,7 +357,7 @@ public class Levelcomplete : MonoBehaviour
             hidebutton = false;
             BodyTriggerCs.Islevelcompleted = false;
             BodyTriggerCs.EditorlevelComplete = false;
-            i = 0;
+            setupCount = 0;
         }
         if (GUI.Button(MoregamesGui.rect, GameObject.Find("Moregames").GetComponent<GUITexture>().texture, playstyle))
         {
