@@ -70,9 +70,7 @@ public class Level_User : MonoBehaviour {
 		if (count == 0 && !Menu.Isdialymode) {
 
 			foreach (Transform child in transform) {
-				Rect rect = child.GetComponent<GUITexture>().pixelInset;
-
-				Guitexscale.buttoncalculations (rect.width, child.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
+				Guitexscale.buttoncalculations (child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
 				// Both width and height come from Screen.width so the aspect ratio holds on any
 				// screen.
 				child.GetComponent<GUITexture>().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
@@ -90,9 +88,7 @@ public class Level_User : MonoBehaviour {
 		if (Menu.Isdialymode) {
 
 			foreach (Transform child in transform) {
-				Rect rect = child.GetComponent<GUITexture>().pixelInset;
-
-				Guitexscale.buttoncalculations (rect.width, child.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
+				Guitexscale.buttoncalculations (child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280f, 720f);
 				child.GetComponent<GUITexture>().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 			}
 		}
@@ -243,25 +239,19 @@ public class Level_User : MonoBehaviour {
 	void clickcontrol (Vector2 pos)
 	{
 	
-		Rect rect4 = GameObject.Find ("Next").GetComponent<GUITexture> ().GetScreenRect ();
-
-
-		if (rect4.Contains (pos)) {
+		if (GameObject.Find ("Next").GetComponent<GUITexture> ().GetScreenRect ().Contains (pos)) {
 			Menu.islevelcomplete = true;
 			Application.LoadLevel ("Menu");
 			// Count returns to 0 on every exit so the next results screen rescales its textures.
 			count = 0;
 		}
 		
-		Rect rect5 = GameObject.Find ("Home").GetComponent<GUITexture> ().GetScreenRect ();
-		
-		if (rect5.Contains (pos)) {
+		if (GameObject.Find ("Home").GetComponent<GUITexture> ().GetScreenRect ().Contains (pos)) {
 			Application.LoadLevel ("Menu");
 			count = 0;
 		}
 		
-		Rect rect6 = GameObject.Find ("Replay").GetComponent<GUITexture> ().GetScreenRect ();
-		if (rect6.Contains (pos)) {
+		if (GameObject.Find ("Replay").GetComponent<GUITexture> ().GetScreenRect ().Contains (pos)) {
 			// Reloading the current scene replays the same level.
 			Application.LoadLevel (Application.loadedLevelName); count = 0;
 			
@@ -279,25 +269,25 @@ public class Level_User : MonoBehaviour {
 		
 		// A new unpadded style is built every GUI call so the font size follows the current screen
 		// width.
-		GUIStyle count = new GUIStyle ();
-		count.padding = new RectOffset (0, 0, 0, 0);
-		count.font = Textfont;
-		count.fontSize = Screen.width / 35;
-		count.normal.textColor = Color.white;
+		GUIStyle style = new GUIStyle ();
+		style.padding = new RectOffset (0, 0, 0, 0);
+		style.font = Textfont;
+		style.fontSize = Screen.width / 35;
+		style.normal.textColor = Color.white;
 		if (!Menu.Isdialymode) {
 			GUI.DrawTexture (LevelboxGui.rect, GameObject.Find ("LevelscoreGui").GetComponent<GUITexture> ().texture, ScaleMode.StretchToFill);
-			if (GUI.Button (FbGui.rect, GameObject.Find ("Fb").GetComponent<GUITexture> ().texture, count)) {
+			if (GUI.Button (FbGui.rect, GameObject.Find ("Fb").GetComponent<GUITexture> ().texture, style)) {
 			}
-			GUI.Label (LevelscoreGui.rect, "1500", count);
-			GUI.Label (FlipscoreGui.rect, (Motorcycle_Controller.score * 10).ToString (), count);
-			GUI.Label (TimebonusGui.rect, (timebonus).ToString (), count);
+			GUI.Label (LevelscoreGui.rect, "1500", style);
+			GUI.Label (FlipscoreGui.rect, (Motorcycle_Controller.score * 10).ToString (), style);
+			GUI.Label (TimebonusGui.rect, (timebonus).ToString (), style);
 			// This total adds Leveltarget.Scoretoassign instead of the fixed 1500 used in the
 			// saved total, so the two match only when that value is 1500.
-			GUI.Label (TotalscoreGui.rect, (Leveltarget.Scoretoassign + Motorcycle_Controller.score * 10 + timebonus).ToString (), count);
+			GUI.Label (TotalscoreGui.rect, (Leveltarget.Scoretoassign + Motorcycle_Controller.score * 10 + timebonus).ToString (), style);
 		} else {
 			GUI.DrawTexture (DailychallengeGui.rect, GameObject.Find ("Bonus").GetComponent<GUITexture> ().texture as Texture2D, ScaleMode.StretchToFill);
 			GUI.DrawTexture (TimeGui.rect, GameObject.Find ("Time").GetComponent<GUITexture> ().texture as Texture2D, ScaleMode.StretchToFill);
-			GUI.Label (TotalscoreGui.rect, (Mathf.Abs (Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs (Leveltarget.roundedRestSeconds % 60)).ToString (), count);
+			GUI.Label (TotalscoreGui.rect, (Mathf.Abs (Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs (Leveltarget.roundedRestSeconds % 60)).ToString (), style);
 		}
 	}
 	
