@@ -67,10 +67,9 @@ public class Leveltarget : MonoBehaviour
 			helpobj = GameObject.Find("Helptextures");
 			foreach (Transform child in helpobj.transform)
 			{
-				Rect pixelin = child.GetComponent<GUITexture>().pixelInset;
 				// Each texture is rescaled from a 1280x720 design size to the current screen
 				// width.
-				Guitexscale.buttoncalculations(pixelin.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+				Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
 				child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 			}
 		}
@@ -80,18 +79,16 @@ public class Leveltarget : MonoBehaviour
 
 
 
-		foreach (Transform child1 in Pausesetup)
+		foreach (Transform child in Pausesetup)
 		{
-			Rect pixelin = child1.GetComponent<GUITexture>().pixelInset;
-			Guitexscale.buttoncalculations(pixelin.width, child1.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
-			child1.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+			Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+			child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 		}
 
-		foreach (Transform child3 in GameObject.Find("Controls").transform)
+		foreach (Transform child in GameObject.Find("Controls").transform)
 		{
-			Rect pixelin = child3.GetComponent<GUITexture>().pixelInset;
-			Guitexscale.buttoncalculations(pixelin.width, child3.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
-			child3.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+			Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width, child.GetComponent<GUITexture>().pixelInset.height, 1280, 720);
+			child.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
 		}
 	}
 
@@ -176,8 +173,7 @@ public class Leveltarget : MonoBehaviour
 	/// </summary>
 	private void clickcontrol(Vector2 pos)
 	{
-		Rect replayrect = (GameObject.Find("LevelReplay").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
-		if (replayrect.Contains(pos))
+		if (GameObject.Find("LevelReplay").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			// Time scale and volume are restored because Pause set both to 0 and they persist
 			// across scene loads.
@@ -187,8 +183,7 @@ public class Leveltarget : MonoBehaviour
 			if(!MuteMusic.IsMute)
 					AudioListener.volume = 1;
 		}
-		Rect Homerect = (GameObject.Find("LevelHome").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
-		if (Homerect.Contains(pos))
+		if (GameObject.Find("LevelHome").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Application.LoadLevel("Menu");
 			Time.timeScale = 1;
@@ -196,8 +191,7 @@ public class Leveltarget : MonoBehaviour
 					AudioListener.volume = 1;
 		}
 
-		Rect homerect = (GameObject.Find("Pausehome").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
-		if (homerect.Contains(pos))
+		if (GameObject.Find("Pausehome").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Application.LoadLevel("Menu");
 			Time.timeScale = 1;
@@ -205,8 +199,7 @@ public class Leveltarget : MonoBehaviour
 					AudioListener.volume = 1;
 		}
 
-		Rect replayrect1 = (GameObject.Find("Pausereplay").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
-		if (replayrect1.Contains(pos))
+		if (GameObject.Find("Pausereplay").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
             isreset = true;
             // Saves the player position so the reloaded level can resume there.
@@ -221,8 +214,7 @@ public class Leveltarget : MonoBehaviour
 
 
 		// Continue slides the pause items off to x 1.5 and moves Controls back to the origin.
-		Rect contrect1 = (GameObject.Find("Pausecontinue").GetComponent<GUITexture>() as GUIElement).GetScreenRect();
-		if (contrect1.Contains(pos))
+		if (GameObject.Find("Pausecontinue").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			// A Continue within the second after pausing also drops the Pause still to come.
 			CancelInvoke("Pause");
