@@ -96,9 +96,7 @@ public class Menu : MonoBehaviour
 
 		for (int i = 1; i < 14; i++) {
 			
-			Rect rect = GameObject.Find ("Level" + i).GetComponent <GUITexture> ().GetScreenRect ();
-			
-			if (rect.Contains (pos) && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= i) {
+			if (GameObject.Find ("Level" + i).GetComponent <GUITexture> ().GetScreenRect ().Contains (pos) && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= i) {
 				Menu_Vallavex.levelSelectionDown();
 				Menu_Vallavex.upgradePageUp();
 				
@@ -121,9 +119,7 @@ public class Menu : MonoBehaviour
 		} 
 		
 		for (int i = 0; i < 9; i++) {
-			Rect rect = GameObject.Find ("Bike" + (i + 1)).GetComponent <GUITexture> ().GetScreenRect ();
-			
-			if (rect.Contains (pos) ) {
+			if (GameObject.Find ("Bike" + (i + 1)).GetComponent <GUITexture> ().GetScreenRect ().Contains (pos) ) {
 				Upgradename = "Bike";
 				ispurchased = false;
 				string array= PlayerPrefs.GetString(gameEnum.Bikesunlocked);
@@ -165,9 +161,7 @@ public class Menu : MonoBehaviour
 				}
 			}
 			
-			Rect rect1 =  GameObject.Find("Helmet" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-		
-			if(rect1.Contains(pos))
+			if(GameObject.Find("Helmet" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 						{
 							helmetcount = i+1;
 				
@@ -190,9 +184,7 @@ public class Menu : MonoBehaviour
 							}
 						}
 			
-						Rect rect2 =  GameObject.Find("Jacket" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-						if(rect2.Contains(pos))
+						if(GameObject.Find("Jacket" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 											{
 												Upgradename = "Jersey";
 												ispurchased = false;
@@ -216,9 +208,7 @@ public class Menu : MonoBehaviour
 											
 											
 			
-												Rect rect3 =  GameObject.Find("Pack" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-							if(rect3.Contains(pos))
+							if(GameObject.Find("Pack" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 														{
 															print (string.Empty+PlayerPrefs.GetString(gameEnum.Packsunlocked));
 															Upgradename = "Pack";
@@ -262,9 +252,7 @@ public class Menu : MonoBehaviour
 															}
 														}
 			
-														Rect rect4 =  GameObject.Find("Paint" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-									if(rect4.Contains(pos))
+									if(GameObject.Find("Paint" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 																{
 																	Upgradename = "Trouser";
 																	ispurchased = false;
@@ -291,8 +279,7 @@ public class Menu : MonoBehaviour
 																	}
 																}
 			
-																Rect rect5 =  GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect();
-			if (rect5.Contains(pos))
+			if (GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 												{
 												
 													if(checkstatusnumber> 1)
@@ -303,7 +290,7 @@ public class Menu : MonoBehaviour
 															// is the one named "Buy". Once an item is owned the
 															// texture is "Available", so clicking again does
 															// nothing.
-															if(((GUITexture)GameObject.Find("Buy").GetComponent<GUITexture>()).texture.name == "Buy")
+															if(GameObject.Find("Buy").GetComponent<GUITexture>().texture.name == "Buy")
 															{
 															
 															// After a failed purchase Cost holds "NO CASH",
