@@ -122,11 +122,11 @@ public class Menu : MonoBehaviour
 			if (GameObject.Find ("Bike" + (i + 1)).GetComponent <GUITexture> ().GetScreenRect ().Contains (pos) ) {
 				Upgradename = "Bike";
 				ispurchased = false;
-				string array= PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+				string unlockString= PlayerPrefs.GetString(gameEnum.Bikesunlocked);
 				// Each unlock string holds one character per item, '1' meaning owned. This index
 				// assumes the stored string has at least 9 characters, as the default "100000000"
 				// has.
-				char num=array[i]; 
+				char owned=unlockString[i]; 
 				bikenumber = i+1;
 				biketexturechange.isbikeclicked = true;
 					
@@ -146,7 +146,7 @@ public class Menu : MonoBehaviour
 				
 				iTween.MoveTo (GameObject.Find ("BikeBody"), iTween.Hash ("y", 0.0636, "time", 0.5, "delay", 0.75, "easeType", "easeOutElastic"));
 				
-				if (num == '1') {
+				if (owned == '1') {
 					countbike = i + 1;
 					Cost.text = string.Empty;
 					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -171,9 +171,9 @@ public class Menu : MonoBehaviour
 							ispurchased = false;
 				
 							print("times" + (i+1));
-							string array= PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-							char num=array[i]; 
-							if (num == '1') {
+							string unlockString= PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+							char owned=unlockString[i]; 
+							if (owned == '1') {
 								counthelmet = i + 1;
 								Cost.text = string.Empty;
 								Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -189,13 +189,13 @@ public class Menu : MonoBehaviour
 												Upgradename = "Jersey";
 												ispurchased = false;
 					
-												string array= PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-												char num=array[i];
+												string unlockString= PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+												char owned=unlockString[i];
 												jerseycount = i+1;
 					
 												GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewjersytexture();
 					
-												if (num == '1') {
+												if (owned == '1') {
 													countjersey = i + 1;
 													Cost.text = string.Empty;
 													Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -214,8 +214,8 @@ public class Menu : MonoBehaviour
 															Upgradename = "Pack";
 															ispurchased = false;
 				
-															string array= PlayerPrefs.GetString(gameEnum.Packsunlocked);
-															char num=array[i]; 
+															string unlockString= PlayerPrefs.GetString(gameEnum.Packsunlocked);
+															char owned=unlockString[i]; 
 															 packcount = i+1;
 															// A pack also selects the bike with the same number,
 															// so picking pack 4 shows bike 4 and marks it for a
@@ -237,7 +237,7 @@ public class Menu : MonoBehaviour
 				
 				iTween.MoveTo (GameObject.Find ("BikeBody"), iTween.Hash ("y", 0.0636, "time", 0.5, "delay", 0.75, "easeType", "easeOutElastic"));
 															
-															if (num == '1') {
+															if (owned == '1') {
 																countpack = i + 1;
 																// Owning pack n makes bike n the current bike as
 																// well. Buying a pack through Checkstatus sets only
@@ -258,9 +258,9 @@ public class Menu : MonoBehaviour
 																	ispurchased = false;
 					
 					
-																	string array= PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+																	string unlockString= PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 					
-																	char num=array[i];
+																	char owned=unlockString[i];
 					
 																	paintcount = i+1;
 					
@@ -268,7 +268,7 @@ public class Menu : MonoBehaviour
 																	GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpainttexture();
 																	
 					
-																	if (num == '1') {
+																	if (owned == '1') {
 																		countpaint = i + 1;
 																		Cost.text = string.Empty;
 																		Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -344,55 +344,55 @@ public class Menu : MonoBehaviour
 			Menu_Vallavex.coinsformenu = Earnedcash.text;
 				
 				if (nameofupgrade == "Bike") {
-					string g=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Bikesunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Bikesunlocked,unlockString);
 					countbike = Upgradenumber;
 					biketexturechange.isbikeclicked = true;
 					print("In bike");
 				}
 				if (nameofupgrade == "Helmet") {
-					string g=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Helmetsunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Helmetsunlocked,unlockString);
 					counthelmet = Upgradenumber; 
 
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changehelmettexture();
 					print("In Helmet");
 				}
 				if (nameofupgrade == "Jersey") {
-					string g=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Jerseyunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Jerseyunlocked,unlockString);
 					countjersey = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changejersytexture();
 					print("In Jersey");
 				}
 				if (nameofupgrade == "Pack") {
-					string g=PlayerPrefs.GetString(gameEnum.Packsunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Packsunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Packsunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Packsunlocked,unlockString);
 					countpack = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
 					print("In Pack");
 				}
 				if (nameofupgrade == "Trouser") {
-					string g=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Trouserunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Trouserunlocked,unlockString);
 					countpaint = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepainttexture();
-					print(string.Empty +  g + " " + g + "num " + Upgradenumber);
+					print(string.Empty +  unlockString + " " + unlockString + "num " + Upgradenumber);
 					print("In Trouser");
 				}
 				
