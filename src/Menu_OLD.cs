@@ -150,8 +150,7 @@ public class Menu_OLD : MonoBehaviour
 		// number, not an index from 0.
 		for(int i= 1; i< 14; i++) // Check which levels clicked
 		{
-			Rect rect = GameObject.Find("Level"+i).GetComponent<GUITexture>().GetScreenRect();
-		    if(rect.Contains(pos))
+		    if(GameObject.Find("Level"+i).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				print("this is level btn"+i);
 				Menu_Vallavex.levelSelectionDown();
@@ -173,8 +172,7 @@ public class Menu_OLD : MonoBehaviour
 		{
 			  // i runs from 0 to 8. It indexes the unlock string directly, while buttons, textures
 			  // and cost arrays use the item number i+1.
-			  Rect rect = GameObject.Find("Bike"+(i+1)).GetComponent<GUITexture>().GetScreenRect();
-			if(rect.Contains(pos))
+			if(GameObject.Find("Bike"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				Upgradename ="Bike";
 				ispurchased=false;
@@ -218,8 +216,7 @@ public class Menu_OLD : MonoBehaviour
 				
 			}
 			
-			 Rect rect3 = GameObject.Find("Helmet"+(i+1)).GetComponent<GUITexture>().GetScreenRect();
-			if(rect3.Contains(pos))
+			if(GameObject.Find("Helmet"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				helmetcount=i+1;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewhelmettexture();
@@ -246,8 +243,7 @@ public class Menu_OLD : MonoBehaviour
 				
 			}
 			
-			Rect rect4 = GameObject.Find("Jacket"+(i+1)).GetComponent<GUITexture>().GetScreenRect();
-			if(rect4.Contains(pos))
+			if(GameObject.Find("Jacket"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				Upgradename="Jersey";
 				ispurchased=false;
@@ -271,8 +267,7 @@ public class Menu_OLD : MonoBehaviour
 				
 			}
 			
-			 Rect rect5 = GameObject.Find("Pack"+(i+1)).GetComponent<GUITexture>().GetScreenRect();
-			if(rect5.Contains(pos))
+			if(GameObject.Find("Pack"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				print(string.Empty+PlayerPrefs.GetString(gameEnum.Packsunlocked));
 				Upgradename="Pack";
@@ -309,8 +304,7 @@ public class Menu_OLD : MonoBehaviour
 				
 			}
 			
-			 Rect rect6 = GameObject.Find("Paint"+(i+1)).GetComponent<GUITexture>().GetScreenRect();
-			if(rect6.Contains(pos))
+			if(GameObject.Find("Paint"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		    {
 				Upgradename="Trouser";
 				ispurchased=false;
@@ -336,10 +330,9 @@ public class Menu_OLD : MonoBehaviour
 			}
 			
 			
-			Rect rect7 = GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect();
 			// The purchase runs only while a locked item other than item 1 is selected and not yet
 			// bought in this selection. Item 1 is owned by default in every category.
-			if(rect7.Contains(pos) && checkstatusnumber>1 && !ispurchased && GameObject.Find("Buy").GetComponent<GUITexture>().texture.name=="Buy")
+			if(GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect().Contains(pos) && checkstatusnumber>1 && !ispurchased && GameObject.Find("Buy").GetComponent<GUITexture>().texture.name=="Buy")
 		    {
 				
 					// The price is read back from the text that was shown. When it reads "NO
