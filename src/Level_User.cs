@@ -287,7 +287,7 @@ public class Level_User : MonoBehaviour {
 		} else {
 			GUI.DrawTexture (DailychallengeGui.rect, GameObject.Find ("Bonus").GetComponent<GUITexture> ().texture as Texture2D, ScaleMode.StretchToFill);
 			GUI.DrawTexture (TimeGui.rect, GameObject.Find ("Time").GetComponent<GUITexture> ().texture as Texture2D, ScaleMode.StretchToFill);
-			GUI.Label (TotalscoreGui.rect, (Mathf.Abs (Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs (Leveltarget.roundedRestSeconds % 60)).ToString (), style);
+			GUI.Label (TotalscoreGui.rect, Mathf.Abs (Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs (Leveltarget.roundedRestSeconds % 60), style);
 		}
 	}
 	

@@ -429,9 +429,9 @@ public class Levelcomplete : MonoBehaviour
         }
         GUI.Label(TotalcoinsGui.rect, PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString(), playstylecoin);
         // Shows the stored time kept by the comparison in Start.
-        GUI.Label(LevelscoreGui.rect, (Finalminutes + " : " + Finalseconds).ToString(), playstyle);
+        GUI.Label(LevelscoreGui.rect, Finalminutes + " : " + Finalseconds, playstyle);
         // Shows the time of the run just finished.
-        GUI.Label(FlipscoreGui.rect, (Mathf.Abs(Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs(Leveltarget.roundedRestSeconds % 60)).ToString(), playstyle);
+        GUI.Label(FlipscoreGui.rect, Mathf.Abs(Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs(Leveltarget.roundedRestSeconds % 60), playstyle);
         GUI.Label(TimebonusGui.rect, timebonus.ToString(), playstyle);
         // This total starts from Leveltarget.Scoretoassign, not the fixed 1000 used for the saved
         // coins, so the two can differ.

@@ -536,11 +536,11 @@ if (!PlayerPrefs.HasKey (gameEnum.Mega)) {
 			
 			
 			
-			string bikearray = PlayerPrefs.GetString (gameEnum.Bikesunlocked).ToString ();
-			string helmetarray = PlayerPrefs.GetString (gameEnum.Helmetsunlocked).ToString ();
-			string packarray = PlayerPrefs.GetString (gameEnum.Packsunlocked).ToString ();
-			string jerseyarray = PlayerPrefs.GetString (gameEnum.Jerseyunlocked).ToString ();
-			string trouserarray = PlayerPrefs.GetString (gameEnum.Trouserunlocked).ToString ();
+			string bikearray = PlayerPrefs.GetString (gameEnum.Bikesunlocked);
+			string helmetarray = PlayerPrefs.GetString (gameEnum.Helmetsunlocked);
+			string packarray = PlayerPrefs.GetString (gameEnum.Packsunlocked);
+			string jerseyarray = PlayerPrefs.GetString (gameEnum.Jerseyunlocked);
+			string trouserarray = PlayerPrefs.GetString (gameEnum.Trouserunlocked);
 			
 			char bno = bikearray[i];
 			char hno = helmetarray[i];

@@ -583,11 +583,11 @@ public class Menu_OLD : MonoBehaviour
 		{
 			// The strings are read again on each pass, so the loop always reflects the latest
 			// saved ownership, including a purchase just made.
-			string bikeunlock = ((object)PlayerPrefs.GetString(gameEnum.Bikesunlocked)).ToString();
-			string helmetunlock = ((object)PlayerPrefs.GetString(gameEnum.Helmetsunlocked)).ToString();
-			string packunlock = ((object)PlayerPrefs.GetString(gameEnum.Packsunlocked)).ToString();
-			string jerseyunlock = ((object)PlayerPrefs.GetString(gameEnum.Jerseyunlocked)).ToString();
-			string paintunlock = ((object)PlayerPrefs.GetString(gameEnum.Trouserunlocked)).ToString();
+			string bikeunlock = PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+			string helmetunlock = PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+			string packunlock = PlayerPrefs.GetString(gameEnum.Packsunlocked);
+			string jerseyunlock = PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+			string paintunlock = PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 			
 			char bike = bikeunlock[i];
 			char helmet = helmetunlock[i];
