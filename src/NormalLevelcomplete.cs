@@ -47,10 +47,9 @@ public class NormalLevelcomplete : MonoBehaviour
 		foreach(Transform t in transform)
 		{
 
-			float x=t.GetComponent<GUITexture>().pixelInset.width;
 			// Every child must have a GUITexture, or this throws. Sizes are scaled from a 1280x720
 			// layout.
-			Guitexscale.buttoncalculations(x,t.GetComponent<GUITexture>().pixelInset.height,1280,720);		
+			Guitexscale.buttoncalculations(t.GetComponent<GUITexture>().pixelInset.width,t.GetComponent<GUITexture>().pixelInset.height,1280,720);		
 			t.GetComponent<GUITexture>().pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
 		}
 		w=Screen.width;
@@ -108,7 +107,7 @@ public class NormalLevelcomplete : MonoBehaviour
 		
 		// Adds half the displayed total to saved cash, with integer division. For example, 2000
 		// level points, a flip score of 5 (shown as 50) and a 3000 bonus make a total of 5050, so
-		// 2525 is added. This parses the total's text, so line 103 must run first.
+		// 2525 is added. This parses the total's text, so the total above must be set first.
 		cashtoassign=PlayerPrefs.GetInt(gameEnum.Earnedcash)+int.Parse(GameObject.Find("Totallevelscore").GetComponent<GUIText>().text)/2;
 		
 		PlayerPrefs.SetInt(gameEnum.Earnedcash,int.Parse(cashtoassign.ToString()));
@@ -180,42 +179,32 @@ public class NormalLevelcomplete : MonoBehaviour
 	{
 		
 		
-		Rect rt=GameObject.Find("Next").GetComponent<GUITexture>().GetScreenRect();
-		
-		if(rt.Contains(pos))
+		if(GameObject.Find("Next").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			// This static flag outlives the scene load, so Menu can read it.
 			Menu.islevelcomplete=true;
 			Application.LoadLevel("Menu");
 		}
-		Rect rt1=GameObject.Find("Home").GetComponent<GUITexture>().GetScreenRect();
-		
-		if(rt1.Contains(pos))
+		if(GameObject.Find("Home").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Application.LoadLevel("Menu");
 
 		}
 		
-		Rect rt2=GameObject.Find("Replay").GetComponent<GUITexture>().GetScreenRect();
-		
-		if(rt2.Contains(pos))
+		if(GameObject.Find("Replay").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Leveltarget.isreset=true;
 			// The scene name is built from the number, for example "LEVEL3".
 			Application.LoadLevel("LEVEL"+Menu.Levelnumber);
 		}
-		Rect rt3=GameObject.Find("Fb").GetComponent<GUITexture>().GetScreenRect();
-		
-		if(rt3.Contains(pos))
+		if(GameObject.Find("Fb").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			
 
 		}
 		
 		
-		Rect rt4=GameObject.Find("Createnew").GetComponent<GUITexture>().GetScreenRect();
-		
-		if(rt4.Contains(pos))
+		if(GameObject.Find("Createnew").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 		{
 			Application.LoadLevel("Menu");
 			Menu.Iscreatenew=true;
@@ -237,7 +226,7 @@ public class NormalLevelcomplete : MonoBehaviour
 		gsty.padding=new RectOffset (0,0,0,0);
 		gsty.fontSize=Screen.width/35;
 	
-		gsty.font=(Font)Textfont;
+		gsty.font=Textfont;
 
 		gsty.normal.textColor=Color.white;
 		
