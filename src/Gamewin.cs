@@ -23,10 +23,9 @@ public class Gamewin : MonoBehaviour {
 		Time.timeScale=1;
 		nowclick=false;
 		foreach (Transform child in transform) {
-			Rect dum=child.GetComponent<GUITexture>().pixelInset;
 			// Sized against a 1280-wide design. Unlike FixItFit, the insets are anchored at their
 			// origin, not centred.
-			Guitexscale.buttoncalculations(dum.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720);
+			Guitexscale.buttoncalculations(child.GetComponent<GUITexture>().pixelInset.width,child.GetComponent<GUITexture>().pixelInset.height,1280f,720);
 			child.GetComponent<GUITexture>().pixelInset=new Rect(0,0,Screen.width/Guitexscale.ydashval,Screen.width/Guitexscale.zval);
 		}
 		iTween.FadeTo(GameObject.Find("Bg"), iTween.Hash("alpha",0.3,"time",1,"delay",0.3,"easetype","easeOutExpo"));
@@ -102,19 +101,16 @@ public class Gamewin : MonoBehaviour {
 	
 	void clickcontrol(Vector2 pos){
 		// Every rect is tested on each click, independently of the others.
-		Rect homenow=	GameObject.Find("Home").GetComponent<GUITexture>().GetScreenRect();
-		if(homenow.Contains(pos)){
+		if(GameObject.Find("Home").GetComponent<GUITexture>().GetScreenRect().Contains(pos)){
 			Application.LoadLevel("Menu");
 		}
-		Rect replaynow=	GameObject.Find("Replay").GetComponent<GUITexture>().GetScreenRect();
-		if(replaynow.Contains(pos)){
+		if(GameObject.Find("Replay").GetComponent<GUITexture>().GetScreenRect().Contains(pos)){
 			Leveltarget.isreset=true;
 			// The scene name is "LEVEL" plus the number, so level 3 loads "LEVEL3". That scene
 			// must be in the build.
 			Application.LoadLevel("LEVEL"+Menu.Levelnumber);
 		}
-		Rect fbnow=	GameObject.Find("Fb").GetComponent<GUITexture>().GetScreenRect();
-		if(fbnow.Contains(pos)){
+		if(GameObject.Find("Fb").GetComponent<GUITexture>().GetScreenRect().Contains(pos)){
 		}
 	}
 	
