@@ -27,32 +27,27 @@ public class MenuBtns : MonoBehaviour {
 	void BtnClicks(Vector2 position)
 	{
 		if (Menu_Vallavex.InMenuActive) {
-			Rect playBtnCloseBtn=GameObject.Find("OptionBtn").GetComponent<GUITexture>().GetScreenRect();
-			
-			if(playBtnCloseBtn.Contains(position))
+			if(GameObject.Find("OptionBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{
 				Menu_Vallavex.InOptionsActive=true;
 				Menu_Vallavex.MenuDown();
 				Menu_Vallavex.OptionsUp();
 			}
 
-			Rect leveluppopupOpen=GameObject.Find("PlaylvlBtn").GetComponent<GUITexture>().GetScreenRect();
-			if(leveluppopupOpen.Contains(position))
+			if(GameObject.Find("PlaylvlBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{
 				Menu_Vallavex.MenuDown();
 				Menu_Vallavex.levelSelectionUp();
 			}
 
-			Rect userlvlOpen=GameObject.Find("UserlvlBtn").GetComponent<GUITexture>().GetScreenRect();
-			if(userlvlOpen.Contains(position))
+			if(GameObject.Find("UserlvlBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{
 				Menu_Vallavex.userlvlUp();
 				Menu_Vallavex.MenuDown();
 			}
 
 
-			Rect Dailychallange=GameObject.Find("DialyChallengeBtn").GetComponent<GUITexture>().GetScreenRect();
-			if(Dailychallange.Contains(position))
+			if(GameObject.Find("DialyChallengeBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{
 				// If a challenge isn't available, the menu stays open and only a message is
 				// printed.
@@ -68,15 +63,13 @@ public class MenuBtns : MonoBehaviour {
 
 		}
 
-		Rect Dailychallangeclose=GameObject.Find("dailypopupclose").GetComponent<GUITexture>().GetScreenRect();
-		if(Dailychallangeclose.Contains(position))
+		if(GameObject.Find("dailypopupclose").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 		{
 			Menu_Vallavex.DailychallangeDown();
 			Menu_Vallavex.MenuUp();
 					
 		}
-		Rect DailyplayBtn=GameObject.Find("DialychallengePlaylvlBtn").GetComponent<GUITexture>().GetScreenRect();
-		if(DailyplayBtn.Contains(position))
+		if(GameObject.Find("DialychallengePlaylvlBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 		{
 			print(" daily mode 1??");
 			// Only sets the flag. Menu.Start clears it again the next time the menu scene starts.

@@ -26,16 +26,14 @@ public class SettingsBtns : MonoBehaviour {
 		{
             // Each button's rect is checked on its own, so overlapping buttons can all react to a
             // single click.
-            Rect btn5Rect = GameObject.Find("SetOptionBtn").GetComponent<GUITexture>().GetScreenRect();
-            if (btn5Rect.Contains(position))
+            if (GameObject.Find("SetOptionBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
             {
                 Menu_Vallavex.MenuUp();
                 Menu_Vallavex.OptionsDown();
 
             }
 
-			Rect btn1Rect = GameObject.Find("SettingsBtn").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn1Rect.Contains(position))
+		if(GameObject.Find("SettingsBtn").GetComponent<GUITexture>().GetScreenRect ().Contains(position))
 		{
 			print("this  is settings button");
             // Options closes before the settings page opens.
@@ -44,14 +42,12 @@ public class SettingsBtns : MonoBehaviour {
 			
 		}
 		
-		Rect btn2Rect = GameObject.Find("AchivmentBtn").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn2Rect.Contains(position))
+		if(GameObject.Find("AchivmentBtn").GetComponent<GUITexture>().GetScreenRect ().Contains(position))
 		{
 			
 		}
 		
-		Rect btn3Rect = GameObject.Find("LeaderboardBtn").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn3Rect.Contains(position))
+		if(GameObject.Find("LeaderboardBtn").GetComponent<GUITexture>().GetScreenRect ().Contains(position))
 		{
 			
 		}
