@@ -10,7 +10,7 @@ public class swipeDetection : MonoBehaviour {
 	private Vector2 secondPressPos;
 	private Vector2 currentSwipe;
 	private float weight ;
-	private float val ;
+	private float targetX ;
 	public GameObject targ;
 	private float speed = 0.05f;
 	private float change = 50f;
@@ -47,19 +47,19 @@ public class swipeDetection : MonoBehaviour {
 			
 			if(currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				val = transform.position.x - change;
+				targetX = transform.position.x - change;
 			}
 			
 			if(currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				val = transform.position.x + change;
+				targetX = transform.position.x + change;
 			}
 		}
 
 		
 		if (transform.position.x <= 0 && transform.position.x >= -20) {
 			// A factor of dt × 0.05 makes the approach slow.
-			transform.position = Vector3.Lerp (transform.position, new Vector3 (val, transform.position.y, transform.position.z), Time.deltaTime * speed);
+			transform.position = Vector3.Lerp (transform.position, new Vector3 (targetX, transform.position.y, transform.position.z), Time.deltaTime * speed);
 		} else if (transform.position.x > 0) {
 			weight = transform.position.x ;
 			transform.position = new Vector3 (0, transform.position.y, transform.position.z);

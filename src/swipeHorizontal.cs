@@ -11,7 +11,7 @@ public class swipeHorizontal : MonoBehaviour {
 		private Vector2 secondPressPos;
 		private Vector2 currentSwipe;
 		private float weight ;
-		private float val ;
+		private float targetX ;
 		public GameObject targ;
 
 		private bool swipingisOn ;
@@ -80,12 +80,12 @@ public class swipeHorizontal : MonoBehaviour {
 			
 			if(currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				val = transform.position.x - change;
+				targetX = transform.position.x - change;
 			}
 			
 			if(currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				val = transform.position.x + change;
+				targetX = transform.position.x + change;
 			}
 		}
 			// The direction runs from the press point to the current pointer. The target is 20
@@ -100,13 +100,13 @@ public class swipeHorizontal : MonoBehaviour {
 			currentSwipe.Normalize();
 			if(currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
-				val = targ.transform.position.x - change;
+				targetX = targ.transform.position.x - change;
 			}
 			
 			if(currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 			{
 			
-				val = targ.transform.position.x + change;
+				targetX = targ.transform.position.x + change;
 			}
 
 			
@@ -121,7 +121,7 @@ public class swipeHorizontal : MonoBehaviour {
 				targ.transform.position = new Vector3(minLimit +0.05f,targ.transform.position.y, targ.transform.position.z);
 			} else {
 				print ("else all");
-				targ.transform.position = Vector3.Lerp (targ.transform.position,new Vector3(val,targ.transform.position.y, targ.transform.position.z), Time.deltaTime * speed);
+				targ.transform.position = Vector3.Lerp (targ.transform.position,new Vector3(targetX,targ.transform.position.y, targ.transform.position.z), Time.deltaTime * speed);
 			}
 
 			}
