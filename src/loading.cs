@@ -22,13 +22,13 @@ public class loading : MonoBehaviour
         Instance = this;
         ImgOrgPos = bikeImg.transform.position;
     }
-    public static void LoadTheLevel(string str)
+    public static void LoadTheLevel(string sceneName)
     {
         Int_val = 0;
-        Debug.Log("--- loading lvl" + str);
+        Debug.Log("--- loading lvl" + sceneName);
         // Update only draws the loading screen while this handle is non-null; OnLevelWasLoaded
         // clears it again.
-        asyncObject = Application.LoadLevelAsync(str);
+        asyncObject = Application.LoadLevelAsync(sceneName);
     }
     // Update is called once per frame
     public void Update()
