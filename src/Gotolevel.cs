@@ -19,8 +19,7 @@ public class Gotolevel : MonoBehaviour {
 				if(hit.transform.name.Contains("Level")){
 					// Expects names like "Level12"; the text after the first 5 characters must
 					// parse as an int or int.Parse throws.
-					int i=(int.Parse(hit.transform.name.Substring(5)));
-					print("i value "+i);
+					print("i value "+int.Parse(hit.transform.name.Substring(5)));
 				}
 			}
 		}
