@@ -96,9 +96,7 @@ public class Menu : MonoBehaviour
 
 		for (int i = 1; i < 14; i++) {
 			
-			Rect rect = GameObject.Find ("Level" + i).GetComponent <GUITexture> ().GetScreenRect ();
-			
-			if (rect.Contains (pos) && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= i) {
+			if (GameObject.Find ("Level" + i).GetComponent <GUITexture> ().GetScreenRect ().Contains (pos) && PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= i) {
 				Menu_Vallavex.levelSelectionDown();
 				Menu_Vallavex.upgradePageUp();
 				
@@ -121,16 +119,14 @@ public class Menu : MonoBehaviour
 		} 
 		
 		for (int i = 0; i < 9; i++) {
-			Rect rect = GameObject.Find ("Bike" + (i + 1)).GetComponent <GUITexture> ().GetScreenRect ();
-			
-			if (rect.Contains (pos) ) {
+			if (GameObject.Find ("Bike" + (i + 1)).GetComponent <GUITexture> ().GetScreenRect ().Contains (pos) ) {
 				Upgradename = "Bike";
 				ispurchased = false;
-				string array= PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+				string unlockString= PlayerPrefs.GetString(gameEnum.Bikesunlocked);
 				// Each unlock string holds one character per item, '1' meaning owned. This index
 				// assumes the stored string has at least 9 characters, as the default "100000000"
 				// has.
-				char num=array[i]; 
+				char owned=unlockString[i]; 
 				bikenumber = i+1;
 				biketexturechange.isbikeclicked = true;
 					
@@ -150,7 +146,7 @@ public class Menu : MonoBehaviour
 				
 				iTween.MoveTo (GameObject.Find ("BikeBody"), iTween.Hash ("y", 0.0636, "time", 0.5, "delay", 0.75, "easeType", "easeOutElastic"));
 				
-				if (num == '1') {
+				if (owned == '1') {
 					countbike = i + 1;
 					Cost.text = string.Empty;
 					Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -165,9 +161,7 @@ public class Menu : MonoBehaviour
 				}
 			}
 			
-			Rect rect1 =  GameObject.Find("Helmet" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-		
-			if(rect1.Contains(pos))
+			if(GameObject.Find("Helmet" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 						{
 							helmetcount = i+1;
 				
@@ -177,9 +171,9 @@ public class Menu : MonoBehaviour
 							ispurchased = false;
 				
 							print("times" + (i+1));
-							string array= PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-							char num=array[i]; 
-							if (num == '1') {
+							string unlockString= PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+							char owned=unlockString[i]; 
+							if (owned == '1') {
 								counthelmet = i + 1;
 								Cost.text = string.Empty;
 								Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -190,20 +184,18 @@ public class Menu : MonoBehaviour
 							}
 						}
 			
-						Rect rect2 =  GameObject.Find("Jacket" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-						if(rect2.Contains(pos))
+						if(GameObject.Find("Jacket" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 											{
 												Upgradename = "Jersey";
 												ispurchased = false;
 					
-												string array= PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-												char num=array[i];
+												string unlockString= PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+												char owned=unlockString[i];
 												jerseycount = i+1;
 					
 												GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewjersytexture();
 					
-												if (num == '1') {
+												if (owned == '1') {
 													countjersey = i + 1;
 													Cost.text = string.Empty;
 													Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -216,16 +208,14 @@ public class Menu : MonoBehaviour
 											
 											
 			
-												Rect rect3 =  GameObject.Find("Pack" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-							if(rect3.Contains(pos))
+							if(GameObject.Find("Pack" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 														{
 															print (string.Empty+PlayerPrefs.GetString(gameEnum.Packsunlocked));
 															Upgradename = "Pack";
 															ispurchased = false;
 				
-															string array= PlayerPrefs.GetString(gameEnum.Packsunlocked);
-															char num=array[i]; 
+															string unlockString= PlayerPrefs.GetString(gameEnum.Packsunlocked);
+															char owned=unlockString[i]; 
 															 packcount = i+1;
 															// A pack also selects the bike with the same number,
 															// so picking pack 4 shows bike 4 and marks it for a
@@ -247,7 +237,7 @@ public class Menu : MonoBehaviour
 				
 				iTween.MoveTo (GameObject.Find ("BikeBody"), iTween.Hash ("y", 0.0636, "time", 0.5, "delay", 0.75, "easeType", "easeOutElastic"));
 															
-															if (num == '1') {
+															if (owned == '1') {
 																countpack = i + 1;
 																// Owning pack n makes bike n the current bike as
 																// well. Buying a pack through Checkstatus sets only
@@ -262,17 +252,15 @@ public class Menu : MonoBehaviour
 															}
 														}
 			
-														Rect rect4 =  GameObject.Find("Paint" + (i+1)).GetComponent<GUITexture>().GetScreenRect();
-
-									if(rect4.Contains(pos))
+									if(GameObject.Find("Paint" + (i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 																{
 																	Upgradename = "Trouser";
 																	ispurchased = false;
 					
 					
-																	string array= PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+																	string unlockString= PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 					
-																	char num=array[i];
+																	char owned=unlockString[i];
 					
 																	paintcount = i+1;
 					
@@ -280,7 +268,7 @@ public class Menu : MonoBehaviour
 																	GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpainttexture();
 																	
 					
-																	if (num == '1') {
+																	if (owned == '1') {
 																		countpaint = i + 1;
 																		Cost.text = string.Empty;
 																		Buy.GetComponent<GUITexture>().texture = Resources.Load("Available") as Texture2D;
@@ -291,8 +279,7 @@ public class Menu : MonoBehaviour
 																	}
 																}
 			
-																Rect rect5 =  GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect();
-			if (rect5.Contains(pos))
+			if (GameObject.Find("Buy").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 												{
 												
 													if(checkstatusnumber> 1)
@@ -303,7 +290,7 @@ public class Menu : MonoBehaviour
 															// is the one named "Buy". Once an item is owned the
 															// texture is "Available", so clicking again does
 															// nothing.
-															if(((GUITexture)GameObject.Find("Buy").GetComponent<GUITexture>()).texture.name == "Buy")
+															if(GameObject.Find("Buy").GetComponent<GUITexture>().texture.name == "Buy")
 															{
 															
 															// After a failed purchase Cost holds "NO CASH",
@@ -357,55 +344,55 @@ public class Menu : MonoBehaviour
 			Menu_Vallavex.coinsformenu = Earnedcash.text;
 				
 				if (nameofupgrade == "Bike") {
-					string g=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Bikesunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Bikesunlocked,unlockString);
 					countbike = Upgradenumber;
 					biketexturechange.isbikeclicked = true;
 					print("In bike");
 				}
 				if (nameofupgrade == "Helmet") {
-					string g=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Helmetsunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Helmetsunlocked,unlockString);
 					counthelmet = Upgradenumber; 
 
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changehelmettexture();
 					print("In Helmet");
 				}
 				if (nameofupgrade == "Jersey") {
-					string g=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Jerseyunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Jerseyunlocked,unlockString);
 					countjersey = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changejersytexture();
 					print("In Jersey");
 				}
 				if (nameofupgrade == "Pack") {
-					string g=PlayerPrefs.GetString(gameEnum.Packsunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Packsunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Packsunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Packsunlocked,unlockString);
 					countpack = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
 					print("In Pack");
 				}
 				if (nameofupgrade == "Trouser") {
-					string g=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
-					char[] unlocked=g.ToCharArray( );
+					string unlockString=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+					char[] unlocked=unlockString.ToCharArray( );
 					unlocked[Upgradenumber-1]='1';
-					g=new string(unlocked);
-					PlayerPrefs.SetString(gameEnum.Trouserunlocked,g);
+					unlockString=new string(unlocked);
+					PlayerPrefs.SetString(gameEnum.Trouserunlocked,unlockString);
 					countpaint = Upgradenumber;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepainttexture();
-					print(string.Empty +  g + " " + g + "num " + Upgradenumber);
+					print(string.Empty +  unlockString + " " + unlockString + "num " + Upgradenumber);
 					print("In Trouser");
 				}
 				
@@ -549,11 +536,11 @@ if (!PlayerPrefs.HasKey (gameEnum.Mega)) {
 			
 			
 			
-			string bikearray = PlayerPrefs.GetString (gameEnum.Bikesunlocked).ToString ();
-			string helmetarray = PlayerPrefs.GetString (gameEnum.Helmetsunlocked).ToString ();
-			string packarray = PlayerPrefs.GetString (gameEnum.Packsunlocked).ToString ();
-			string jerseyarray = PlayerPrefs.GetString (gameEnum.Jerseyunlocked).ToString ();
-			string trouserarray = PlayerPrefs.GetString (gameEnum.Trouserunlocked).ToString ();
+			string bikearray = PlayerPrefs.GetString (gameEnum.Bikesunlocked);
+			string helmetarray = PlayerPrefs.GetString (gameEnum.Helmetsunlocked);
+			string packarray = PlayerPrefs.GetString (gameEnum.Packsunlocked);
+			string jerseyarray = PlayerPrefs.GetString (gameEnum.Jerseyunlocked);
+			string trouserarray = PlayerPrefs.GetString (gameEnum.Trouserunlocked);
 			
 			char bno = bikearray[i];
 			char hno = helmetarray[i];
