@@ -31,7 +31,7 @@ public class InventoryObjTypeList : MonoBehaviour {
         // so the serialized list must already hold at least one entry.
         for (int i = 0; i < total-1; i++)       //spawning object without 'Hint'  
         {
-            Image img= Instantiate(gob) as Image;
+            Image img= Instantiate(gob);
             // Parents each clone under the prefab's parent so it joins the same UI layout.
             img.transform.parent = gob.transform.parent;
             img.name = gob.name + i;

@@ -434,7 +434,7 @@ public class MainView : MonoBehaviour
 
         // Each test run makes a new bike from originalBikeRef at the Playerpos marker; EditMode
         // destroys it again.
-        originalBike = Instantiate(originalBikeRef) as GameObject;
+        originalBike = Instantiate(originalBikeRef);
 
         print("bike got Initialized when Test mode enabled");
         originalBike.SetActive(true);

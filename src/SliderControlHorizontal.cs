@@ -71,7 +71,7 @@ public class SliderControlHorizontal : MonoBehaviour
 			
 			for(int i=0;i<totalButtons;i++)
 			{
-				iconArray[i] = Instantiate(refObj) as GameObject;
+				iconArray[i] = Instantiate(refObj);
 				iconArray[i].SetActive(true);
 				// Parenting keeps world scale and rotation, so the local values are reset next.
 				iconArray[i].transform.parent = sliderpage.transform;

@@ -114,7 +114,7 @@ public class SliderControlVertical : MonoBehaviour
 		levelsArray = new GameObject[NUM];
 		for(int i=0;i<NUM;i++)
 		{
-			levelsArray[i] = Instantiate(levelObj) as GameObject;
+			levelsArray[i] = Instantiate(levelObj);
 			levelsArray[i].SetActive(true);
 			levelsArray[i].transform.parent = levelobj_parent.transform;
 			levelsArray[i].transform.localScale = Vector3.one;

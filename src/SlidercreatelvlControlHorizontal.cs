@@ -76,7 +76,7 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour
 			levelsCreated = true;
 			for (int i=0; i<totalButtons; i++) 
 			{
-				iconArray[i] = Instantiate(refObj) as GameObject;
+				iconArray[i] = Instantiate(refObj);
 				// Parenting keeps world scale and rotation, so the local values are reset next.
 				iconArray[i].transform.parent = sliderpager.transform;
 				iconArray[i].name = "Button"+i;

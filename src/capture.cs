@@ -31,7 +31,7 @@ public class capture : MonoBehaviour {
 			// ReadPixels needs the frame to be fully rendered first.
 			yield return new WaitForEndOfFrame();
 			// Reading starts at a quarter of the screen width, e.g. x = 480 on a 1920 screen.
-			tex[Count].ReadPixels(new Rect((float)((int)(Screen.width/4)),0,(float)(Screen.width/1.75f),Screen.height), 0, 0);
+			tex[Count].ReadPixels(new Rect((float)(Screen.width/4),0,Screen.width/1.75f,Screen.height), 0, 0);
 			tex[Count].Apply();
 			Photosarray[Count]=tex[Count].EncodeToPNG();
 		}
