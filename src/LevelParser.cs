@@ -101,7 +101,7 @@ public class LevelParser : MonoBehaviour
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.LoadXml(PlayerPrefs.GetString(id));
-			parseLevelXMAndLCreateObjs(xmlDoc);
+			parseLevelXMLAndCreateObjs(xmlDoc);
 			// A level opened for editing goes back to the editor; any other is played.
 			loading.LoadTheLevel(prevCreated.lvledit ? "LevelEditor" : "LEVEL_USERS");
 		}
@@ -151,7 +151,7 @@ public class LevelParser : MonoBehaviour
 		}
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.LoadXml(Onelevel.Get<string>("xml"));
-		parseLevelXMAndLCreateObjs(xmlDoc);
+		parseLevelXMLAndCreateObjs(xmlDoc);
 		loading.LoadTheLevel("LEVEL_USERS");
 		StartCoroutine(hitCountPlay(_FileName));
 
@@ -168,7 +168,7 @@ public class LevelParser : MonoBehaviour
 		}
 	}
 	
-	private void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc)
+	private void parseLevelXMLAndCreateObjs(XmlDocument xmlDoc)
 	{
 		// "skyno" holds "sky_distance"; the pieces are built by loadMyObjectsAfterSceneLoad.
 		string[] skyno = xmlDoc.DocumentElement.GetAttribute("skyno").Split('_');
@@ -244,9 +244,7 @@ public class LevelParser : MonoBehaviour
 
 byte[] StringToUTF8ByteArray(string pXmlString) {
 	System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
-	byte[] byteArray = encoding.GetBytes(pXmlString);
-	
-	return byteArray;
+	return encoding.GetBytes(pXmlString);
 }
 	
 	public void saveToServer(bool local)
@@ -401,16 +399,16 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 	{
 
 
-		Rect t_b1  = updateBtn.GetComponent<GUITexture>().GetScreenRect();
+		Rect btnRect  = updateBtn.GetComponent<GUITexture>().GetScreenRect();
 
-		if(t_b1.Contains(poss))
+		if(btnRect.Contains(poss))
 		{
 			Application.OpenURL("market://details?id=com.calvivia.stuntman3d");
 		}
 
-		t_b1  = CloseBtn.GetComponent<GUITexture>().GetScreenRect();
+		btnRect  = CloseBtn.GetComponent<GUITexture>().GetScreenRect();
 		
-		if(t_b1.Contains(poss))
+		if(btnRect.Contains(poss))
 		{
 			Premenu.runWithOutStop = true;
 			iTween.MoveTo(UpdatePopup.gameObject,iTween.Hash("y",-0.45,"time",0.5f,"delay",0,"easetype","easeInExpo"));
@@ -468,10 +466,10 @@ byte[] StringToUTF8ByteArray(string pXmlString) {
 		if(lvl.Contains(".xml"))
 			lvl = lvl.Split(new char[]{'.'})[0];
 
-		WWW addFbid = new WWW(countPlayedURL+lvl);
+		WWW countRequest = new WWW(countPlayedURL+lvl);
 		Debug.Log("play count incrementor"+lvl);
-		yield return addFbid;
-		if(addFbid.error == null)
+		yield return countRequest;
+		if(countRequest.error == null)
 			print("added play count +++");
 	}
 	
