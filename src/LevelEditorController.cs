@@ -215,16 +215,16 @@ public class LevelEditorController : MonoBehaviour
 	float[] zpos = new float[]{3,1.5f,0,3,1.5f,0};
 	IEnumerator showLevelCompAnim()
 	{
-		GameObject temp = Instantiate(GameEffectsControler.instance.particleSystems[0]);
+		GameObject effect = Instantiate(GameEffectsControler.instance.particleSystems[0]);
 		// The first effect is placed 3 units left of and 3 units above the finish point.
-		temp.transform.position = lcEffectsPos - new Vector3(zpos[0],-3,0);
+		effect.transform.position = lcEffectsPos - new Vector3(zpos[0],-3,0);
 		// Spawns three end effects half a second apart, at 3, 1.5 and 0 units left of the finish;
 		// only the first three offsets are used.
 		for(int i=0;i<3;i++)
 		{
-		temp = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
+		effect = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
 		
-		temp.transform.position = lcEffectsPos - new Vector3(zpos[i],0,0);
+		effect.transform.position = lcEffectsPos - new Vector3(zpos[i],0,0);
 		
 		yield return new WaitForSeconds(0.5f);
 		}
