@@ -547,12 +547,12 @@ public class MainView : MonoBehaviour
     /// </summary>
     public void checkLevels()
     {
-        string png = PlayerPrefs.GetString("lastlevel");
+        string lastLevels = PlayerPrefs.GetString("lastlevel");
 
         char[] delim = {
          '_'
          };
-        string[] levels = png.Split(delim);
+        string[] levels = lastLevels.Split(delim);
 
         if (levels.Length > 0)
         {
