@@ -116,15 +116,15 @@ public class RTController : MonoBehaviour
 
 			// Releasing the button dims both handle planes back to 0.3 alpha. They are brightened
 			// to 0.8 while in use.
-			GameObject ss = GameObject.Find ("TranslatingPlane");
-			Color s = ss.transform.gameObject.GetComponent<Renderer> ().material.color;
-			s.a = 0.3f;
-			ss.transform.gameObject.GetComponent<Renderer> ().material.color = s;
+			GameObject plane = GameObject.Find ("TranslatingPlane");
+			Color color = plane.transform.gameObject.GetComponent<Renderer> ().material.color;
+			color.a = 0.3f;
+			plane.transform.gameObject.GetComponent<Renderer> ().material.color = color;
 
-			ss = GameObject.Find ("RotatingPlane");
-			s = ss.transform.gameObject.GetComponent<Renderer> ().material.color;
-			s.a = 0.3f;
-			ss.transform.gameObject.GetComponent<Renderer> ().material.color = s;
+			plane = GameObject.Find ("RotatingPlane");
+			color = plane.transform.gameObject.GetComponent<Renderer> ().material.color;
+			color.a = 0.3f;
+			plane.transform.gameObject.GetComponent<Renderer> ().material.color = color;
 
 
 
@@ -378,11 +378,11 @@ public class RTController : MonoBehaviour
 				if (highLightedObject && rayinfo.transform.name == "RotatingPlane") {
 
 					selectedObject = highLightedObject;
-					Color s = rayinfo.transform.gameObject.GetComponent<Renderer> ().material.color;
-					s.a = 0.8f;
-					rayinfo.transform.gameObject.GetComponent<Renderer> ().material.color = s;
-					Vector3 script = cameraUsing.WorldToScreenPoint (gameObject.transform.position);
-					Vector3 direction = (Input.mousePosition - script);
+					Color color = rayinfo.transform.gameObject.GetComponent<Renderer> ().material.color;
+					color.a = 0.8f;
+					rayinfo.transform.gameObject.GetComponent<Renderer> ().material.color = color;
+					Vector3 screenPos = cameraUsing.WorldToScreenPoint (gameObject.transform.position);
+					Vector3 direction = (Input.mousePosition - screenPos);
 					// The pointer angle is mirrored into 0..360 measured clockwise, so adding the
 					// piece's z rotation gives a fixed offset. For example, a pointer at -30°
 					// becomes 30.
@@ -405,8 +405,7 @@ public class RTController : MonoBehaviour
 				} else if (highLightedObject && (rayinfo.transform == highLightedObject.transform || rayinfo.transform.name == "TranslatingPlane")) {
 					
 
-						GameObject soundmanager =  GameObject.Find ("Soundmanager");
-						soundmanager.SendMessage ("Checksoundloop", 2);
+						GameObject.Find ("Soundmanager").SendMessage ("Checksoundloop", 2);
 
 						selectedObject = highLightedObject;
 
@@ -425,17 +424,14 @@ public class RTController : MonoBehaviour
 
 
 
-						Vector3 temp;
-						temp = highLightedObject.transform.eulerAngles;
-						temp = cameraUsing.transform.eulerAngles;
 						// The handle takes the piece's rotation plus the camera's rotation, so it
 						// lines up on screen.
-						transform.eulerAngles = (highLightedObject.transform.eulerAngles + temp);
+						transform.eulerAngles = (highLightedObject.transform.eulerAngles + cameraUsing.transform.eulerAngles);
 				
-						Transform tt = transform.Find ("TranslatingPlane");
-						Color s = tt.gameObject.GetComponent<Renderer> ().material.color;
-						s.a = 0.8f;
-						tt.gameObject.GetComponent<Renderer> ().material.color = s;
+						Transform plane = transform.Find ("TranslatingPlane");
+						Color color = plane.gameObject.GetComponent<Renderer> ().material.color;
+						color.a = 0.8f;
+						plane.gameObject.GetComponent<Renderer> ().material.color = color;
 						ControllerOnScreen = true;
 				} else {
 					if (ControllerOnScreen) {
@@ -451,11 +447,10 @@ public class RTController : MonoBehaviour
 
 
 		if (isRotating) {
-			GameObject soundmanager =  GameObject.Find ("Soundmanager");
-			soundmanager.SendMessage ("Checksoundloop", 3);
+			GameObject.Find ("Soundmanager").SendMessage ("Checksoundloop", 3);
 
-			Vector3 script = cameraUsing.WorldToScreenPoint (gameObject.transform.position);
-			Vector3 direction = (Input.mousePosition - script);
+			Vector3 screenPos = cameraUsing.WorldToScreenPoint (gameObject.transform.position);
+			Vector3 direction = (Input.mousePosition - screenPos);
 			float theAngle = Mathf.Atan2 (direction.y, direction.x);
 			var angleInDegrees = theAngle * Mathf.Rad2Deg;
 			float angle = 0f;
@@ -549,8 +544,7 @@ public class RTController : MonoBehaviour
 	public void DeleteObject ()
 	{
 
-		GameObject sound =  GameObject.Find ("Soundmanager");
-		sound.SendMessage ("Checksound", 1);
+		GameObject.Find ("Soundmanager").SendMessage ("Checksound", 1);
 		// Outside the tutorial, delete works at any time. During the tutorial it only works at
 		// step 8; at other steps it does nothing and the selection stays.
 		if(TutorialCheck.inTutorialMoode == false)
