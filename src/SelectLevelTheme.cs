@@ -26,8 +26,8 @@ public class SelectLevelTheme : MonoBehaviour {
 	/// </summary>
 	void BtnClicks(Vector2 position)
 	{
-		Rect btn1Rect = GameObject.Find("backSelTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn1Rect.Contains(position))
+		Rect backBtnRect = GameObject.Find("backSelTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(backBtnRect.Contains(position))
 		{
 			print("this is select theme back btn");
 		}
@@ -35,8 +35,8 @@ public class SelectLevelTheme : MonoBehaviour {
 		// Picking a distance shows its selected texture and puts the reset textures on the other
 		// two, so only one looks chosen. Arrays are indexed 0 for 250, 1 for 500, 2 for 1000, so
 		// both need at least three entries.
-		Rect btn2Rect = GameObject.Find("250Mts").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn2Rect.Contains(position))
+		Rect btn250Rect = GameObject.Find("250Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn250Rect.Contains(position))
 		{
 			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = selectedTex[0];
 			GameObject.Find("500Mts").GetComponent<GUITexture>().texture = resetTex[1];
@@ -44,8 +44,8 @@ public class SelectLevelTheme : MonoBehaviour {
 			print("this is 250 MTS btn");
 		}
 		
-		Rect btn3Rect = GameObject.Find("500Mts").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn3Rect.Contains(position))
+		Rect btn500Rect = GameObject.Find("500Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn500Rect.Contains(position))
 		{
 			GameObject.Find("500Mts").GetComponent<GUITexture>().texture = selectedTex[1];
 			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = resetTex[0];
@@ -53,8 +53,8 @@ public class SelectLevelTheme : MonoBehaviour {
 			print("this is 500 MTS btn");
 		}
 		
-		Rect btn4Rect = GameObject.Find("1000Mts").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn4Rect.Contains(position))
+		Rect btn1000Rect = GameObject.Find("1000Mts").GetComponent<GUITexture>().GetScreenRect ();
+		if(btn1000Rect.Contains(position))
 		{
 			GameObject.Find("1000Mts").GetComponent<GUITexture>().texture = selectedTex[2];
 			GameObject.Find("250Mts").GetComponent<GUITexture>().texture = resetTex[0];
@@ -62,38 +62,38 @@ public class SelectLevelTheme : MonoBehaviour {
 			print("this is 1000 MTS btn");
 		}
 		
-		Rect btn5Rect = GameObject.Find("enterNameSrart").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn5Rect.Contains(position))
+		Rect enterNameBtnRect = GameObject.Find("enterNameSrart").GetComponent<GUITexture>().GetScreenRect ();
+		if(enterNameBtnRect.Contains(position))
 		{
 			print("this is enterNameSrart btn");
 		}
 		
-		Rect btn6Rect = GameObject.Find("iceTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn6Rect.Contains(position))
+		Rect iceThemeRect = GameObject.Find("iceTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(iceThemeRect.Contains(position))
 		{
 			print("this is iceTheme btn");
 		}
 		
-		Rect btn7Rect = GameObject.Find("nightTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn7Rect.Contains(position))
+		Rect nightThemeRect = GameObject.Find("nightTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(nightThemeRect.Contains(position))
 		{
 			print("this is nightTheme btn");
 		}
 		
-		Rect btn8Rect = GameObject.Find("skyTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn8Rect.Contains(position))
+		Rect skyThemeRect = GameObject.Find("skyTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(skyThemeRect.Contains(position))
 		{
 			print("this is skyTheme btn");
 		}
 		
-		Rect btn9Rect = GameObject.Find("fantasyTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn9Rect.Contains(position))
+		Rect fantasyThemeRect = GameObject.Find("fantasyTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(fantasyThemeRect.Contains(position))
 		{
 			print("this is fantasyTheme btn");
 		}
 		
-		Rect btn10Rect = GameObject.Find("desertTheme").GetComponent<GUITexture>().GetScreenRect ();
-		if(btn10Rect.Contains(position))
+		Rect desertThemeRect = GameObject.Find("desertTheme").GetComponent<GUITexture>().GetScreenRect ();
+		if(desertThemeRect.Contains(position))
 		{
 			print("this is desertTheme btn");
 		}
