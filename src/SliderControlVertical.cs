@@ -26,7 +26,7 @@ public class SliderControlVertical : MonoBehaviour
 	public GameObject refObj,levelObj,levelobj_parent;
 	public Scrollbar _scroller,_scrollerNew;
 	public Text dataErrorText;
-	int  NUM;
+	int  tileCount;
 	bool levelsRequested;
 	bool parseLevelsReady;
 	List<LVO> parseLevels = new List<LVO>();
@@ -77,11 +77,11 @@ public class SliderControlVertical : MonoBehaviour
 		Parse.ParseObject.GetQuery("ULevel").FindAsync().ContinueWith(t => {
 			foreach(Parse.ParseObject level in t.Result)
 			{
-				LVO aa = new LVO();
-				aa.levelname = level.Get<string>("levelname");
-				aa.uname = level.Get<string>("uname");
-				level.TryGetValue("played", out aa.played);
-				parseLevels.Add(aa);
+				LVO info = new LVO();
+				info.levelname = level.Get<string>("levelname");
+				info.uname = level.Get<string>("uname");
+				level.TryGetValue("played", out info.played);
+				parseLevels.Add(info);
 			}
 			parseLevelsReady = true;
 		});
@@ -100,10 +100,10 @@ public class SliderControlVertical : MonoBehaviour
 		}
 	}
 
-	public void createTiles(int num)
+	public void createTiles(int count)
 	{
-		NUM = num;
-		print("createTiles.. "+num);
+		tileCount = count;
+		print("createTiles.. "+count);
 		// Tiles are cleared first so that repeated calls do not stack new tiles on old ones.
 		clearTiles();
 		Create();
@@ -111,18 +111,18 @@ public class SliderControlVertical : MonoBehaviour
 	void Create()
 	{
 		// One tile a level, made from the template and filled from the kept lists.
-		levelsArray = new GameObject[NUM];
-		for(int i=0;i<NUM;i++)
+		levelsArray = new GameObject[tileCount];
+		for(int i=0;i<tileCount;i++)
 		{
 			levelsArray[i] = Instantiate(levelObj);
 			levelsArray[i].SetActive(true);
 			levelsArray[i].transform.parent = levelobj_parent.transform;
 			levelsArray[i].transform.localScale = Vector3.one;
-			LVO aa = new LVO();
-			aa.levelname = levelsCode[i];
-			aa.uname = CreatedPlayerName[i];
-			aa.played = totalPlayes[i];
-			levelsArray[i].GetComponent<UserLevel_BM>().TimeMsg(aa);
+			LVO info = new LVO();
+			info.levelname = levelsCode[i];
+			info.uname = CreatedPlayerName[i];
+			info.played = totalPlayes[i];
+			levelsArray[i].GetComponent<UserLevel_BM>().TimeMsg(info);
 		}
 		ShowCreatedlevels();
 	}
@@ -146,14 +146,14 @@ public class SliderControlVertical : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Appends one level to all three lists and marks data as loaded; numm only appears in the log.
+	/// Appends one level to all three lists and marks data as loaded; index only appears in the log.
 	/// </summary>
-	void CreatedLevelsData(LVO aa ,int numm = -1)
+	void CreatedLevelsData(LVO info ,int index = -1)
 	{
-		Debug.Log(numm+" all levels data loaded "+aa.levelname);
-		levelsCode.Add(aa.levelname);
-		CreatedPlayerName.Add(aa.uname);
-		totalPlayes.Add(aa.played);
+		Debug.Log(index+" all levels data loaded "+info.levelname);
+		levelsCode.Add(info.levelname);
+		CreatedPlayerName.Add(info.uname);
+		totalPlayes.Add(info.played);
 		levelsloaded = true;
 	}
 
@@ -167,13 +167,13 @@ public class SliderControlVertical : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// Ignored until a level has loaded; the level code is the text of the Text component on aa.
+	/// Ignored until a level has loaded; the level code is the text of the Text component on codeLabel.
 	/// </summary>
-	public void StartCreatedlevelGame(GameObject aa)
+	public void StartCreatedlevelGame(GameObject codeLabel)
 	{
 		if (levelsloaded == true) 
 		{
-			LevelParser.mee.getLevelDataAt(aa.GetComponent<Text>().text, false);
+			LevelParser.mee.getLevelDataAt(codeLabel.GetComponent<Text>().text, false);
 		}
 	}
 	
