@@ -10,8 +10,7 @@ public class trimspace : MonoBehaviour {
 	void Start () {
 		chartrim[0] = ' ';
 		Str1 = Str1.Replace(" ",string.Empty);
-		string Strlist  = Str1;
-		print (string.Empty + Strlist);
+		print (string.Empty + Str1);
 	
 	}
 	
