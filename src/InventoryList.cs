@@ -47,12 +47,12 @@ public class InventoryList : MonoBehaviour
         // items must already hold one image before Start for the counts to match.
         for (int i = 0; i < objectNames.Length - 1; i++)
         {
-            Image go;
-            go = Instantiate(gob);
-            go.transform.SetParent(gob.transform.parent);
-            go.name = gob.name + i;
-            go.transform.localScale = Vector3.one;
-            items.Add(go);
+            Image img;
+            img = Instantiate(gob);
+            img.transform.SetParent(gob.transform.parent);
+            img.name = gob.name + i;
+            img.transform.localScale = Vector3.one;
+            items.Add(img);
         }
 
 
