@@ -434,7 +434,7 @@ public class MainView : MonoBehaviour
 
         // Each test run makes a new bike from originalBikeRef at the Playerpos marker; EditMode
         // destroys it again.
-        originalBike = Instantiate(originalBikeRef) as GameObject;
+        originalBike = Instantiate(originalBikeRef);
 
         print("bike got Initialized when Test mode enabled");
         originalBike.SetActive(true);
@@ -547,12 +547,12 @@ public class MainView : MonoBehaviour
     /// </summary>
     public void checkLevels()
     {
-        string png = PlayerPrefs.GetString("lastlevel");
+        string lastLevels = PlayerPrefs.GetString("lastlevel");
 
         char[] delim = {
          '_'
          };
-        string[] levels = png.Split(delim);
+        string[] levels = lastLevels.Split(delim);
 
         if (levels.Length > 0)
         {
