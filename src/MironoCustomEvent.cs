@@ -1,34 +1,34 @@
 using UnityEngine;
 
 public class MironoCustomEvent : MonoBehaviour {
-	public delegate void CustomEvent(GameObject gm); 
-	private static CustomEvent mx;
+	public delegate void CustomEvent(GameObject movingObject); 
+	private static CustomEvent movingHandlers;
 	public static event CustomEvent onSomeBodyMoving 
 	{
 		add{
-			CustomEvent tm, naooo;
-			naooo = mx;
-			// Retry until mx was unchanged between read and swap, so concurrent subscribers are
-			// never lost; Combine returns a new delegate rather than altering mx.
+			CustomEvent expected, current;
+			current = movingHandlers;
+			// Retry until movingHandlers was unchanged between read and swap, so concurrent
+			// subscribers are never lost; Combine returns a new delegate rather than altering it.
 			do{
-				tm = naooo;
-				naooo = System.Threading.Interlocked.CompareExchange<CustomEvent>(ref mx, (CustomEvent)System.Delegate.Combine(tm, value), naooo);
-			}while((object)naooo!=(object)tm);
+				expected = current;
+				current = System.Threading.Interlocked.CompareExchange<CustomEvent>(ref movingHandlers, (CustomEvent)System.Delegate.Combine(expected, value), current);
+			}while((object)current!=(object)expected);
 		}
 		remove{
-			CustomEvent tm, naooo;
-			naooo = mx;
+			CustomEvent expected, current;
+			current = movingHandlers;
 			do{
-				tm = naooo;
-				naooo = System.Threading.Interlocked.CompareExchange<CustomEvent>(ref mx, (CustomEvent)System.Delegate.Remove(tm, value), naooo);
-			}while((object)naooo!=(object)tm);
+				expected = current;
+				current = System.Threading.Interlocked.CompareExchange<CustomEvent>(ref movingHandlers, (CustomEvent)System.Delegate.Remove(expected, value), current);
+			}while((object)current!=(object)expected);
 		}
 	}
-	public static void tellIamMoving(GameObject gmm)
+	public static void tellIamMoving(GameObject movingObject)
 	{
-		if(mx != null)
+		if(movingHandlers != null)
 		{
-			mx(gmm);
+			movingHandlers(movingObject);
 		}
 	}
 }
