@@ -31,7 +31,7 @@ public class GameController : MonoBehaviour
       6000,6500,7000,7500,8000,8500,9000,9500,10000,10500,11000,11500,12000,12500,13000,13500,
          14000,14500,15000,15500};
 
-    float[] zpos = { 3, 1.5f, .0f, 3, 1.5f, .0f };
+    float[] effectXOffsets = { 3, 1.5f, .0f, 3, 1.5f, .0f };
 
     private static LevelFail levelFailHandlers;
     private static LevelComplete levelCompleteHandlers;
@@ -326,17 +326,17 @@ public class GameController : MonoBehaviour
 
     IEnumerator showLevelCompAnim()
     {
-        GameObject effect = Instantiate(GameEffectsControler.instance.particleSystems[0]) as GameObject;
+        GameObject effect = Instantiate(GameEffectsControler.instance.particleSystems[0]);
 
         // The first burst sits 3 to the left of and 3 above the effect centre.
-        effect.transform.position = lcEffectsPos - new Vector3(zpos[0], -3, 0);
+        effect.transform.position = lcEffectsPos - new Vector3(effectXOffsets[0], -3, 0);
 
         for (int i = 0; i < 3; i++)
         {
-            GameObject obj = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]) as GameObject;
+            GameObject endEffect = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
 
             // The three end effects step along x by offsets 3, 1.5 and 0, half a second apart.
-            obj.transform.position = (lcEffectsPos) - new Vector3(zpos[i], 0, 0);
+            endEffect.transform.position = (lcEffectsPos) - new Vector3(effectXOffsets[i], 0, 0);
 
             yield return new WaitForSeconds(.5f);
         }
@@ -358,28 +358,28 @@ public class GameController : MonoBehaviour
     {
         add
         {
-            GameController.LevelFail a = GameController.levelFailHandlers;
-            GameController.LevelFail d;
+            GameController.LevelFail current = GameController.levelFailHandlers;
+            GameController.LevelFail expected;
 
             do
             {
-                d = a;
+                expected = current;
                 // Lock-free add: read the handler list, try to swap in the combined delegate, and
                 // retry if another thread changed the list in between.
-                a = System.Threading.Interlocked.CompareExchange<LevelFail>(ref GameController.levelFailHandlers, d + value, a);
-            } while (a != d);
+                current = System.Threading.Interlocked.CompareExchange<LevelFail>(ref GameController.levelFailHandlers, expected + value, current);
+            } while (current != expected);
         }
         remove
         {
-            GameController.LevelFail a = GameController.levelFailHandlers;
-            GameController.LevelFail d;
+            GameController.LevelFail current = GameController.levelFailHandlers;
+            GameController.LevelFail expected;
 
             do
             {
-                d = a;
+                expected = current;
                 // Same retry loop as add, swapping in the list with this handler removed.
-                a = System.Threading.Interlocked.CompareExchange<LevelFail>(ref GameController.levelFailHandlers, d - value, a);
-            } while (a != d);
+                current = System.Threading.Interlocked.CompareExchange<LevelFail>(ref GameController.levelFailHandlers, expected - value, current);
+            } while (current != expected);
         }
     }
 
@@ -387,26 +387,26 @@ public class GameController : MonoBehaviour
     {
         add
         {
-            GameController.LevelComplete a = GameController.levelCompleteHandlers;
-            GameController.LevelComplete d;
+            GameController.LevelComplete current = GameController.levelCompleteHandlers;
+            GameController.LevelComplete expected;
 
             do
             {
-                d = a;
+                expected = current;
                 // Same compare-and-swap retry as levelFailEvent's add.
-                a = System.Threading.Interlocked.CompareExchange<LevelComplete>(ref GameController.levelCompleteHandlers, d + value, a);
-            } while (a != d);
+                current = System.Threading.Interlocked.CompareExchange<LevelComplete>(ref GameController.levelCompleteHandlers, expected + value, current);
+            } while (current != expected);
         }
         remove
         {
-            GameController.LevelComplete a = GameController.levelCompleteHandlers;
-            GameController.LevelComplete d;
+            GameController.LevelComplete current = GameController.levelCompleteHandlers;
+            GameController.LevelComplete expected;
 
             do
             {
-                d = a;
-                a = System.Threading.Interlocked.CompareExchange<LevelComplete>(ref GameController.levelCompleteHandlers, d - value, a);
-            } while (a != d);
+                expected = current;
+                current = System.Threading.Interlocked.CompareExchange<LevelComplete>(ref GameController.levelCompleteHandlers, expected - value, current);
+            } while (current != expected);
         }
     }
 
