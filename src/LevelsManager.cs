@@ -28,7 +28,7 @@ public class LevelsManager : MonoBehaviour {
 	public MultiPlayerWorlds[] MultiPlayerWorldLevels;
 	public MultiPlayerPackage[] MultiPlayerWorldList;
 
-    GameObject gob;
+    GameObject levelInstance;
 
     public int LevelNum = -1;
 
@@ -48,13 +48,13 @@ public class LevelsManager : MonoBehaviour {
 
 
 		// Worlds 1 and 2 use their own level arrays; worlds 3 to 5 map to MultiPlayerWorldList
-		// entries 0 to 2. Any other value leaves gob null.
+		// entries 0 to 2. Any other value leaves levelInstance null.
 		switch (SelectWorld_BM.selectedWorld) {
 
         case 1:
             print(levels.Length + " GOT NO:  " + levelToLoad);
             print("SC:a " + levels[levelToLoad]);
-			gob =  Instantiate(levels[levelToLoad]);
+			levelInstance =  Instantiate(levels[levelToLoad]);
             RenderSettings.skybox = WorldSky[0];
             RenderSettings.fog = false;
             Level_obj[0].SetActive(true);
@@ -66,27 +66,27 @@ public class LevelsManager : MonoBehaviour {
             print("GOT NO:" + levelToLoad);
 
             print("SC:b " + levels_w2[levelToLoad]);
-			gob = Instantiate(levels_w2[levelToLoad]);
+			levelInstance = Instantiate(levels_w2[levelToLoad]);
             RenderSettings.skybox = WorldSky[1];
             // World 2 leaves fog and ambient colour as they were.
             Level_obj[1].SetActive(true);
             break;
         case 3:
-			gob = Instantiate(MultiPlayerWorldList[0].Levels[levelToLoad].Level);
+			levelInstance = Instantiate(MultiPlayerWorldList[0].Levels[levelToLoad].Level);
 			RenderSettings.skybox = MultiPlayerWorldList[0].Levels[levelToLoad].SkyBox;
             Level_obj[0].SetActive(true);
             RenderSettings.fog = false;
             RenderSettings.ambientSkyColor = new Vector4(0.976f, 0.89f, 0.725f, 1);
             break;
         case 4:
-			gob = Instantiate(MultiPlayerWorldList[1].Levels[levelToLoad].Level);
+			levelInstance = Instantiate(MultiPlayerWorldList[1].Levels[levelToLoad].Level);
 			RenderSettings.skybox = MultiPlayerWorldList[1].Levels[levelToLoad].SkyBox;
             Level_obj[0].SetActive(true);
             RenderSettings.fog = false;
             RenderSettings.ambientSkyColor = new Vector4(0.976f, 0.89f, 0.725f, 1);
             break;
         case 5:
-			gob = Instantiate(MultiPlayerWorldList[2].Levels[levelToLoad].Level);
+			levelInstance = Instantiate(MultiPlayerWorldList[2].Levels[levelToLoad].Level);
 			RenderSettings.skybox = MultiPlayerWorldList[2].Levels[levelToLoad].SkyBox;
             Level_obj[0].SetActive(true);
             RenderSettings.fog = false;
@@ -98,16 +98,16 @@ public class LevelsManager : MonoBehaviour {
         
     }
 	/// <summary>
-	/// Runs after Awake, so gob is already instantiated; the level prefab must contain a
+	/// Runs after Awake, so levelInstance is already instantiated; the level prefab must contain a
 	/// LevelFinishTrigger in multiplayer.
 	/// </summary>
 	void Start()
 	{
 		if (Menu_BikeMaster.IsMultiPlayer) {
-			BikeUpgrade.Instance.FinalPosition = gob.GetComponentInChildren<LevelFinishTrigger>().transform.position;
+			BikeUpgrade.Instance.FinalPosition = levelInstance.GetComponentInChildren<LevelFinishTrigger>().transform.position;
 			// Distance is along x only, e.g. start x 10 and finish x 510 give 500.
 			BikeUpgrade.Instance.distance = Mathf.Abs(
-				(float)BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
+				BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
 
 			Debug.Log (" multiplayer Distance is " + BikeUpgrade.Instance.distance);
 			// The level is built: the loading picture, left up for the multiplayer game scene, goes.
