@@ -4,7 +4,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	public UnityEngine.UI.Text textToShow;
-	float val = 100;
+	float moveValue = 100;
 	string[] failText = new string[4]{"Try  again now!","You Failed!","Track Crash!","Bike Busted!"};
 
 	/// <summary>
@@ -16,7 +16,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 		Time.timeScale = 1;
 		foreach(GameObject g in objectsType1)
 		{
-			iTween.MoveFrom(g,iTween.Hash("x",(g.transform.position.x-val),"time",0.5f,"delay",0f));
+			iTween.MoveFrom(g,iTween.Hash("x",(g.transform.position.x-moveValue),"time",0.5f,"delay",0f));
 		}
 		float delay = 0.5f;
 		foreach(GameObject g in objectsType2)

@@ -13,7 +13,7 @@ public class LikeUs_BM : MonoBehaviour {
     /// <summary>
     /// Type 1 objects drop in from 1000 units above their position.
     /// </summary>
-    float val = 1000;
+    float moveValue = 1000;
 
    
 
@@ -29,7 +29,7 @@ public class LikeUs_BM : MonoBehaviour {
         {
             // Stopping earlier tweens first keeps a reopen from starting at a half-moved position.
             iTween.Stop(go);
-            iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y + val, "time", 1.5f, "delay",0f));
+            iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y + moveValue, "time", 1.5f, "delay",0f));
         }
 
         float delaytime = 0.5f;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class RateUs_BM : MonoBehaviour {
 	
 	public Menu_BikeMaster menuScriptRef;
-	private float val=1000f;
+	private float moveValue=1000f;
 	
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
@@ -31,7 +31,7 @@ public class RateUs_BM : MonoBehaviour {
 			iTween.Stop(go);
 			// Panels drop in from 1000 units higher over 1.5 s; Stop first keeps a reopened popup
 			// from stacking tweens.
-			iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y+val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y+moveValue, "time", 1.5f, "delay", 0f));
 		}
 		
 		float delay = 0.5f;

@@ -23,7 +23,7 @@ public class SelectMultiPlayerWorld : MonoBehaviour
     public static int[] PayToPlay = { 2000, 5000, 10000 };
     public Text FreeCashText;
     public static SelectMultiPlayerWorld Instance;
-    float val = 1000f;
+    float moveValue = 1000f;
     // Use this for initialization
     void Start()
     {

@@ -16,7 +16,7 @@ public class SelectWorld_BM : MonoBehaviour
     public GameObject[] objectsType2;
 
     public GameObject[] objectsType3;
-    float val = 1000f;
+    float moveValue = 1000f;
     // Use this for initialization
     void Start()
     {
@@ -33,7 +33,7 @@ public class SelectWorld_BM : MonoBehaviour
         for (int i = 0; i < objectsType1.Length; i++)
         {
             iTween.Stop(objectsType1[i]);
-            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + val, "time", 0.5f,
+            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + moveValue, "time", 0.5f,
                 "delay", 0.2f));
         }
         float iTweenDelay = 0.2f;

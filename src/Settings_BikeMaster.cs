@@ -11,7 +11,7 @@ public class Settings_BikeMaster : MonoBehaviour
     public GameObject[] objectsType2;
 
     public GameObject[] objectsType3;
-    float val = 1000f;
+    float moveValue = 1000f;
     void OnEnable()
     {
 
@@ -20,7 +20,7 @@ public class Settings_BikeMaster : MonoBehaviour
         for (int i = 0; i < objectsType1.Length; i++)
         {
             iTween.Stop(objectsType1[i]);
-            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + val, "time", 1.5f,
+            iTween.MoveFrom(objectsType1[i], iTween.Hash("y", objectsType1[i].transform.position.y + moveValue, "time", 1.5f,
                 "delay", 0f));
         }
         float iTweenDelay = 0.3f;

@@ -12,7 +12,7 @@ public class Share_BM : MonoBehaviour {
     public GameObject[] objectsType3;
     public Text dynmaicText;
   
-    float val=1000;
+    float moveValue=1000;
   
     void Start()
     {
@@ -26,19 +26,19 @@ public class Share_BM : MonoBehaviour {
       // one.
       iTween.Stop(objectsType1[i]);
       iTween.MoveFrom(objectsType1[i],
-      iTween.Hash("y",objectsType1[i].transform.position.y +val,
+      iTween.Hash("y",objectsType1[i].transform.position.y +moveValue,
       "time",1.5f,
       "delay",0.0f)); 
     }
     
-    float val2=0.5f;
+    float delay=0.5f;
     for (int i = 0; i <objectsType2.Length; i++)
     {
       iTween.Stop(objectsType2[i]);
       // Each element starts 0.2 s after the one before it, from 0.5 s; three elements start at
       // 0.5, 0.7 and 0.9 s.
-      iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", val2));  
-      val2+=0.2f;
+      iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", delay));  
+      delay+=0.2f;
       
     }
     

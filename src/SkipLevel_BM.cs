@@ -19,7 +19,7 @@ public class SkipLevel_BM : MonoBehaviour
     public StorePage_BM storeRef;
     public Text coinsHave;
     int coinsToSpend=10000;
-    float val=100;
+    float moveValue=100;
     // Rest places and sizes of the animated parts, taken before the first entrance moves them.
     Vector3[] restPos1, restScale2;
     void Awake()
@@ -37,17 +37,17 @@ public class SkipLevel_BM : MonoBehaviour
       // A panel reopened mid-entrance is stopped and put back at rest, so the new entrance ends there.
       iTween.Stop(objectsType1[i]);
       objectsType1[i].transform.localPosition = restPos1[i];
-      iTween.MoveFrom(objectsType1[i],iTween.Hash("x",objectsType1[i].transform.position.x- val,"time",0.5f,"delay",0.0f)); 
+      iTween.MoveFrom(objectsType1[i],iTween.Hash("x",objectsType1[i].transform.position.x- moveValue,"time",0.5f,"delay",0.0f)); 
           
     }
     
-     float val2=0.5f;
+     float delay=0.5f;
     for (int i = 0; i <objectsType2.Length; i++)
     {
       iTween.Stop(objectsType2[i]);
       objectsType2[i].transform.localScale = restScale2[i];
-      iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", val2));  
-      val2+=0.2f;
+      iTween.ScaleFrom(objectsType2[i],iTween.Hash("Scale",Vector3.zero,"time", 1f,"delay", delay));  
+      delay+=0.2f;
       
     }
     

@@ -18,7 +18,7 @@ public class StorePage_BM : MonoBehaviour {
     public  Transform[] pagePoses;
     public Transform[] prvNxtBtns;
     int AtPosition;
-    float val=1000;
+    float moveValue=1000;
     // Rest places of the sliding parts, taken before the first intro moves them.
     Vector3[] restPos1, restPos2, restPos4;
 
@@ -33,26 +33,26 @@ public class StorePage_BM : MonoBehaviour {
    {
        
        // The delay stagger restarts for each group, so the groups overlap in time.
-       float val2=0.2f;
+       float delay=0.2f;
    for (int i = 0; i <objectsType1.Length; i++)
     {
         iTween.Stop(objectsType1[i]);
         // A store closed mid-intro is put back at rest first, so the new intro ends there.
         objectsType1[i].transform.localPosition = restPos1[i];
-        iTween.MoveFrom(objectsType1[i],iTween.Hash("y",objectsType1[i].transform.position.y +val,"time",1f,"delay",val2)); 
-     val2+=0.2f;    
+        iTween.MoveFrom(objectsType1[i],iTween.Hash("y",objectsType1[i].transform.position.y +moveValue,"time",1f,"delay",delay)); 
+     delay+=0.2f;    
     }
-       // The same val2 keeps growing through the objectsType4 loop below, so that group starts
+       // The same delay keeps growing through the objectsType4 loop below, so that group starts
        // after the buttons.
-       val2=0.2f;
+       delay=0.2f;
        
        Debug.Log("show store btns"+Time.timeScale);
   for (int i = 0; i <objectsType2.Length; i++)
     {
         iTween.Stop(objectsType2[i]);
         objectsType2[i].transform.localPosition = restPos2[i];
-      iTween.MoveFrom(objectsType2[i],iTween.Hash("y",objectsType2[i].transform.position.y- val,"time",0.5f,"delay",val2)); 
-         val2+=(0.1f); 
+      iTween.MoveFrom(objectsType2[i],iTween.Hash("y",objectsType2[i].transform.position.y- moveValue,"time",0.5f,"delay",delay)); 
+         delay+=(0.1f); 
     }
     
      for (int i = 0; i <objectsType3.Length; i++)
@@ -66,8 +66,8 @@ public class StorePage_BM : MonoBehaviour {
     {
        iTween.Stop(objectsType4[i]);
        objectsType4[i].transform.localPosition = restPos4[i];
-      iTween.MoveFrom(objectsType4[i],iTween.Hash("x",-1000,"time",1,"delay",val2)); 
-      val2+=0.2f;
+      iTween.MoveFrom(objectsType4[i],iTween.Hash("x",-1000,"time",1,"delay",delay)); 
+      delay+=0.2f;
     }
       // Runs again on each enable, so the button state matches the page that is remembered.
       handlePrvNxtButtons();

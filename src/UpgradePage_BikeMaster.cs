@@ -22,7 +22,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	public static int bikeUpgradeVisits;
 	public static UpgradePage_BikeMaster instance;
 
-	private float val = 150f;
+	private float moveValue = 150f;
 	private Vector3 targPos = Vector3.zero;
 	private Vector3 targRotation = Vector3.zero;
 	// Rest places of the sliding parts, taken before the first intro moves them.
@@ -39,11 +39,11 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 		for (int i = 0; i < objectsType2.Length; i++) objectsType2[i].transform.localPosition = restPos2[i];
 		foreach (GameObject item in objectsType1) {
 			iTween.Stop (item);
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		foreach (GameObject item in objectsType2) {
 			iTween.Stop (item);
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - moveValue, "time", 1.5f, "delay", 0f));
 		}
 		bikeUpgradeVisits++;
 		// Deferred by 1 s so UpgradeController_BM.Start has loaded itemsLocksStatus before it is

@@ -18,7 +18,7 @@ public class UserLevels_BM : MonoBehaviour
 	public GameObject downloadPop;   // ref to download level page
 	public Scrollbar scroll;
 	public Scrollbar scroll2;
-	float val = 1000f;
+	float moveValue = 1000f;
 	public SlidercreatelvlControlHorizontal userCreatedLvlsScriptRef;
 
 	void OnEnable()
@@ -40,7 +40,7 @@ public class UserLevels_BM : MonoBehaviour
 			iTween.Stop (item);
 			// Top items drop in from 1000 units above; the scale and bottom groups are staggered
 			// by 0.2 s and 0.3 s per item.
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + val, "time", 1f, "delay", 0f));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + moveValue, "time", 1f, "delay", 0f));
 		}
 		float delayTime = 0.3f;
 		foreach (GameObject item in objectsType2) {
@@ -51,7 +51,7 @@ public class UserLevels_BM : MonoBehaviour
 		delayTime = 0f;
 		foreach (GameObject item in objectsType3) {
 			iTween.Stop (item);
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - val, "time", 0.5f, "delay", delayTime));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - moveValue, "time", 0.5f, "delay", delayTime));
 			delayTime += 0.3f;
 		}
 		// Resets the scrollbars after 0.5 s, once the list has had time to fill.
