@@ -17,7 +17,7 @@ public class LevelSObject : MonoBehaviour {
 	
 	//bool
 	bool canCheck;
-	Color col1,col2;
+	Color unlockedColor,lockedColor;
 	void Start()
 	{
 		orgPos = transform.localPosition;
@@ -25,10 +25,10 @@ public class LevelSObject : MonoBehaviour {
 		// selection.
 		Invoke ("ActiveChecking", 0.5f);
 		UpdateSprite ();
-		col1 = skin.color;
-		col1.a = 1;
-		col2 = skin.color;
-		col2.a = 0.3f;
+		unlockedColor = skin.color;
+		unlockedColor.a = 1;
+		lockedColor = skin.color;
+		lockedColor.a = 0.3f;
 	}
 	
 	public void UpdateSprite()
@@ -58,16 +58,15 @@ public class LevelSObject : MonoBehaviour {
 			iTween.ScaleTo (gameObject, iTween.Hash ("Scale", Vector3.one, "time", 0.5));
 		}
 		if(isLock == 1)
-			skin.color = col2;
+			skin.color = lockedColor;
 		else
-			skin.color = col1;
+			skin.color = unlockedColor;
 		
 		
 	}
 	
 	int checkFocusedBtn(){
 		// Example: a distance of 3.4 rounds to 3 and focuses, while 3.6 rounds to 4 and does not.
-		int i = Mathf.RoundToInt(Vector3.Distance (transform.position, objToCheck.position));
-		return i;
+		return Mathf.RoundToInt(Vector3.Distance (transform.position, objToCheck.position));
 	}
 }
