@@ -35,15 +35,14 @@ public class RCCoins : MonoBehaviour {
 	/// </summary>
 	public static System.TimeSpan GetFromLastTimer()
 	{
-		string totalmindifftimer = "n";
+		string savedTime = "n";
 		System.TimeSpan currentdiff = new System.TimeSpan();
 			
 		if(PlayerPrefs.HasKey(keyy))
 		{
-		totalmindifftimer = PlayerPrefs.GetString(keyy);
+		savedTime = PlayerPrefs.GetString(keyy);
 		 // Parse uses the current culture, the same one that ToString wrote with.
-		 System.DateTime tempstart = System.DateTime.Parse(totalmindifftimer);
-		currentdiff = System.DateTime.Now - tempstart;
+		currentdiff = System.DateTime.Now - System.DateTime.Parse(savedTime);
 
 		}
 		else{
@@ -103,8 +102,7 @@ public class RCCoins : MonoBehaviour {
 	}
 	
 	public static int GetCurrentDay(){
-		int day = PlayerPrefs.GetInt("BikeDay");
-		return day;
+		return PlayerPrefs.GetInt("BikeDay");
 	}
 	
 	static string levelkey = "RLevelCoin";
