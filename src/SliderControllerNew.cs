@@ -12,7 +12,7 @@ public class SliderControllerNew : MonoBehaviour {
 	 private Vector3 orignalPos;
 	public bool isReady=false;
 	public GameObject Slider;
-	float ydiff;
+	float xdiff;
 	float initx;
 	float offset;
 	float Maxlimit;
@@ -51,14 +51,14 @@ public class SliderControllerNew : MonoBehaviour {
 		
 		if (onpress)
 		{
-			ydiff = (Input.mousePosition.x - initx);
-			// initx is reset every frame, so ydiff is the movement per frame and not since the
+			xdiff = (Input.mousePosition.x - initx);
+			// initx is reset every frame, so xdiff is the movement per frame and not since the
 			// press.
 			initx = Input.mousePosition.x;
 			
-			offset = ydiff*0.0053f;
+			offset = xdiff*0.0053f;
 			
-			if(ydiff<0.1f && ydiff>-0.1f)
+			if(xdiff<0.1f && xdiff>-0.1f)
 			{
 				
 			}
