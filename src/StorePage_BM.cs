@@ -91,13 +91,12 @@ public class StorePage_BM : MonoBehaviour {
         Close();
     }
     /// <summary>
-    /// num must be a valid index into pagePoses and prvNxtBtns.
+    /// page must be a valid index into pagePoses and prvNxtBtns.
     /// </summary>
-    public void gotoPage(int num)
+    public void gotoPage(int page)
     {
-       Hashtable ht = iTween.Hash("position",pagePoses[num].localPosition,"time",0.5f,"isLocal",true);
-       iTween.MoveTo(Slider,ht);
-       AtPosition  =  num;
+       iTween.MoveTo(Slider,iTween.Hash("position",pagePoses[page].localPosition,"time",0.5f,"isLocal",true));
+       AtPosition  =  page;
        handlePrvNxtButtons();
        
     }
