@@ -46,8 +46,8 @@ public class UpgradeController_BM : MonoBehaviour
 	int[] values2=new int[]{3,1,2,4,3,3,3,3,3,4,4};
 	int[] values3=new int[]{1,2,4,3,2,3,4,4,4,4,4};
 
-	string[] names1=new string[]{"Stingray VZR","Hopper 500 XT","LT Bumbleray","Trailblazer II","Thunderstorm","Hazelslash","Blazebird", "Tornado", "Lightning Bolter", "Blizz Ride"};
-	string[] names2=new string[]{"SpeedRay Pack","Crimson Pack","Fire Pack","Dynamo Pack","Alpha Pack","Riders Pack","Millennia Pack", "Esteem Pack", "Trophy Pack", "Ultimate Pack"};
+	string[] bikeNames=new string[]{"Stingray VZR","Hopper 500 XT","LT Bumbleray","Trailblazer II","Thunderstorm","Hazelslash","Blazebird", "Tornado", "Lightning Bolter", "Blizz Ride"};
+	string[] packNames=new string[]{"SpeedRay Pack","Crimson Pack","Fire Pack","Dynamo Pack","Alpha Pack","Riders Pack","Millennia Pack", "Esteem Pack", "Trophy Pack", "Ultimate Pack"};
 
 	/// <summary>
 	/// Prices are indexed by item number minus one, so entry 0 is the first item and is free.
@@ -355,11 +355,11 @@ public class UpgradeController_BM : MonoBehaviour
 	void UpdateSpecs(int numm, int type)
 	{
 		if (type == 1) {
-			_NameTxt.text = names1 [numm-1];
+			_NameTxt.text = bikeNames [numm-1];
 		}
 		else
 		{
-			_NameTxt.text = names2 [numm-1];
+			_NameTxt.text = packNames [numm-1];
 		}
 	}
 
