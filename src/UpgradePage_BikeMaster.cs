@@ -184,26 +184,26 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// Indices match the selections order: 1 Jersey, 2 Helmet, 3 Pants; Bike, Pack and anything
 	/// else use the main upgrade view.
 	/// </summary>
-	public void moveCamTo(int i)
+	public void moveCamTo(int categoryIndex)
 	{
-		if (i == 1) {
+		if (categoryIndex == 1) {
 			targPos = trouserCamPos.position;
 			targRotation = trouserCamPos.rotation.eulerAngles;
 		}
-		else if(i==2)
+		else if(categoryIndex==2)
 		{
 			targPos =helmetPos.position;
-			targRotation = helmetPos.rotation.eulerAngles;;
+			targRotation = helmetPos.rotation.eulerAngles;
 		}
-		else if(i==3)
+		else if(categoryIndex==3)
 		{
 			targPos =pantCamPos.position;
-			targRotation = pantCamPos.rotation.eulerAngles;;
+			targRotation = pantCamPos.rotation.eulerAngles;
 		}
 		else
 		{
 			targPos =upgradeCamPos.position;
-			targRotation = upgradeCamPos.rotation.eulerAngles;;
+			targRotation = upgradeCamPos.rotation.eulerAngles;
 		}
 		SetBikesRotation ();
 		iTween.Stop (Camera.main.gameObject);
