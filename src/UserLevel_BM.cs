@@ -12,15 +12,15 @@ public class UserLevel_BM : MonoBehaviour
 	/// <summary>
 	/// Fills one row of the player-made level list from the level data.
 	/// </summary>
-	public void TimeMsg(LVO voo)			// fucntion to instantiate the leveldata
+	public void TimeMsg(LVO levelData)			// fucntion to instantiate the leveldata
 	{
-		Code.text = string.Empty + voo.levelname;
-		levelNameString = voo.levelname;
-		Name.text = voo.uname;
-		totalPlays.text="Plays   " + voo.played;
+		Code.text = string.Empty + levelData.levelname;
+		levelNameString = levelData.levelname;
+		Name.text = levelData.uname;
+		totalPlays.text="Plays   " + levelData.played;
 		// Substring match, so a level whose name is inside another played name also shows the
 		// tick.
-		if(PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(voo.levelname))
+		if(PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(levelData.levelname))
 		{
 			tick.SetActive(true);
 		}
