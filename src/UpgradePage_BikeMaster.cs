@@ -22,7 +22,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	public static int bikeUpgradeVisits;
 	public static UpgradePage_BikeMaster instance;
 
-	private float val = 150f;
+	private float moveValue = 150f;
 	private Vector3 targPos = Vector3.zero;
 	private Vector3 targRotation = Vector3.zero;
 	// Rest places of the sliding parts, taken before the first intro moves them.
@@ -39,11 +39,11 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 		for (int i = 0; i < objectsType2.Length; i++) objectsType2[i].transform.localPosition = restPos2[i];
 		foreach (GameObject item in objectsType1) {
 			iTween.Stop (item);
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		foreach (GameObject item in objectsType2) {
 			iTween.Stop (item);
-			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom (item, iTween.Hash ("y", item.transform.position.y - moveValue, "time", 1.5f, "delay", 0f));
 		}
 		bikeUpgradeVisits++;
 		// Deferred by 1 s so UpgradeController_BM.Start has loaded itemsLocksStatus before it is
@@ -184,26 +184,26 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// Indices match the selections order: 1 Jersey, 2 Helmet, 3 Pants; Bike, Pack and anything
 	/// else use the main upgrade view.
 	/// </summary>
-	public void moveCamTo(int i)
+	public void moveCamTo(int categoryIndex)
 	{
-		if (i == 1) {
+		if (categoryIndex == 1) {
 			targPos = trouserCamPos.position;
 			targRotation = trouserCamPos.rotation.eulerAngles;
 		}
-		else if(i==2)
+		else if(categoryIndex==2)
 		{
 			targPos =helmetPos.position;
-			targRotation = helmetPos.rotation.eulerAngles;;
+			targRotation = helmetPos.rotation.eulerAngles;
 		}
-		else if(i==3)
+		else if(categoryIndex==3)
 		{
 			targPos =pantCamPos.position;
-			targRotation = pantCamPos.rotation.eulerAngles;;
+			targRotation = pantCamPos.rotation.eulerAngles;
 		}
 		else
 		{
 			targPos =upgradeCamPos.position;
-			targRotation = upgradeCamPos.rotation.eulerAngles;;
+			targRotation = upgradeCamPos.rotation.eulerAngles;
 		}
 		SetBikesRotation ();
 		iTween.Stop (Camera.main.gameObject);
