@@ -212,19 +212,19 @@ public class LevelEditorController : MonoBehaviour
 		levelCompleteEvent();
 	}
 
-	float[] zpos = new float[]{3,1.5f,0,3,1.5f,0};
+	float[] effectXOffsets = new float[]{3,1.5f,0,3,1.5f,0};
 	IEnumerator showLevelCompAnim()
 	{
 		GameObject effect = Instantiate(GameEffectsControler.instance.particleSystems[0]);
 		// The first effect is placed 3 units left of and 3 units above the finish point.
-		effect.transform.position = lcEffectsPos - new Vector3(zpos[0],-3,0);
+		effect.transform.position = lcEffectsPos - new Vector3(effectXOffsets[0],-3,0);
 		// Spawns three end effects half a second apart, at 3, 1.5 and 0 units left of the finish;
 		// only the first three offsets are used.
 		for(int i=0;i<3;i++)
 		{
 		effect = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
 		
-		effect.transform.position = lcEffectsPos - new Vector3(zpos[i],0,0);
+		effect.transform.position = lcEffectsPos - new Vector3(effectXOffsets[i],0,0);
 		
 		yield return new WaitForSeconds(0.5f);
 		}
