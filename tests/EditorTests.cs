@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The level editor and the user levels (J20-J23): the LevelEditor scene laid out as its file would hold it.
+// The level editor and the user levels: the LevelEditor scene laid out as its file would hold it.
 public class EditorTests : GameTest, IDisposable
 {
 	Camera cam;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J26 track pieces and the older camera scripts of J25: one test per kind of behaviour.
+// Track pieces and the older camera scripts: one test per kind of behaviour.
 public class ObstacleTests : GameTest
 {
 	public static void Near(Vector3 expected, Vector3 actual)
